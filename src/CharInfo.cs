@@ -161,7 +161,7 @@ public class CharInfo : MonoBehaviour
     /// This copies every field and appends the source skills and items. Existing list entries are
     /// not cleared, so calling it twice leaves each entry in the list twice.
     /// </summary>
-    public void FieldSetAll(FieldCharInfo charinfo)
+    public void FieldSetAll(CharInfo charinfo)
     {
         this.user_mon_sn = charinfo.user_mon_sn;      // 개인 모선번호
         this.mon_id = charinfo.mon_id;          // 몬스터 ID

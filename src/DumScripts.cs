@@ -75,7 +75,7 @@ public partial class DumScripts : MonoBehaviour
 			}
 			 GameObject.Find("stage Button_"+submissioninfo.mis_sub_id).GetComponent<UIImageButton>().isEnabled = true;
 			(GameObject.Find("stage Button_"+submissioninfo.mis_sub_id).transform.FindChild("Sprite_sub_mis_star").GetComponent<UISprite>()).alpha=1;
-			(GameObject.Find("stage Button_"+submissioninfo.mis_sub_id).transform.FindChild("Sprite_sub_mis_star").transform.localScale=new Vector3(42.5f*submissioninfo.user_comp_degree,42.5f,0));
+			GameObject.Find("stage Button_"+submissioninfo.mis_sub_id).transform.FindChild("Sprite_sub_mis_star").transform.localScale=new Vector3(42.5f*submissioninfo.user_comp_degree,42.5f,0);
 			(GameObject.Find("stage Button_"+submissioninfo.mis_sub_id).transform.FindChild("Sprite_sub_mis_star").GetComponent<UISprite>()).spriteName="ROE_icon_Star_"+submissioninfo.user_comp_degree;
 		}
 		else

@@ -852,11 +852,11 @@ public class RealDumMain : MonoBehaviour
 		CharInfo teminfo = new CharInfo();
 		foreach(Transform _info in GameObject.Find("Dum").GetComponent<DumScripts>().VcCharInfo)
 		{
-			if(_info.GetComponent<FieldCharInfo>().mon_id == GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[party_Mon_id, 1])
+			if(_info.GetComponent<CharInfo>().mon_id == GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[party_Mon_id, 1])
 			{
 				// If several entries match, the last one wins; if none match, teminfo stays
 				// default-constructed.
-				teminfo.FieldSetAll(_info.GetComponent<FieldCharInfo>());//일단 더미 가져옴
+				teminfo.FieldSetAll(_info.GetComponent<CharInfo>());//일단 더미 가져옴
 			}
 		}
 		GameObject.Find("Dum").GetComponent<DumScripts>().Char_State_Mon_Set(teminfo);
@@ -951,7 +951,7 @@ public class RealDumMain : MonoBehaviour
 		}
 		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
 		{
-			if(Monster_01.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_STATE.Dead_MAINSTATE)
+			if(Monster_01.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
 			{
 				return false;
 			}
@@ -961,7 +961,7 @@ public class RealDumMain : MonoBehaviour
 		else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11) //PvP
 		{
 			if(MainChar.GetComponent<RealCharNomal>().Monster_01.GetComponent<RealCharNomal>().MainState != 
-				(int)RealCharNomal.TYPE_STATE.Dead_MAINSTATE)
+				(int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
 			{
 				return false;
 			}
@@ -980,7 +980,7 @@ public class RealDumMain : MonoBehaviour
 			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 
 			) 
 		{
-			if (GameObject.Find ("charmain").GetComponent<RealCharNomal> ().MainState == (int)RealCharNomal.TYPE_STATE.Dead_MAINSTATE) {
+			if (GameObject.Find ("charmain").GetComponent<RealCharNomal> ().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE) {
 				return true;
 			}
 			return false;
@@ -988,7 +988,7 @@ public class RealDumMain : MonoBehaviour
 		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
 		{
 			if(GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == 
-				(int)RealCharNomal.TYPE_STATE.Dead_MAINSTATE)
+				(int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
 			{
 				return true;
 			}
@@ -1042,7 +1042,7 @@ public class RealDumMain : MonoBehaviour
 						}
 						
 						GameObject.Find("charmain").transform.localScale = new Vector3(6f,6f,6f);
-						GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_STATE.Finish_MAINSTATE;
+						GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.FINISH_EVENT_MOVE;
 						GameObject.Find("charmain").animation.Play("Finish_"+_bossnum);
 						GameObject.Find("charmain").transform.position = GameObject.Find("charCreatePoint").transform.position;
 						GameObject.Find("charmain").transform.rotation = GameObject.Find("charCreatePoint").transform.rotation;
@@ -1106,7 +1106,7 @@ public class RealDumMain : MonoBehaviour
 							
 							GameObject.Find("charmain").transform.localScale = new Vector3(6f,6f,6f);
 							GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState 
-								= (int)RealCharNomal.TYPE_STATE.Finish_MAINSTATE;
+								= (int)RealCharNomal.TYPE_MAINSTATE.FINISH_EVENT_MOVE;
 							GameObject.Find("charmain").animation.Play("Finish_50");
 							GameObject.Find("charmain").transform.position =
 								GameObject.Find("charCreatePoint_Tut").transform.position;
@@ -1319,7 +1319,7 @@ public class RealDumMain : MonoBehaviour
 				              GameObject.Find("charmain").transform.position.z);//처음 좌표 지정
 		}
 		
-		Party_Char_t.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_STATE.std_Party_MAINSTATE;
+		Party_Char_t.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.FRI_CREAT_IDLE_MAINSTATE;
 		
 		Party_Char_t.animation.Play ("start_ani");
 		

@@ -82,7 +82,7 @@ public class Synth_Progr_Script : MonoBehaviour {
 					SetIteminfoBool = false;
 					// Deactivating stops Update, so the result panel and particle are made once.
 					this.gameObject.SetActive(false);
-					if(GameObject.Find ("Tutorial_Object").GetComponent<Tutorial_Script> ().Tutorial_Type_State==(int)TUTORIAL_TYPE.TAB0_MATERIAL){
+					if(GameObject.Find ("Tutorial_Object").GetComponent<Tutorial_Script> ().Tutorial_Type_State==(int)Tutorial_Script.Tutorial_Type.Tut_Type_0_Syn_SubmitButton){
 						GameObject.Find ("Tutorial_Panel").transform.FindChild ("Tut_Type_0_Syn_SubmitButton_CLS").gameObject.SetActive (true);
 					}
 				}
