@@ -75,7 +75,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void DayCheck_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("DayCheck");
 	}
 
 	public void Fri_MgmFrd_Net_Req(FriInfo info, int type)
@@ -115,7 +115,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void MainUI_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("MainUI");
 	}
 
 	public void Mission_List_Req_Net()
@@ -210,17 +210,21 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Alet_PopUp(string title, string msg)
 	{
-		throw new System.NotImplementedException();
+		Transform popup = PopUpNewSet("Alet_PopUp");
+		popup.FindChild("Title_Label").GetComponent<UILabel>().text = title;
+		popup.FindChild("Msg_Label").GetComponent<UILabel>().text = msg;
 	}
 
 	public void Alet_Tutorial_Exit_PopUp()
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("Alet_Tutorial_Exit_PopUp");
 	}
 
 	public void Battle_Exit_Panel_Popup()
 	{
-		throw new System.NotImplementedException();
+		// Set until the battle is left: the back key and the battle buttons then do nothing.
+		BattleExitBool = true;
+		PopUpNewSet("Battle_Exit_Panel_Popup");
 	}
 
 	public void Boss_Battle_Result_PopUp(int state)
@@ -235,7 +239,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Exit_Panel_PopUp()
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("Exit_Panel_PopUp");
 	}
 
 	public void INFINITY_Battle_Result_PopUp(int state)
@@ -250,7 +254,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Notice_Web_PopUp()
 	{
-		throw new System.NotImplementedException();
+		GameObject.Find("Anchor").transform.FindChild("inWeb_Panel").gameObject.SetActive(true);
+		OpenWebView(httpurl + "Notice");
 	}
 
 	public void Tre_Battle_Result_PopUp(int state)
@@ -280,7 +285,10 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject BGNewSet(int stage)
 	{
-		throw new System.NotImplementedException();
+		// The field of each stage is the prefab of its zone bundle's name.
+		GameObject bg = (GameObject)Instantiate(Resources.Load("BG/zone" + stage));
+		bg.name = "zone" + stage;
+		return bg;
 	}
 
 	public GameObject BundleRoad(string name)
@@ -293,14 +301,23 @@ public partial class DumScripts : MonoBehaviour
 		throw new System.NotImplementedException();
 	}
 
-	public Texture EtcImageNewSet(string name, bool b)
+	public Texture EtcImageNewSet(string name, bool builtIn)
 	{
-		throw new System.NotImplementedException();
+		// Loading pictures are built in, since they show before the bundles are loaded; the others
+		// come from the image bundle.
+		if (builtIn || Imagebundle == null)
+		{
+			return Resources.Load("Texture/" + name, typeof(Texture)) as Texture;
+		}
+		return Imagebundle.Load(name, typeof(Texture)) as Texture;
 	}
 
 	public GameObject MonNewSet(int monId)
 	{
-		throw new System.NotImplementedException();
+		UnityEngine.Object prefab = MonCharbundle != null ? MonCharbundle.Load("Mon_" + monId) : Resources.Load("Mon/Mon_" + monId);
+		GameObject mon = (GameObject)Instantiate(prefab);
+		mon.name = "Mon_" + monId;
+		return mon;
 	}
 
 	public GameObject SDMonNewSet(GameObject obj, int monId, int costume)
@@ -378,9 +395,43 @@ public partial class DumScripts : MonoBehaviour
 		throw new System.NotImplementedException();
 	}
 
-	public void MonSet(int a, int b, string c, int d, int e, int f, int g, bool h)
+	/// <summary>
+	/// Puts the model of a party slot in the lobby, under Dum as SubObject_0n, with its name tag.
+	/// For the player's own slot (mine) the name and the level are the player's; the equipment
+	/// numbers are the model art's, which a blank model does not show.
+	/// </summary>
+	public void MonSet(int slot, int monId, string nicName, int level, int costume, int weapons, int weaponsStr, bool mine)
 	{
-		throw new System.NotImplementedException();
+		if (mine)
+		{
+			nicName = user_nickname;
+			level = UserMon[slot, 2];
+		}
+		Transform old = transform.FindChild("SubObject_0" + slot);
+		if (old != null)
+		{
+			DestroyImmediate(old.gameObject);
+		}
+		GameObject model = MonNewSet(monId);
+		model.name = "SubObject_0" + slot;
+		model.transform.parent = transform;
+		model.transform.localPosition = new Vector3(slot, 0, 0);
+		// Drawhpbar_NGUI finds the kick point of slots 1 and 2 by this name.
+		Transform kick = model.transform.FindChild("BNkicpoint");
+		kick.name = model.name + "BNkicpoint";
+		model.GetComponent<Char_Control>().BNkicpoint = kick;
+		model.animation.Play("std");
+
+		Transform nameTag = (Transform)Instantiate(Resources.Load("Effect/DrawUIChar", typeof(Transform)));
+		nameTag.name = model.name + "_DrawUI";
+		nameTag.FindChild("CharNm_Label").GetComponent<UILabel>().text = "Lv." + level + " " + nicName;
+
+		if (slot == 0) { SubObject_00 = model; DrawUICharTrasfrom_00 = nameTag; }
+		if (slot == 1) { SubObject_01 = model; DrawUICharTrasfrom_01 = nameTag; }
+		if (slot == 2) { SubObject_02 = model; DrawUICharTrasfrom_02 = nameTag; }
+		guiCamUIChar = GameObject.Find("Camera").camera;
+		worldCam = GameObject.Find("Main Camera").camera;
+		MainCameraFOV = worldCam.fieldOfView;
 	}
 
 	public string MonsterGetIcon(GameObject target, int monId)
@@ -413,14 +464,59 @@ public partial class DumScripts : MonoBehaviour
 		throw new System.NotImplementedException();
 	}
 
+	/// <summary>
+	/// Shows the panel of that name under Anchor in place of the current one. It is also the panel
+	/// that the lobby opens with after the next scene change.
+	/// </summary>
 	public void ScenesChange(string name)
 	{
-		throw new System.NotImplementedException();
+		Transform anchor = GameObject.Find("Anchor").transform;
+		if (CurrentScenesName != name && CurrentScenesName != null && anchor.FindChild(CurrentScenesName) != null)
+		{
+			anchor.FindChild(CurrentScenesName).gameObject.SetActive(false);
+		}
+		anchor.FindChild(name).gameObject.SetActive(true);
+		CurrentScenesName = name;
+		SetScenesName = name;
 	}
 
+	/// <summary>
+	/// The terms are taken as read on the first run, which the file records; the version step
+	/// follows.
+	/// </summary>
 	public void Terms_Check_File()
 	{
-		throw new System.NotImplementedException();
+		string file = Application.persistentDataPath + "/terms.dat";
+		if (!System.IO.File.Exists(file))
+		{
+			System.IO.File.WriteAllText(file, DateTime.Now.ToString("yyyy-MM-dd"));
+		}
+		Req_Net("Version");
+	}
+
+	/// <summary>
+	/// Sends a request to the game server: its name, the account, then name and value pairs, as
+	/// url?account=7&amp;n=1 for Req_Net("Name", "n", 1).
+	/// </summary>
+	public WWW Req_Net(string name, params object[] pairs)
+	{
+		string url = httpurl + name + "?account=" + user_account;
+		for (int i = 0; i + 1 < pairs.Length; i += 2)
+		{
+			url += "&" + pairs[i] + "=" + Uri.EscapeDataString(string.Empty + pairs[i + 1]);
+		}
+		return GET(url);
+	}
+
+	// Opens a popup prefab under the UI anchor.
+	Transform PopUpNewSet(string name)
+	{
+		Transform popup = (Transform)Instantiate(Resources.Load("PopUp/" + name, typeof(Transform)));
+		popup.name = name;
+		popup.parent = GameObject.Find("Anchor").transform;
+		popup.localPosition = Vector3.zero;
+		popup.localScale = new Vector3(1, 1, 1);
+		return popup;
 	}
 
 	public void Tre_Battle_Start(int a, int account)

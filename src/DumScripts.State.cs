@@ -10,7 +10,8 @@ public partial class DumScripts : MonoBehaviour
 {
 	// Settings: the TCP host, the patch file root and the HTTP base of every request.
 	public static string iPAdress = "127.0.0.1";
-	public static string patchurl = "http://127.0.0.1:8080/patch/";
+	public static string httpurl = "http://127.0.0.1:9898/";
+	public static string patchurl = "http://127.0.0.1:9898/patch/";
 	public static int Party_Cnt = 3;
 
 	public int achv_new;
@@ -72,7 +73,7 @@ public partial class DumScripts : MonoBehaviour
 	public string KAKAO_userId;
 	public float LeaderChar_Exp;
 	public float LeaderChar_MaxExp;
-	public string LoadingScenes_Texture_Str;
+	public string LoadingScenes_Texture_Str = "Loading_1";
 	public WebViewObject m_webViewObject;
 	public float MainCameraFOV;
 	public int MainCharCostumeImgNum;
@@ -101,7 +102,7 @@ public partial class DumScripts : MonoBehaviour
 	public GameObject SDObject;
 	public int Select_Mission_idx = -1;
 	public SubMissionInfo Select_summissioninfo;
-	public string SetScenesName;
+	public string SetScenesName = "Main_Panel";
 	public int ShopReqState;
 	public int skill_new;
 	public string[] strresult;

@@ -1,17 +1,142 @@
 using UnityEngine;
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 /// <summary>
-/// Reads the game server's replies: every reply of DumScripts.GET/POST comes here.
+/// Reads the game server's replies: every reply of DumScripts.GET/POST comes here. A reply is
+/// one line of '|'-separated tokens, the request's name, the result (0 for success) and the
+/// fields; a list is its count and then its records. A non-zero result shows the reply's
+/// message in Alet_PopUp.
 /// </summary>
 public class HttpSock
 {
+	bool movebool;
+	int TokenInt;
+	string[] strresult;
+
 	public void TokenSet(string msg)
 	{
-		throw new System.NotImplementedException();
+		movebool = true;
+		TokenInt = 0;
+		strresult = msg.Trim().Split('|');
+	}
+
+	public string nextToken()
+	{
+		string token = strresult[TokenInt].Trim();
+		TokenInt++;
+		return token;
+	}
+
+	int nextInt()
+	{
+		return Convert.ToInt32(nextToken());
+	}
+
+	bool nextBool()
+	{
+		return nextInt() == 1;
 	}
 
 	public void NetPro(string msg)
 	{
-		throw new System.NotImplementedException();
+		DumScripts Dum = GameObject.Find("Dum").GetComponent<DumScripts>();
+		string name = nextToken();
+		int result = nextInt();
+		if (result != 0)
+		{
+			Dum.Alet_PopUp("error " + result, TokenInt < strresult.Length ? nextToken() : name);
+			return;
+		}
+		switch (name)
+		{
+			case "Version": Version(Dum); break;
+			case "MainUI": MainUI(Dum); break;
+			case "DayCheck": DayCheck(Dum); break;
+			default: Debug.Log("HttpSock: no handler for " + name); break;
+		}
+	}
+
+	// Version|0|version: the editor holds every resource itself; a device downloads what it lacks,
+	// and everything again when the version differs from the one ver.dat keeps.
+	void Version(DumScripts Dum)
+	{
+		Dum.Datacur_Ver_Temp = nextInt();
+		LoadExternal load = Dum.GetComponent<LoadExternal>();
+		if (Application.platform == RuntimePlatform.WindowsEditor)
+		{
+			load.NonPathEnd();
+			return;
+		}
+		string ver = Application.persistentDataPath + "/ver.dat";
+		if (File.Exists(ver))
+		{
+			int saved;
+			using (FileStream file = File.OpenRead(ver))
+			{
+				saved = (int)new BinaryFormatter().Deserialize(file);
+			}
+			if (saved != Dum.Datacur_Ver_Temp)
+			{
+				load.DelFile();
+			}
+		}
+		load.PathStart();
+	}
+
+	// MainUI|0|account|nickname|level|exp|max exp|gold|crystal|heart|BP|max BP|AP|max AP|costume|
+	// weapon|weapon strength|leader exp|leader max exp|10 badges|3 options|event days|boss|
+	// party count|(user_mon_sn|mon_id|level) per member; then the lobby opens.
+	void MainUI(DumScripts Dum)
+	{
+		Dum.user_account = nextInt();
+		Dum.user_nickname = nextToken();
+		Dum.User_Lv = nextInt();
+		Dum.User_Exp = nextInt();
+		Dum.User_MaxExp = nextInt();
+		Dum.User_gold = nextInt();
+		Dum.User_coin = nextInt();
+		Dum.User_point = nextInt();
+		Dum.User_Wp = nextInt();
+		Dum.User_MaxWp = nextInt();
+		Dum.User_Ap = nextInt();
+		Dum.User_MaxAp = nextInt();
+		Dum.MainCharCostumeImgNum = nextInt();
+		Dum.MainCharWeaponsImgNum = nextInt();
+		Dum.MainCharWeaponsSTRNum = nextInt();
+		Dum.LeaderChar_Exp = nextInt();
+		Dum.LeaderChar_MaxExp = nextInt();
+		Dum.msg_new = nextInt();
+		Dum.frd_new = nextInt();
+		Dum.achv_new = nextInt();
+		Dum.book_new = nextInt();
+		Dum.mon_new = nextInt();
+		Dum.def_new = nextInt();
+		Dum.boss_new = nextInt();
+		Dum.tre_new = nextInt();
+		Dum.infi_new = nextInt();
+		Dum.skill_new = nextInt();
+		Dum.Option_BGSound_bool = nextBool();
+		Dum.Option_EffSound_bool = nextBool();
+		Dum.Option_Graphics_bool = nextBool();
+		Dum.evt_pay_remain_day = nextInt();
+		Dum.UIMain_Boss_bool = nextBool();
+		int party = nextInt();
+		for (int i = 0; i < party; i++)
+		{
+			Dum.UserMon[i, 0] = nextInt();
+			Dum.UserMon[i, 1] = nextInt();
+			Dum.UserMon[i, 2] = nextInt();
+		}
+		Application.LoadLevel("UIMain");
+	}
+
+	// DayCheck|0|gold|crystal: today's attendance is taken once, and its reward is in the totals.
+	void DayCheck(DumScripts Dum)
+	{
+		Dum.DayCheck_OpenBool = 1;
+		Dum.User_gold = nextInt();
+		Dum.User_coin = nextInt();
 	}
 }

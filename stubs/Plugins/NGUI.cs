@@ -68,11 +68,20 @@ public class UIImageButton : MonoBehaviour
 	public bool isEnabled { get; set; } = true;
 }
 
-/// <summary>The project's NGUI UIButtonMessage: a click raises ButtonOnClick, which its users poll and clear.</summary>
+/// <summary>
+/// The project's NGUI UIButtonMessage: a click raises ButtonOnClick, which its users poll and
+/// clear, and, as in NGUI, sends functionName to target.
+/// </summary>
 public class UIButtonMessage : MonoBehaviour
 {
+	public GameObject target;
+	public string functionName;
 	public bool ButtonOnClick = false;
-	void OnClick() { ButtonOnClick = true; }
+	void OnClick()
+	{
+		ButtonOnClick = true;
+		if (target != null && !string.IsNullOrEmpty(functionName)) target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
 }
 
 public class UICamera : MonoBehaviour

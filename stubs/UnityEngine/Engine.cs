@@ -290,6 +290,27 @@ namespace UnityEngine
 			return go;
 		}
 
+		// A component that a placeholder makes gets blank placeholders in its empty public object
+		// fields, as the real prefab would have them wired.
+		static int blankDepth;
+		internal static void FillBlanks(Component c)
+		{
+			if (blankDepth > 1) return;
+			blankDepth++;
+			try { FillFields(c); } finally { blankDepth--; }
+		}
+		static void FillFields(Component c)
+		{
+			for (Type type = c.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null)
+					{
+						GameObject blank = Placeholder(f.Name);
+						if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Object)) f.SetValue(c, blank);
+						else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, blank.GetComponent(f.FieldType));
+					}
+		}
+
 		internal static Object Clone(Object original)
 		{
 			GameObject src = original is Component ? ((Component)original).gameObject : original as GameObject;

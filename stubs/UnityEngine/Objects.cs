@@ -78,11 +78,13 @@ namespace UnityEngine
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) { return AddComponent(type, false); }
+		internal Component AddComponent(Type type, bool blank)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			components.Add(c);
+			if (blank) Engine.FillBlanks(c);
 			if (!isAsset && activeInHierarchy) Engine.Awake(c);
 			return c;
 		}
@@ -91,7 +93,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return placeholder ? AddComponent(type) : null;
+			return placeholder ? AddComponent(type, true) : null;
 		}
 		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public T[] GetComponentsInChildren<T>() where T : Component
