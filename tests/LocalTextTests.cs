@@ -7,8 +7,8 @@ public class LocalTextTests : Scene
 	[Fact]
 	public void LabelIsFilledFromTheShippedStringTable()
 	{
-		Obj("Dum").AddComponent<LocalTextLoad>();
-		GameObject label = Obj("Info_Label");
+		Scenes.Obj("Dum").AddComponent<LocalTextLoad>();
+		GameObject label = Scenes.Obj("Info_Label");
 		label.AddComponent<UILabel>();
 		LocalSetUILabel local = label.AddComponent<LocalSetUILabel>();
 		local.LocalSetBool = true;
@@ -23,7 +23,7 @@ public class LocalTextTests : Scene
 	[Fact]
 	public void AnIdPastTheEndOfTheTableGivesAnEmptyString()
 	{
-		LocalTextLoad text = Obj("Dum").AddComponent<LocalTextLoad>();
+		LocalTextLoad text = Scenes.Obj("Dum").AddComponent<LocalTextLoad>();
 		Engine.Step();
 
 		Assert.Equal("Monsters", text.getLocalStringIdx(text.LocalArr.Count - 1));

@@ -1,19 +1,79 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
 // The engine stand-in is one process-wide world, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test starts from a fresh engine.</summary>
-public abstract class Scene
+/// <summary>
+/// Each test starts from a fresh engine, with the scenes the start builds, a folder of its own
+/// for the device's files, and a game server stand-in on free ports serving the replies the
+/// test writes.
+/// </summary>
+public abstract class Scene : IDisposable
 {
-	protected Scene() { Engine.Reset(); }
+	protected readonly string Data = Path.Combine(Path.GetTempPath(), "rpg-test-" + Guid.NewGuid().ToString("N"));
+	GameServer server;
 
-	/// <summary>A scene object with the components a scene would give it.</summary>
-	protected static GameObject Obj(string name, Transform parent = null)
+	protected Scene()
 	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent;
-		return go;
+		Engine.Reset();
+		Engine.PersistentDataPath = Path.Combine(Data, "device");
+		Engine.SceneHook = Scenes.Build;
+		Directory.CreateDirectory(Path.Combine(Data, "patch", "1"));
+		foreach (string f in new[] { "MonAll", "Image", "Atlas_bundle", "zone1", "zone2", "zone3", "zone4", "zone5", "zone6", "zone7", "zone8" })
+			File.WriteAllText(Path.Combine(Data, "patch", "1", f + ".unity3d"), "bundle " + f);
+		Reply("Version", "Version|0|1");
+	}
+
+	/// <summary>What the server answers to that request.</summary>
+	protected void Reply(string request, string text) { File.WriteAllText(Path.Combine(Data, request + ".txt"), text); }
+
+	/// <summary>The server's requests so far, as "Name?query".</summary>
+	protected string[] Requests { get { lock (server.Requests) return server.Requests.ToArray(); } }
+
+	protected void StartServer()
+	{
+		int http = FreePort(), tcp = FreePort();
+		server = new GameServer(Data, http, tcp);
+		DumScripts.httpurl = "http://127.0.0.1:" + http + "/";
+		DumScripts.patchurl = DumScripts.httpurl + "patch/";
+	}
+
+	static int FreePort()
+	{
+		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	/// <summary>Boots from Loadstart until the Start scene has shown the notice.</summary>
+	protected DumScripts Boot()
+	{
+		StartServer();
+		Engine.LoadScene("Loadstart");
+		Assert.True(Engine.StepUntil(() => GameObject.Find("WebView") != null, 200), "the boot did not reach the notice");
+		return GameObject.Find("Dum").GetComponent<DumScripts>();
+	}
+
+	/// <summary>Presses the start button and waits for the lobby's labels.</summary>
+	protected void EnterLobby()
+	{
+		GameObject.Find("GameStart_Button").SendMessage("OnClick");
+		Assert.True(Engine.StepUntil(() => Application.loadedLevelName == "UIMain" && Label("Label_Nic_State") != string.Empty, 50), "the lobby did not open");
+	}
+
+	protected static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
+
+	public void Dispose()
+	{
+		if (server != null) server.Dispose();
+		Engine.Reset();
+		Directory.Delete(Data, true);
 	}
 }

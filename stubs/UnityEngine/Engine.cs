@@ -45,6 +45,7 @@ namespace UnityEngine
 			pendingLevel = null; pendingAsync = null; Frame = 0; QuitRequested = false;
 			Time.time = 0; Time.timeScale = 1; Screen.width = 1280; Screen.height = 720;
 			Application.loadedLevelName = string.Empty; KeysHeld.Clear(); Axes.Clear(); DeviceCall = null; SceneHook = null;
+			Platform = RuntimePlatform.Android; MousePosition = Vector3.zero;
 		}
 
 		/// <summary>Loads a scene at once, as the player does with the first scene.</summary>
