@@ -10,6 +10,7 @@ public class BootTests : Scene
 	[Fact]
 	public void LoadstartOpensStartWhereDumPersistsAndChecksTheTerms()
 	{
+		ImmersiveMode.On = false;
 		StartServer();
 		Engine.LoadScene("Loadstart");
 		UISprite bar = GameObject.Find("LoadStart_Sprite").GetComponent<UISprite>();
