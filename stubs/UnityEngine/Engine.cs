@@ -96,9 +96,10 @@ namespace UnityEngine
 		internal static void LoadLevel(string name) { pendingLevel = name; }
 		internal static AsyncOperation LoadLevelAsync(string name) { pendingLevel = name; return pendingAsync = new AsyncOperation(); }
 
-		internal static T Find<T>(GameObject go) where T : Component
+		internal static T Find<T>(GameObject go) where T : Component { return (T)Find(go, typeof(T)); }
+		internal static Component Find(GameObject go, Type type)
 		{
-			foreach (Component c in go.components) if (c is T && !c.destroyed) return (T)c;
+			foreach (Component c in go.components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
 
@@ -176,9 +177,8 @@ namespace UnityEngine
 		internal static void Deactivate(GameObject go)
 		{
 			Walk(go.transform, t => { foreach (Component c in t.gameObject.components.ToArray()) if (c is Behaviour && ((Behaviour)c).awoken && ((Behaviour)c).enabled) Call(c, "OnDisable", null); });
-			routines.RemoveAll(r => r.owner.gameObject.IsChildOrSelf(go));
+			routines.RemoveAll(r => r.owner.transform.IsChildOf(go.transform));
 		}
-		static bool IsChildOrSelf(this GameObject a, GameObject root) { return a.transform.IsChildOf(root.transform); }
 
 		internal static void Walk(Transform t, Action<Transform> f)
 		{
@@ -302,14 +302,13 @@ namespace UnityEngine
 		}
 		static void FillFields(Component c)
 		{
-			for (Type type = c.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
-				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null)
-					{
-						GameObject blank = Placeholder(f.Name);
-						if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Object)) f.SetValue(c, blank);
-						else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, blank.GetComponent(f.FieldType));
-					}
+			foreach (FieldInfo f in PublicFields(c.GetType()))
+				if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null)
+				{
+					GameObject blank = Placeholder(f.Name);
+					if (f.FieldType == typeof(GameObject) || f.FieldType == typeof(Object)) f.SetValue(c, blank);
+					else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, blank.GetComponent(f.FieldType));
+				}
 		}
 
 		internal static Object Clone(Object original)
@@ -346,19 +345,26 @@ namespace UnityEngine
 			return go.transform;
 		}
 
+		// The public fields a script declares below the engine's own classes.
+		static IEnumerable<FieldInfo> PublicFields(Type type)
+		{
+			for (; type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
+				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					yield return f;
+		}
+
 		// Copies what Unity serializes: public fields of plain values, Unity objects and arrays of them.
 		static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
 		{
-			for (Type type = from.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
-				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-				{
-					object v = f.GetValue(from);
-					Type ft = f.FieldType;
-					if (v is Object) { Object o; f.SetValue(to, map.TryGetValue((Object)v, out o) ? o : v); }
-					else if (v is Array) f.SetValue(to, ((Array)v).Clone());
-					else if (ft.IsValueType || ft == typeof(string) || v == null) f.SetValue(to, v);
-				}
-			((Behaviour)to).enabled = ((Behaviour)from).enabled;
+			foreach (FieldInfo f in PublicFields(from.GetType()))
+			{
+				object v = f.GetValue(from);
+				Type ft = f.FieldType;
+				if (v is Object) { Object o; f.SetValue(to, map.TryGetValue((Object)v, out o) ? o : v); }
+				else if (v is Array) f.SetValue(to, ((Array)v).Clone());
+				else if (ft.IsValueType || ft == typeof(string) || v == null) f.SetValue(to, v);
+			}
+			if (to is Behaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
 		}
 
 		// ---- physics: overlaps once a frame; navigation walks straight ----

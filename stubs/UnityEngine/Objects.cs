@@ -92,8 +92,8 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
 		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
-			return placeholder ? AddComponent(type, true) : null;
+			Component c = Engine.Find(this, type);
+			return c != null || !placeholder ? c : AddComponent(type, true);
 		}
 		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
 		public T[] GetComponentsInChildren<T>() where T : Component
