@@ -40,7 +40,7 @@ public static class Scenes
 			dum.AddComponent<AudioSource>();
 			dum.AddComponent<LocalTextLoad>();
 			dum.AddComponent<LoadExternal>();
-			dum.AddComponent<DumScripts>();
+			dum.AddComponent<DumScripts>().UICharTrasfrom_00 = (Transform)Resources.Load("Effect/DrawUIChar", typeof(Transform));
 		}
 		With<Camera>("Main Camera");
 		With<Camera>("Camera");
@@ -83,16 +83,75 @@ public static class Scenes
 		foreach (string sprite in new[] { "Sprite_PC_icon", "Sprite_Exp_Filled", "evt_pay_bg", "evt_pay_icon", "Sprite_msg_new", "Sprite_frd_new",
 			"Sprite_achv_new", "Sprite_book_new", "Sprite_mon_new", "Sprite_def_new", "Sprite_boss_new", "Sprite_tre_new", "Sprite_infi_new", "Sprite_skill_new" })
 			With<UISprite>(sprite, main);
+		// The lobby's chat, marquee, town field, quest guide and tutorial.
+		With<ChatInput>("Input", main).textList = With<UITextList>("Chat_TextList", main);
+		GameObject marquee = Obj("Marquee_Panel", anchor);
+		marquee.AddComponent<UIPanel>();
+		marquee.AddComponent<Animation>();
+		marquee.AddComponent<Marquee_MSG>();
+		With<UILabel>("Label_Marquee_Chat", marquee);
+		UIButtonMessage questButton = With<UIButtonMessage>("Quest_Button", main);
+		GameObject quest = Obj("Quest_Panel", anchor, false);
+		With<UILabel>("about", quest);
+		With<UITexture>("QuestCharTexture", quest);
+		GameObject questBox = Obj("Quest_Box_Panel", anchor, false);
+		foreach (string label in new[] { "Quest_Nm_Label", "Quest_Title_Label", "Quest_desc_Label" }) With<UILabel>(label, questBox);
+		With<UITexture>("QuestCharTexture", questBox);
+		UIButtonMessage questGo = With<UIButtonMessage>("Quest_Go_Button", questBox);
+		GameObject tutorial = Obj("Tutorial_Panel", anchor);
+		foreach (string step in new[] { "Tut_Type_0_READY", "Tut_Type_0_Char_SynthButton", "Tut_Type_0_Menu", "Tut_Type_0_Mission_Friend_Select",
+			"Tut_Type_0_Mission_Friend_Start", "Tut_Type_0_Mission_Start", "Tut_Type_0_Sub_Mission_Selelct", "Tut_Type_0_Syn_Select",
+			"Tut_Type_0_Syn_SubmitButton", "Tut_Type_0_Syn_SubmitButton_CLS", "Tut_Type_0_Syn_SubmitButton_OK", "Tut_Type_0_back",
+			"Tut_Type_1_MainMonButton", "Tut_Type_21_CharMonButton", "Tut_Type_22_CharMonButton", "Tut_Type_23_CharMonButton",
+			"Tut_Type_32_Char_PartyButton", "Tut_Type_3_Char_PartyButton", "Tut_Type_3_MainMission", "Tut_Type_81_Char_Party_Select" })
+			Obj(step, tutorial, false);
+		With<UILabel>("about", tutorial.transform.FindChild("Tut_Type_0_READY").gameObject);
+		tutorial.AddComponent<Tutorial_panel_Set>();
+		Obj("OtherPanel", anchor);
+		Obj("OtherNpcPanel", anchor);
+		GameObject field = Obj("FIELD");
+		field.AddComponent<FieldEvent>();
+		BoxCollider ground = field.AddComponent<BoxCollider>();
+		ground.center = new Vector3(0, -0.5f, 10);
+		ground.size = new Vector3(40, 1, 40);
+		GameObject cube = Obj("Cube", Obj("FieldCube"), false);
+		NavMove nav = cube.AddComponent<NavMove>();
+		nav.Point3D = (Transform)Resources.Load("Effect/Point3D", typeof(Transform));
+		Transform[] targets = new Transform[8];
+		for (int i = 1; i <= 7; i++)
+		{
+			// Quest point i: where the player stops, the trigger around it, and its NPC.
+			targets[i] = Obj("Target_" + i, field).transform;
+			targets[i].position = new Vector3(i * 3 - 12, 0, 8);
+			Field_Cube_d zone = With<Field_Cube_d>("Cube_d_" + i, field);
+			zone.transform.position = targets[i].position;
+			zone.Target_idx = i;
+			zone.LocalNpcNm_idx = 382;
+			BoxCollider box = zone.gameObject.AddComponent<BoxCollider>();
+			box.isTrigger = true;
+			box.size = new Vector3(2, 2, 2);
+			RealFiledNpcTitle npc = With<RealFiledNpcTitle>("Npc_" + i, field);
+			npc.transform.position = targets[i].position + new Vector3(0, 0, 1);
+			npc.LocalNpcNm_idx = 382;
+			npc.BNkicpoint = Obj("BNkicpoint", npc.gameObject).transform;
+		}
+		nav.taget1 = targets[1]; nav.taget2 = targets[2]; nav.taget3 = targets[3]; nav.taget4 = targets[4];
+		nav.taget5 = targets[5]; nav.taget6 = targets[6]; nav.taget7 = targets[7];
+		questButton.target = cube;
+		questButton.functionName = "SendMoveDef";
+		questGo.target = cube;
+		questGo.functionName = "QuestStartGo";
 		GameObject controllers = Obj("Controllers");
 		controllers.AddComponent<UMJDemo_JoysticksManager>();
 		With<UMJDemo_Joystick>("LeftJoystick", controllers);
-		Obj("Cube", Obj("FieldCube"), false);
 		With<Camera>("Eff_Camera");
 		With<Camera>("Camera");
 		GameObject camera = Obj("Main Camera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<BloomAndLensFlares>();
 		camera.transform.position = new Vector3(0, 1, -3);
+		// It looks down at the field from behind the player, as the quest guide places it.
+		camera.transform.eulerAngles = new Vector3(20, 180, 0);
 		camera.AddComponent<MainScripts>();
 	}
 }

@@ -140,12 +140,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Quest_Current_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Quest_Current");
 	}
 
 	public void Quest_rwd_Req_Net(int idx)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Quest_rwd", "idx", idx);
 	}
 
 	public void Shop_Req_Net(ItemInfo info)
@@ -175,12 +175,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Tut_Mission_Start_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Tut_Mission_Start");
 	}
 
 	public void user_tutUpdate_Req_Net(int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("user_tutUpdate", "tut", n);
 	}
 
 	public void Visit_Char_List_Req_Net(int n)
@@ -298,7 +298,23 @@ public partial class DumScripts : MonoBehaviour
 
 	public IEnumerator Coroutine_CharNewSet(GameObject obj, int dir, int state, int weaponsStr, int charId, int account, string nicName, int bossInt, float x, float y, float z)
 	{
-		throw new System.NotImplementedException();
+		// Named by the account, which the field packets address; it walks where they say.
+		obj = MonNewSet(charId);
+		obj.name = string.Empty + account;
+		obj.transform.position = new Vector3(x, y, z);
+		NavMeshAgent agent = obj.AddComponent<NavMeshAgent>();
+		agent.angularSpeed = 1000.0f;
+		agent.speed = 4.6f;
+		agent.acceleration = 49.4f;
+		Char_Control control = obj.GetComponent<Char_Control>();
+		control.BNkicpoint = obj.transform.FindChild("BNkicpoint");
+		control.OthercharBool = true;
+		control.OtherAccount = account;
+		control.OtherCharNicName = nicName;
+		control.OtherCharLevel = string.Empty + bossInt;
+		obj.animation.Play("std");
+		GameObject.Find("Cube").GetComponent<NavMove>().OtherUser.Add(obj);
+		yield break;
 	}
 
 	public Texture EtcImageNewSet(string name, bool builtIn)
@@ -357,12 +373,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void FieldZoomIn()
 	{
-		throw new System.NotImplementedException();
+		FieldZoom(15f);
 	}
 
 	public void FieldZoomOut()
 	{
-		throw new System.NotImplementedException();
+		FieldZoom(30f);
 	}
 
 	public void INFINITY_Battle_End(bool win, int a, int b, int c, int d)
@@ -385,9 +401,17 @@ public partial class DumScripts : MonoBehaviour
 		throw new System.NotImplementedException();
 	}
 
+	// The lobby camera eases to this field of view (NavMove.ZoominZoomout); the name tags follow it.
+	void FieldZoom(float fov)
+	{
+		GameObject.Find("Cube").GetComponent<NavMove>().zoomfieldOfView = fov;
+		MainCameraFOV = fov;
+	}
+
+	/// <summary>Whether the battle of the current quest has been won since the quest sent the player to it.</summary>
 	public bool isQuestBattleCom()
 	{
-		throw new System.NotImplementedException();
+		return NBQuestBattleCompletBool;
 	}
 
 	public void Mission_Fri_Info(int frdAccount)

@@ -54,6 +54,10 @@ public class HttpSock
 			case "Version": Version(Dum); break;
 			case "MainUI": MainUI(Dum); break;
 			case "DayCheck": DayCheck(Dum); break;
+			case "Quest_Current": Quest_Current(Dum); break;
+			case "Quest_rwd": DayCheck_Reward(Dum); break;
+			case "user_tutUpdate": break;
+			case "Tut_Mission_Start": Tut_Mission_Start(Dum); break;
 			default: Debug.Log("HttpSock: no handler for " + name); break;
 		}
 	}
@@ -136,7 +140,27 @@ public class HttpSock
 	void DayCheck(DumScripts Dum)
 	{
 		Dum.DayCheck_OpenBool = 1;
+		DayCheck_Reward(Dum);
+	}
+
+	// <name>|0|gold|crystal: the totals after a reward (attendance, quest).
+	void DayCheck_Reward(DumScripts Dum)
+	{
 		Dum.User_gold = nextInt();
 		Dum.User_coin = nextInt();
+	}
+
+	// Quest_Current|0|quest index: the field's guide points at where that quest starts.
+	void Quest_Current(DumScripts Dum)
+	{
+		Dum.currentQuestindex = nextInt();
+		GameObject.Find("Cube").GetComponent<NavMove>().QuestCurrentFocus();
+	}
+
+	// Tut_Mission_Start|0: the tutorial's boss battle.
+	void Tut_Mission_Start(DumScripts Dum)
+	{
+		Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
+		Application.LoadLevel("RealBattle_Tut");
 	}
 }

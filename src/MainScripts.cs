@@ -170,6 +170,9 @@ public class MainScripts : MonoBehaviour {
 			Destroy(GameObject.Find("LoadingScenes_Panel"));
 		}
 		
+		// The lobby's chat and field run over the game server's connection.
+		GameObject.Find("Dum").GetComponent<DumScripts>().ClientStart();
+		
 		string Previous_SceneName = GameObject.Find("Dum").GetComponent<DumScripts>().SetScenesName;
 
 		GameObject.Find("Dum").GetComponent<DumScripts>().ScenesChange(GameObject.Find("Dum").GetComponent<DumScripts>().SetScenesName);

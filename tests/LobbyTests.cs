@@ -48,8 +48,9 @@ public class LobbyTests : Scene
 		EnterLobby();
 		Assert.DoesNotContain("DayCheck?account=1001", Requests);
 
-		// Back from a battle with the tutorial over: the lobby asks today's attendance once.
-		GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = 1;
+		// The tutorial skipped, the lobby asks today's attendance once on the next visit.
+		Assert.True(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().OnEvent("Tut_Type_0_READY_Cls"));
+		Assert.True(GameObject.Find("Controllers").GetComponent<UMJDemo_JoysticksManager>().enabled);
 		dum.MainUI_Req_Net();
 		Engine.StepUntil(() => dum.DayCheck_OpenBool == 1, 20);
 		Engine.Step();

@@ -37,8 +37,8 @@ public abstract class Scene : IDisposable
 
 	protected void StartServer()
 	{
-		int http = FreePort(), tcp = FreePort();
-		server = new GameServer(Data, http, tcp);
+		int http = FreePort();
+		server = new GameServer(Data, http, Client.kPort);
 		DumScripts.httpurl = "http://127.0.0.1:" + http + "/";
 		DumScripts.patchurl = DumScripts.httpurl + "patch/";
 	}
@@ -66,6 +66,28 @@ public abstract class Scene : IDisposable
 	{
 		GameObject.Find("GameStart_Button").SendMessage("OnClick");
 		Assert.True(Engine.StepUntil(() => Application.loadedLevelName == "UIMain" && Label("Label_Nic_State") != string.Empty, 50), "the lobby did not open");
+	}
+
+	/// <summary>Another player on the relay: sends packets as Client.SendMessage writes them and reads what comes to it.</summary>
+	protected sealed class Peer : IDisposable
+	{
+		readonly Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+		public Peer() { sock.Connect(DumScripts.iPAdress, Client.kPort); sock.ReceiveTimeout = 5000; }
+		public void Send(string packet) { sock.Send(System.Text.Encoding.UTF8.GetBytes(packet)); }
+		public string Receive()
+		{
+			byte[] buf = new byte[1024];
+			return System.Text.Encoding.UTF8.GetString(buf, 0, sock.Receive(buf));
+		}
+		public void Dispose() { sock.Close(); }
+	}
+
+	/// <summary>Sends a packet and steps until the lobby has handled it.</summary>
+	protected static void Deliver(Peer peer, string packet, Func<bool> handled)
+	{
+		peer.Send(packet);
+		for (int i = 0; i < 400 && !handled(); i++) { Engine.Step(); System.Threading.Thread.Sleep(5); }
+		Assert.True(handled(), "not handled: " + packet);
 	}
 
 	protected static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }

@@ -73,12 +73,25 @@ namespace UnityEngine
 			}
 		}
 		public IEnumerator GetEnumerator() { return new List<AnimationState>(states.Values).GetEnumerator(); }
-		public bool isPlaying { get { return playing != null && playFrame == Engine.Frame; } }
+		string queued;
+		public bool isPlaying
+		{
+			get
+			{
+				// A queued clip starts once the one before it has had its frame.
+				if (queued != null && playFrame < Engine.Frame) Play(queued);
+				return playing != null && playFrame == Engine.Frame;
+			}
+		}
 		public bool IsPlaying(string name) { return isPlaying && playing == name; }
-		public bool Play(string animation) { AnimationState s = this[animation]; playing = animation; playFrame = Engine.Frame; return true; }
+		public bool Play(string animation) { AnimationState s = this[animation]; playing = animation; playFrame = Engine.Frame; queued = null; return true; }
 		public bool Play(string animation, PlayMode mode) { return Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public AnimationState CrossFadeQueued(string animation) { Play(animation); return this[animation]; }
+		public AnimationState CrossFadeQueued(string animation)
+		{
+			if (isPlaying) queued = animation; else Play(animation);
+			return this[animation];
+		}
 		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return CrossFadeQueued(animation); }
 		public void Stop() { playing = null; }
 		public void Stop(string name) { if (playing == name) playing = null; }

@@ -76,6 +76,8 @@ namespace UnityEngine
 			if (pendingLevel != null && pendingAsync == null) FinishLevel();
 		}
 
+		public static void Step(int frames) { for (int i = 0; i < frames; i++) Step(); }
+
 		/// <summary>Steps frames until the condition holds or the limit passes; tells which.</summary>
 		public static bool StepUntil(Func<bool> done, int maxFrames)
 		{
@@ -373,7 +375,11 @@ namespace UnityEngine
 			List<Collider> live = new List<Collider>();
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.activeInHierarchy)
+				{
+					// A blank model that walks stands for character art, which has a controller.
+					if (go.placeholder && go.components.Exists(c => c is NavMeshAgent) && !go.components.Exists(c => c is Collider)) go.AddComponent<CharacterController>();
 					foreach (Component c in go.components) if (c is Collider && ((Collider)c).enabled) live.Add((Collider)c);
+				}
 			Dictionary<string, Collider[]> now = new Dictionary<string, Collider[]>();
 			for (int i = 0; i < live.Count; i++)
 				for (int j = i + 1; j < live.Count; j++)
