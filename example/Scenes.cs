@@ -40,7 +40,9 @@ public static class Scenes
 			dum.AddComponent<AudioSource>();
 			dum.AddComponent<LocalTextLoad>();
 			dum.AddComponent<LoadExternal>();
-			dum.AddComponent<DumScripts>().UICharTrasfrom_00 = (Transform)Resources.Load("Effect/DrawUIChar", typeof(Transform));
+			DumScripts scripts = dum.AddComponent<DumScripts>();
+			scripts.UICharTrasfrom_00 = (Transform)Resources.Load("Effect/DrawUIChar", typeof(Transform));
+			scripts.World_zone_Item = (Transform)Resources.Load("UI/World_zone_Item", typeof(Transform));
 		}
 		With<Camera>("Main Camera");
 		With<Camera>("Camera");
@@ -141,6 +143,40 @@ public static class Scenes
 		questButton.functionName = "SendMoveDef";
 		questGo.target = cube;
 		questGo.functionName = "QuestStartGo";
+		// Missions: the world map, the stage map and the battle-ready panels that the lobby's router opens.
+		GameObject world = Obj("Mission_Main_Panel", anchor, false);
+		world.AddComponent<Mission_Scenes>();
+		Obj("Worldmap", world).AddComponent<UIGrid>();
+		GameObject stages = Obj("Sub_Mission_Main_Panel", anchor, false);
+		stages.AddComponent<Sub_Mission_Scenes>();
+		for (int i = 1; i <= 10; i++)
+		{
+			GameObject stage = Obj("stage Button_" + i, stages);
+			stage.transform.localPosition = new Vector3(i * 0.3f - 1.6f, (i % 2) * 0.3f, 0);
+			stage.AddComponent<SubMissionInfo>();
+			GameObject background = Obj("Background", stage);
+			background.AddComponent<TweenAlpha>();
+			background.AddComponent<TweenScale>();
+			stage.AddComponent<UIImageButton>().target = background.AddComponent<UISprite>();
+			foreach (string sprite in new[] { "Sprite_stage", "Sprite_sub_mis_star", "Sprite_new" }) With<UISprite>(sprite, stage);
+			With<UILabel>("stage_Num_Label", stage);
+			Obj("monpoint", stage).transform.localPosition = new Vector3(0, 0.2f, 0);
+		}
+		Obj("Battle_Ready_Day_Panel", anchor, false);
+		Obj("Battle_Ready_Treasure_Main_panel", anchor, false);
+		Obj("Battle_Infinity_Ranking_Main_panel", anchor, false);
+		GameObject defence = Obj("Battle_Ready_Def_Main_panel", anchor, false);
+		defence.AddComponent<Battle_def_ready_time_set>();
+		With<UILabel>("Label_Invasion_startTime", defence);
+		GameObject ranking = Obj("Battle_Ready_Ranking_Main_panel", anchor, false);
+		ranking.AddComponent<Battle_Ready_Ranking_Scenes>();
+		ranking.AddComponent<BossTime>();
+		With<UILabel>("Label_Boss_Per", ranking);
+		GameObject worldBoss = Obj("Battle_Ready_BOSSRanking_Main_panel", anchor, false);
+		worldBoss.AddComponent<WBossTime>();
+		With<UISprite>("Background", worldBoss);
+		With<UILabel>("Label", worldBoss);
+		With<UILabel>("Label_Boss_Per", worldBoss);
 		GameObject controllers = Obj("Controllers");
 		controllers.AddComponent<UMJDemo_JoysticksManager>();
 		With<UMJDemo_Joystick>("LeftJoystick", controllers);

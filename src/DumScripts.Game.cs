@@ -50,12 +50,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_Ready_Ranking_Req_Net(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_Ready_Ranking", "type", a, "page", b);
 	}
 
 	public void Battle_Ready_WorldBoss_Ranking_Req_Net(int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_Ready_WorldBoss_Ranking", "type", n);
 	}
 
 	public void BossInfo_Req_Net(int account)
@@ -70,7 +70,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Day_Battle_Info_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Day_Battle_Info");
 	}
 
 	public void DayCheck_Req_Net()
@@ -100,12 +100,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Infinity_Req_Net(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Infinity", "type", a, "page", b);
 	}
 
 	public void Invasion_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Invasion");
 	}
 
 	public void Item_Make_Req_Net(int itemId, int itemUid)
@@ -120,7 +120,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Mission_List_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Mission_List");
 	}
 
 	public void Mission_Reward_Req_Net()
@@ -155,7 +155,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Sub_Mission_List_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Sub_Mission_List", "mis_id", Select_Mission_idx);
 	}
 
 	public void Synthe_List_Req_Net()
@@ -165,7 +165,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Tre_OneSetInfo_Req_Net(int id)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Tre_OneSetInfo", "tre_id", id);
 	}
 
 	public void TstoreCoin_Payment_Req_Net(int cashId)
@@ -338,7 +338,10 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject SDMonNewSet(GameObject obj, int monId, int costume)
 	{
-		throw new System.NotImplementedException();
+		// The small model of the leader on the stage map; the costume is the model art's.
+		obj = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load("SD_" + monId) : Resources.Load("Mon/SD_" + monId));
+		obj.name = "SD_" + monId;
+		return obj;
 	}
 
 	public void Boss_Update(int n)

@@ -58,6 +58,14 @@ public class HttpSock
 			case "Quest_rwd": DayCheck_Reward(Dum); break;
 			case "user_tutUpdate": break;
 			case "Tut_Mission_Start": Tut_Mission_Start(Dum); break;
+			case "Mission_List": Mission_List(Dum); break;
+			case "Sub_Mission_List": Sub_Mission_List(Dum); break;
+			case "Day_Battle_Info": Day_Battle_Info(Dum); break;
+			case "Battle_Ready_Ranking": Dum.BOSSTIME = DateTime.Now; Dum.Bossratetime = nextInt(); break;
+			case "Infinity": Dum.Infinity_id = nextInt(); break;
+			case "Battle_Ready_WorldBoss_Ranking": WorldBoss_Ranking(Dum); break;
+			case "Tre_OneSetInfo": Dum.Tre_Var_Select_id = nextInt(); break;
+			case "Invasion": Invasion(Dum); break;
 			default: Debug.Log("HttpSock: no handler for " + name); break;
 		}
 	}
@@ -162,5 +170,115 @@ public class HttpSock
 	{
 		Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
 		Application.LoadLevel("RealBattle_Tut");
+	}
+
+	// Mission_List|0|count|(mis_id|mis_nm|mis_limit_lv|open_flag|complete_rate|cur_flag) per zone.
+	void Mission_List(DumScripts Dum)
+	{
+		Dum.VcWorlMapInfo.Clear();
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			World_zone_Info zone = new World_zone_Info();
+			zone.mis_id = nextInt();
+			zone.mis_nm = nextToken();
+			zone.mis_limit_lv = nextInt();
+			zone.open_flag = nextInt();
+			zone.complete_rate = nextInt();
+			zone.cur_flag = nextInt();
+			Dum.Mission_List_Add(zone);
+		}
+	}
+
+	// Sub_Mission_List|0|count|(the fields of SubMissionInfo.SetAll, in its order) per stage.
+	void Sub_Mission_List(DumScripts Dum)
+	{
+		foreach (GameObject boss in Dum.SubMisMonArr)
+		{
+			UnityEngine.Object.DestroyImmediate(boss);
+		}
+		Dum.SubMisMonArr.Clear();
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			SubMissionInfo stage = new SubMissionInfo();
+			stage.mis_id = nextInt();
+			stage.mis_sub_id = nextInt();
+			stage.mis_sub_nm = nextToken();
+			stage.mis_AP = nextInt();
+			stage.mis_gold = nextInt();
+			stage.mis_exp = nextInt();
+			stage.Complete_Rate = nextInt();
+			stage.cur_flag = nextInt();
+			stage.user_gold = nextInt();
+			stage.user_comp_degree = nextInt();
+			stage.boss_flag = nextInt();
+			stage.boss_mon_id = nextInt();
+			stage.boss_mon_nm = nextToken();
+			stage.boss_mon_lv = nextInt();
+			stage.boss_mon_hp = nextInt();
+			stage.boss_mon_att = nextInt();
+			stage.boss_mon_def = nextInt();
+			Dum.Sub_Mission_List_Add(stage);
+		}
+	}
+
+	// Day_Battle_Info|0|count|(dun_type|dun_id|today_flag|dun_level_cnt|attend_sn|Select_Dun_level|
+	// dun_level_cnt levels of DayDumLevelInfo.SetAll's fields) per dungeon; today's is kept.
+	void Day_Battle_Info(DumScripts Dum)
+	{
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			DayDunInfo dun = new DayDunInfo();
+			dun.dun_type = nextInt();
+			dun.dun_id = nextInt();
+			dun.today_flag = nextInt();
+			dun.dun_level_cnt = nextInt();
+			dun.attend_sn = nextInt();
+			dun.Select_Dun_level = nextInt();
+			for (int l = 0; l < dun.dun_level_cnt; l++)
+			{
+				DayDumLevelInfo level = new DayDumLevelInfo();
+				level.dun_level = nextInt();
+				level.dun_nm = nextToken();
+				level.dun_desc = nextToken();
+				level.need_AP = nextInt();
+				level.tot_cnt = nextInt();
+				level.attend_cnt = nextInt();
+				level.attend_fee = nextInt();
+				level.rivival_fee = nextInt();
+				level.tot_rwd_cnt = nextInt();
+				level.rwd_type = nextInt();
+				level.rwd_id = nextInt();
+				level.rwd_sub_id = nextInt();
+				level.rwd_cnt = nextInt();
+				level.rwd_nm = nextToken();
+				level.rwd_img = nextInt();
+				dun.DayDunLevelVc.Add(level);
+			}
+			if (dun.today_flag == 1)
+			{
+				Dum.Today_DayDunInfo = dun;
+			}
+		}
+	}
+
+	// Battle_Ready_WorldBoss_Ranking|0|open (1 while the world boss can be fought)|seconds left|world boss id.
+	void WorldBoss_Ranking(DumScripts Dum)
+	{
+		Dum.UIWMain_Boss_bool = nextBool();
+		Dum.WBOSSTIME = DateTime.Now;
+		Dum.WBossratetime = nextInt();
+		Dum.WorldBoss_id = nextInt();
+	}
+
+	// Invasion|0|seconds until the next invasion: the defence panel counts down to it.
+	void Invasion(DumScripts Dum)
+	{
+		Battle_def_ready_time_set timer = GameObject.Find("Battle_Ready_Def_Main_panel").GetComponent<Battle_def_ready_time_set>();
+		timer.tempTIME = DateTime.Now;
+		timer.def_term = nextInt();
+		timer.def_set_boo = true;
 	}
 }

@@ -5,19 +5,13 @@ using Xunit;
 /// <summary>The lobby's chat, town field, quests and tutorial guide (J07-J10).</summary>
 public class FieldTests : Scene
 {
-	const string Account = "MainUI|0|1001|Rider|12|340|1000|123456|57|8|4|10|26|30|1|2|3|450|900|1|0|1|0|0|0|1|0|0|0|1|1|0|3|0|3|5001|82|12|5002|31|9|5003|47|7";
-
-	DumScripts Lobby(int quest = 0)
+	DumScripts Lobby(int quest)
 	{
-		Reply("MainUI", Account);
 		Reply("Quest_Current", "Quest_Current|0|" + quest);
 		Reply("Quest_rwd", "Quest_rwd|0|130000|60");
 		Reply("user_tutUpdate", "user_tutUpdate|0");
 		Reply("Tut_Mission_Start", "Tut_Mission_Start|0");
-		DumScripts dum = Boot();
-		EnterLobby();
-		Engine.StepUntil(() => Requests.Length > 0 && Requests[Requests.Length - 1].StartsWith("Quest_Current") && dum.NETButton_Bool == false, 50);
-		return dum;
+		return Lobby();
 	}
 
 	static System.Collections.Generic.List<string> Chat() { return GameObject.Find("Input").GetComponent<ChatInput>().textList.lines; }
@@ -26,7 +20,7 @@ public class FieldTests : Scene
 	[Fact]
 	public void AnotherPlayersChatShowsInTheListAndTheMarquee()
 	{
-		Lobby();
+		Lobby(0);
 		using (Peer bob = new Peer())
 		{
 			Deliver(bob, "1|0|77|Bob|hello there", () => Chat().Count == 1);
@@ -48,7 +42,7 @@ public class FieldTests : Scene
 	[Fact]
 	public void OtherPlayersEnterWalkAndEmoteOnTheField()
 	{
-		DumScripts dum = Lobby();
+		DumScripts dum = Lobby(0);
 		using (Peer bob = new Peer())
 		{
 			Deliver(bob, "4|0|77|Bob|5|5002|1|2|2|0|6|3|", () => GameObject.Find("77") != null);
@@ -76,7 +70,7 @@ public class FieldTests : Scene
 	[Fact]
 	public void TheFieldShowsAtMostTenOtherPlayers()
 	{
-		Lobby();
+		Lobby(0);
 		using (Peer others = new Peer())
 		{
 			for (int account = 100; account < 110; account++)
@@ -115,6 +109,9 @@ public class FieldTests : Scene
 		Assert.True(Engine.StepUntil(() => dum.Select_Mission_idx == 2, 200), "the battle point was not reached");
 		Assert.Equal(2, dum.Select_summissioninfo.mis_sub_id);
 		Assert.Equal(30f, dum.MainCameraFOV);
+		Assert.NotNull(GameObject.Find("Sub_Mission_Main_Panel"));
+		Assert.Contains("Sub_Mission_List?account=1001&mis_id=2", Requests);
+		Assert.Equal(2, dum.QuestSaveSelect_Mission_mis_sub_id);
 	}
 
 	// The finished quest's reward is asked before the next quest shows; a battle number with 0 units
@@ -146,7 +143,7 @@ public class FieldTests : Scene
 	[Fact]
 	public void TheTutorialGuideLeadsToItsBattle()
 	{
-		DumScripts dum = Lobby();
+		DumScripts dum = Lobby(0);
 		Tutorial_Script tutorial = GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>();
 		Assert.NotNull(GameObject.Find("Tut_Type_0_READY"));
 		Assert.Equal("[ffc000]" + dum.Define_Str_local(362) + "[ffffff] \n \n" + dum.Define_Str_local(284), Label("about"));

@@ -90,6 +90,27 @@ public abstract class Scene : IDisposable
 		Assert.True(handled(), "not handled: " + packet);
 	}
 
+	protected const string Player = "MainUI|0|1001|Rider|12|340|1000|123456|57|8|4|10|26|30|1|2|3|450|900|1|0|1|0|0|0|1|0|0|0|1|1|0|3|0|3|5001|82|12|5002|31|9|5003|47|7";
+
+	/// <summary>Boots into the lobby of Player and lets the lobby's own first requests finish.</summary>
+	protected DumScripts Lobby()
+	{
+		Reply("MainUI", Player);
+		DumScripts dum = Boot();
+		EnterLobby();
+		Engine.StepUntil(() => Array.Exists(Requests, r => r.StartsWith("Quest_Current")) && !dum.NETButton_Bool, 50);
+		return dum;
+	}
+
+	/// <summary>Opens the lobby again (as after a battle) on that panel, which the lobby's router serves.</summary>
+	protected void BackToLobbyAt(DumScripts dum, string panel)
+	{
+		dum.SetScenesName = panel;
+		dum.MainUI_Req_Net();
+		Assert.True(Engine.StepUntil(() => GameObject.Find("Main Camera") != null && dum.CurrentScenesName == panel && Engine.Frame > 0, 50));
+		Engine.StepUntil(() => !dum.NETButton_Bool, 20);
+	}
+
 	protected static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
 	public void Dispose()
