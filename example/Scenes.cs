@@ -23,6 +23,23 @@ public static class Scenes
 
 	static T With<T>(string name, GameObject parent = null) where T : Component { return Obj(name, parent).AddComponent<T>(); }
 
+	static GameObject ListPanel(string name, GameObject anchor)
+	{
+		GameObject panel = Obj(name, anchor, false);
+		Obj("Grid", panel).AddComponent<UIGrid>();
+		return panel;
+	}
+
+	static void PartySlots(GameObject panel)
+	{
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject slot = Obj("Party_Slot_0" + i, panel);
+			With<UISprite>("Sprite_mon", slot);
+			With<UILabel>("Label_mon_lv", slot);
+		}
+	}
+
 	static void Loadstart()
 	{
 		With<Camera>("Main Camera");
@@ -43,6 +60,8 @@ public static class Scenes
 			DumScripts scripts = dum.AddComponent<DumScripts>();
 			scripts.UICharTrasfrom_00 = (Transform)Resources.Load("Effect/DrawUIChar", typeof(Transform));
 			scripts.World_zone_Item = (Transform)Resources.Load("UI/World_zone_Item", typeof(Transform));
+			scripts.Mission_Clear_Paticle = (Transform)Resources.Load("Effect/Mission_Clear_Paticle", typeof(Transform));
+			dum.AddComponent<AndroidBridge>();
 		}
 		With<Camera>("Main Camera");
 		With<Camera>("Camera");
@@ -177,6 +196,75 @@ public static class Scenes
 		With<UISprite>("Background", worldBoss);
 		With<UILabel>("Label", worldBoss);
 		With<UILabel>("Label_Boss_Per", worldBoss);
+		// Characters and goods: lists fill each screen's Grid; rows the shop screens hold are set as an inspector would.
+		GameObject charList = ListPanel("CharList_Main_Panel", anchor);
+		charList.AddComponent<CharListScenes>();
+		PartySlots(charList);
+		GameObject charSelect = Obj("CharSelect_Main_Panel", anchor, false);
+		charSelect.AddComponent<Char_Select_Scenes>();
+		foreach (string label in new[] { "Label_CharSelect_Nm", "Label_CharSelect_ATT", "Label_CharSelect_DEF" }) With<UILabel>(label, charSelect);
+		With<UISprite>("Sprite_CharSelect_mon", charSelect);
+		foreach (string button in new[] { "CharSelect_Item_Att_Button", "CharSelect_Item_Def_Button", "CharSelect_Skill_1_Button", "CharSelect_Skill_2_Button" })
+			With<UILabel>("Label", With<UIButtonMessage>(button, charSelect).gameObject);
+		GameObject about = Obj("CharSelect_About_PopUp", charSelect);
+		about.AddComponent<UIPanel>();
+		about.AddComponent<CharSelect_About_PopUp>();
+		With<UILabel>("Label_CharSelect_Item_About", about);
+		PartySlots(charSelect);
+		GameObject synthe = ListPanel("Synthe_Main_Panel", anchor);
+		With<UILabel>("Label_mon_nm", Obj("Char_Select_Item", synthe));
+		With<UISprite>("Sprite_Synthe_mon", synthe);
+		GameObject submit = With<UIImageButton>("Synth_Submit_Button", synthe).gameObject;
+		With<UISprite>("Background", submit);
+		With<UILabel>("Label", submit);
+		With<UISprite>("Synth_icon", submit);
+		GameObject pick = Obj("Synth_Select_Item", synthe);
+		With<UILabel>("Label_mon_nm", pick);
+		foreach (string sprite in new[] { "Sprite_mon", "Sprite_Synth_Select_rare_star", "Sprite_Synth_Select_rare_type" }) With<UISprite>(sprite, pick);
+		With<UILabel>("result_per_Label", synthe);
+		With<UILabel>("Label_Synth_Gold", synthe);
+		With<UICheckbox>("sub_Synth_Button", synthe);
+		PartySlots(synthe);
+		synthe.AddComponent<Synthe_Scenes>();
+		GameObject progress = Obj("Synth_Progr_Panel", anchor, false);
+		progress.AddComponent<Synth_Ani_End>();
+		GameObject bar = Obj("Synth_Progr_Bar", progress);
+		bar.AddComponent<Synth_Progr_Script>();
+		With<UILabel>("Item_STR_Label", bar);
+		With<UISprite>("Sprite_Item_exp", bar);
+		With<UILabel>("Item_STR_exp_Label", progress);
+		foreach (string sprite in new[] { "Sprite_select_Item_icon", "Sprite_select_Item_star" }) With<UISprite>(sprite, progress);
+		With<UISprite>("Sprite_select_Item_icon", Obj("Synth_Result_Panel", anchor, false));
+		GameObject evolution = ListPanel("Evl_Main_Panel", anchor);
+		With<UILabel>("Label_mtr_nm", evolution);
+		With<UISprite>("Sprite_mtr_mon", evolution);
+		GameObject card = Obj("Pc Card", evolution);
+		With<UISprite>("Label_mtr_rare_star", card);
+		With<UISprite>("Label_mtr_rare_type", card);
+		GameObject evolve = With<UIImageButton>("Evl_Submit_button", evolution).gameObject;
+		With<UISprite>("Background", evolve);
+		With<UILabel>("Label", evolve);
+		GameObject breakdown = ListPanel("Dec_Main_Panel", anchor);
+		breakdown.AddComponent<DecListScenes>();
+		for (int i = 0; i < 3; i++) With<UILabel>("Label", Obj("Dec_List_Button", Obj("Dec_List_Item_0" + i, breakdown)));
+		GameObject craft = Obj("Item_Make_Panel", anchor, false);
+		ItemMtrInfo material = With<ItemMtrInfo>("Item_Mtr_Item", craft);
+		material.mtr_item_id = 301; material.mtr_item_uid = 9001; material.mtr_item_nm = "Iron ore"; material.recipe_desc = "Melts into a blade";
+		material.item_cnt = 2; material.mtr_item_cnt = 5;
+		With<UIButtonMessage>("Item_Mtr_Select_Button", material.gameObject);
+		With<UIButtonMessage>("Item_Mtr_Info_Button", material.gameObject);
+		GameObject bagInfo = Obj("MtrBagInfo_Panel", anchor, false);
+		foreach (string label in new[] { "Label_Item_nm", "Label_Item_desc", "Label_Item_cnt" }) With<UILabel>(label, bagInfo);
+		GameObject shop = Obj("Shop_Main_Panel", anchor, false);
+		ItemInfo ware = With<ItemInfo>("Shop_Item", shop);
+		ware.Item_id = 31; ware.Item_nm = "Potion"; ware.Item_price = 500;
+		With<UIButtonMessage>("Shop_List_Button", ware.gameObject);
+		CoinInfo pack = With<CoinInfo>("Coin_Item", Obj("Coin_Main_Panel", anchor, false));
+		pack.cash_id = 2; pack.cry_amt = 10; pack.prod_id = "crystal_10";
+		With<UIButtonMessage>("Shop_List_Button", pack.gameObject);
+		AchvInfo achievement = With<AchvInfo>("Achv_Item", Obj("Achv_Main_Panel", anchor, false));
+		achievement.achv_type = 2; achievement.achv_id = 5; achievement.rwd_type = 21; achievement.achv_complete_flag = 1;
+		With<UIButtonMessage>("Compensation_Submit_Button", achievement.gameObject);
 		GameObject controllers = Obj("Controllers");
 		controllers.AddComponent<UMJDemo_JoysticksManager>();
 		With<UMJDemo_Joystick>("LeftJoystick", controllers);

@@ -10,7 +10,7 @@ public partial class DumScripts : MonoBehaviour
 {
 	public void Achv_Rwd_Net_Req(AchvInfo achvinfo, int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Achv_Rwd", "achv_id", achvinfo.achv_id, "achv_type", achvinfo.achv_type, "n", n);
 	}
 
 	public void Battle_AttDecSelect_Req_Net(int account)
@@ -65,7 +65,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Char_List_Req_Net(int n)
 	{
-		throw new System.NotImplementedException();
+		// The list's rows act by this state when tapped (4 team, 6 evolution).
+		ReqState = n;
+		Req_Net("Char_List", "state", n);
 	}
 
 	public void Day_Battle_Info_Req_Net()
@@ -95,7 +97,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void GoogleCoin_Payment_Req_Net(int cashId)
 	{
-		throw new System.NotImplementedException();
+		StorePayment(cashId);
 	}
 
 	public void Infinity_Req_Net(int a, int b)
@@ -110,7 +112,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Item_Make_Req_Net(int itemId, int itemUid)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Item_Make", "item_id", itemId, "item_uid", itemUid);
 	}
 
 	public void MainUI_Req_Net()
@@ -135,7 +137,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void MyDecSelect_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		ReqState = 9;
+		DecCharInfo.Clear();
+		Req_Net("MyDecSelect");
 	}
 
 	public void Quest_Current_Req_Net()
@@ -150,7 +154,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Shop_Req_Net(ItemInfo info)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Shop", "item_id", info.Item_id, "state", ShopReqState);
 	}
 
 	public void Sub_Mission_List_Req_Net()
@@ -160,7 +164,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Synthe_List_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		ReqState = 7;
+		Req_Net("Synthe_List", "user_mon_sn", Char_Select_info.user_mon_sn);
 	}
 
 	public void Tre_OneSetInfo_Req_Net(int id)
@@ -170,7 +175,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void TstoreCoin_Payment_Req_Net(int cashId)
 	{
-		throw new System.NotImplementedException();
+		StorePayment(cashId);
 	}
 
 	public void Tut_Mission_Start_Req_Net()
@@ -371,7 +376,14 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Equip_Mon_Set(CharInfo info)
 	{
-		throw new System.NotImplementedException();
+		Transform panel = GameObject.Find("CharSelect_Main_Panel").transform;
+		panel.FindChild("Label_CharSelect_Nm").GetComponent<UILabel>().text = "LV." + info.mon_level + " " + info.mon_nm;
+		panel.FindChild("Sprite_CharSelect_mon").GetComponent<UISprite>().spriteName = MonsterGetIcon(panel.FindChild("Sprite_CharSelect_mon"), info.mon_id);
+		// Weapons are type 1 and armour type 2; a getter's -1 means none is equipped, which adds nothing.
+		panel.FindChild("Label_CharSelect_ATT").GetComponent<UILabel>().text = string.Empty + (info.ATT_STR + Math.Max(0, info.GetATTEqItem(1)));
+		panel.FindChild("Label_CharSelect_DEF").GetComponent<UILabel>().text = string.Empty + (info.DEF_STR + Math.Max(0, info.GetDefEqItem(2)));
+		panel.FindChild("CharSelect_Item_Att_Button").FindChild("Label").GetComponent<UILabel>().text = info.GetNmEqItem(1);
+		panel.FindChild("CharSelect_Item_Def_Button").FindChild("Label").GetComponent<UILabel>().text = info.GetNmEqItem(2);
 	}
 
 	public void FieldZoomIn()
@@ -463,22 +475,39 @@ public partial class DumScripts : MonoBehaviour
 
 	public string MonsterGetIcon(GameObject target, int monId)
 	{
-		throw new System.NotImplementedException();
+		return MonsterGetIcon(target.transform, monId);
 	}
 
 	public string MonsterGetIcon(Transform target, int monId)
 	{
-		throw new System.NotImplementedException();
+		// The icon atlas names each monster's icon by its id; the target sprite is sized to it.
+		target.GetComponent<UISprite>().MakePixelPerfect();
+		return "Mon_" + monId;
 	}
 
 	public void MtrBagInfo_Item_Set(GameObject go)
 	{
-		throw new System.NotImplementedException();
+		ItemMtrInfo info = go.GetComponent<ItemMtrInfo>();
+		Transform panel = GameObject.Find("Anchor").transform.FindChild("MtrBagInfo_Panel");
+		panel.gameObject.SetActive(true);
+		panel.FindChild("Label_Item_nm").GetComponent<UILabel>().text = info.mtr_item_nm;
+		panel.FindChild("Label_Item_desc").GetComponent<UILabel>().text = info.recipe_desc;
+		panel.FindChild("Label_Item_cnt").GetComponent<UILabel>().text = info.item_cnt + "/" + info.mtr_item_cnt;
 	}
 
 	public void PartySet()
 	{
-		throw new System.NotImplementedException();
+		for (int i = 0; i < Party_Cnt; i++)
+		{
+			// The party slots of the screen shown; a screen may show none.
+			GameObject slot = GameObject.Find("Party_Slot_0" + i);
+			if (slot == null)
+			{
+				continue;
+			}
+			slot.transform.FindChild("Sprite_mon").GetComponent<UISprite>().spriteName = MonsterGetIcon(slot.transform.FindChild("Sprite_mon"), UserMon[i, 1]);
+			slot.transform.FindChild("Label_mon_lv").GetComponent<UILabel>().text = "LV." + UserMon[i, 2];
+		}
 	}
 
 	public void PVP_MonInfo(int account)
@@ -488,7 +517,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Random_GaCha_Mov()
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("Random_GaCha_Mov");
 	}
 
 	/// <summary>
@@ -535,6 +564,28 @@ public partial class DumScripts : MonoBehaviour
 		return GET(url);
 	}
 
+	// Asks the device's store for the crystal pack; it answers through AndroidBridge.PurchaseComplete
+	// once paid, and nothing is granted before that.
+	void StorePayment(int cashId)
+	{
+		if (GetComponent<AndroidBridge>().CallPaymentRequest(string.Empty + cashId, string.Empty + user_account) != 0)
+		{
+			Alet_PopUp("error", "payment " + cashId);
+		}
+	}
+
+	/// <summary>A row of the shown screen's list: the prefab of that name, last in the screen's Grid.</summary>
+	public Transform ListItemNewSet(string name)
+	{
+		Transform grid = GameObject.Find(CurrentScenesName).transform.FindChild("Grid");
+		Transform item = (Transform)Instantiate(Resources.Load("List/" + name, typeof(Transform)));
+		item.name = name + "_" + grid.childCount;
+		item.parent = grid;
+		item.localScale = new Vector3(1, 1, 1);
+		grid.GetComponent<UIGrid>().Reposition();
+		return item;
+	}
+
 	// Opens a popup prefab under the UI anchor.
 	Transform PopUpNewSet(string name)
 	{
@@ -553,7 +604,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void TstoreComPack(string strParam)
 	{
-		throw new System.NotImplementedException();
+		// The store's receipt goes to the game server, which grants the crystals it is for.
+		Req_Net("TstoreCoin_Payment", "receipt", strParam);
 	}
 
 	public void Use_Mon_Item_Fri_Crunt(int n)
@@ -563,7 +615,14 @@ public partial class DumScripts : MonoBehaviour
 
 	public CharInfo VcMonAllInfoGet(int monId)
 	{
-		throw new System.NotImplementedException();
+		foreach (CharInfo info in VcMonAllInfo)
+		{
+			if (info.mon_id == monId)
+			{
+				return info;
+			}
+		}
+		return null;
 	}
 
 	public void VibRateStart()

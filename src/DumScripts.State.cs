@@ -87,7 +87,8 @@ public partial class DumScripts : MonoBehaviour
 	public AssetBundle MonCharbundle;
 	public bool movebool;
 	public int msg_new;
-	public int NB_Payment_Type;
+	// The store of this build: 1 Google, 2 T store.
+	public int NB_Payment_Type = 1;
 	public bool NBQuestBattleCompletBool;
 	public bool NETButton_Bool;
 	public bool Option_BGSound_bool;
@@ -139,6 +140,8 @@ public partial class DumScripts : MonoBehaviour
 	public ArrayList VcCharInfo = new ArrayList();
 	public ArrayList VcFriInfo = new ArrayList();
 	public ArrayList VcWorlMapInfo = new ArrayList();
+	// The monsters' records as the lists last gave them (CharInfo).
+	public ArrayList VcMonAllInfo = new ArrayList();
 	public int Visit_account;
 	public int Visit_Lv;
 	public string Visit_NicNm;

@@ -55,7 +55,7 @@ public class HttpSock
 			case "MainUI": MainUI(Dum); break;
 			case "DayCheck": DayCheck(Dum); break;
 			case "Quest_Current": Quest_Current(Dum); break;
-			case "Quest_rwd": DayCheck_Reward(Dum); break;
+			case "Quest_rwd": Totals(Dum); break;
 			case "user_tutUpdate": break;
 			case "Tut_Mission_Start": Tut_Mission_Start(Dum); break;
 			case "Mission_List": Mission_List(Dum); break;
@@ -66,6 +66,13 @@ public class HttpSock
 			case "Battle_Ready_WorldBoss_Ranking": WorldBoss_Ranking(Dum); break;
 			case "Tre_OneSetInfo": Dum.Tre_Var_Select_id = nextInt(); break;
 			case "Invasion": Invasion(Dum); break;
+			case "Char_List": CharList(Dum, Dum.ReqState == 6 ? "Evl_List_Item" : "Char_List_Item"); break;
+			case "Synthe_List": Dum.rf_cost = nextInt(); CharList(Dum, "Synthe_List_Item"); break;
+			case "MyDecSelect": CharList(Dum, "Dec_List_Row"); break;
+			case "Item_Make": Item_Make(Dum); break;
+			case "Shop": Totals(Dum); break;
+			case "Achv_Rwd": Totals(Dum); break;
+			case "TstoreCoin_Payment": Dum.User_coin = nextInt(); break;
 			default: Debug.Log("HttpSock: no handler for " + name); break;
 		}
 	}
@@ -148,11 +155,11 @@ public class HttpSock
 	void DayCheck(DumScripts Dum)
 	{
 		Dum.DayCheck_OpenBool = 1;
-		DayCheck_Reward(Dum);
+		Totals(Dum);
 	}
 
-	// <name>|0|gold|crystal: the totals after a reward (attendance, quest).
-	void DayCheck_Reward(DumScripts Dum)
+	// <name>|0|gold|crystal: the totals after a reward or a purchase (attendance, quest, shop, achievement).
+	void Totals(DumScripts Dum)
 	{
 		Dum.User_gold = nextInt();
 		Dum.User_coin = nextInt();
@@ -280,5 +287,85 @@ public class HttpSock
 		timer.tempTIME = DateTime.Now;
 		timer.def_term = nextInt();
 		timer.def_set_boo = true;
+	}
+
+	// <name>|0|count|(the fields of CharInfo.SetAll, in its order|item count|(Item_type|Item_ATT|
+	// Item_Def|Item_nm|Item_desc) per equipped item) per monster: one row each in the shown screen's list.
+	void CharList(DumScripts Dum, string row)
+	{
+		foreach (Transform old in GameObject.Find(Dum.CurrentScenesName).transform.FindChild("Grid"))
+		{
+			UnityEngine.Object.DestroyImmediate(old.gameObject);
+		}
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			CharInfo info = NextChar(Dum.ListItemNewSet(row).GetComponent<CharInfo>());
+			if (Dum.VcMonAllInfoGet(info.mon_id) == null)
+			{
+				Dum.VcMonAllInfo.Add(info);
+			}
+		}
+	}
+
+	CharInfo NextChar(CharInfo info)
+	{
+		info.user_mon_sn = nextInt();
+		info.mon_id = nextInt();
+		info.mon_level = nextInt();
+		info.mon_type = nextInt();
+		info.max_exp = nextInt();
+		info.mon_exp = nextInt();
+		info.HP = nextInt();
+		info.cur_HP = nextInt();
+		info.carry_flag = nextInt();
+		info.mon_nm = nextToken();
+		info.ATT_STR = nextInt();
+		info.DEF_STR = nextInt();
+		info.STR_cnt = nextInt();
+		info.SPEED_STR = nextInt();
+		info.AGI_STR = nextInt();
+		info.LUCK_STR = nextInt();
+		info.CRI_STR = nextInt();
+		info.win_cnt = nextInt();
+		info.lose_cnt = nextInt();
+		info.deck_flag = nextInt();
+		info.rare_degree = nextInt();
+		info.char_check_flag = nextInt();
+		info.mon_BP = nextInt();
+		info.mon_max_level = nextInt();
+		info.mon_get_cnt = nextInt();
+		info.Book_mon_check_flag = nextInt();
+		int items = nextInt();
+		for (int i = 0; i < items; i++)
+		{
+			ItemInfo item = new ItemInfo();
+			item.Item_type = nextInt();
+			item.Item_ATT = nextInt();
+			item.Item_Def = nextInt();
+			item.Item_nm = nextToken();
+			item.Item_desc = nextToken();
+			info.EqItemSet(item);
+		}
+		return info;
+	}
+
+	// Item_Make|0|gold|item_img_no|rare|level before|exp before|target exp before|level|exp|target exp:
+	// the made item's progress runs on the upgrade screen up to its result.
+	void Item_Make(DumScripts Dum)
+	{
+		Dum.User_gold = nextInt();
+		ItemInfo item = new ItemInfo();
+		item.item_img_no = nextInt();
+		item.Item_rare_degree = nextInt();
+		item.item_bf_lv = nextInt();
+		item.item_bf_exp = nextInt();
+		item.target_exp_bf = nextInt();
+		item.item_level = nextInt();
+		item.item_exp = nextInt();
+		item.target_exp = nextInt();
+		Transform progress = GameObject.Find("Anchor").transform.FindChild("Synth_Progr_Panel");
+		progress.gameObject.SetActive(true);
+		progress.FindChild("Synth_Progr_Bar").GetComponent<Synth_Progr_Script>().SetIteminfo(item);
 	}
 }

@@ -10,11 +10,7 @@ public class MissionTests : Scene
 
 	static Transform Zone(int i) { return (Transform)GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo[i]; }
 
-	static void Tap(Transform zone)
-	{
-		zone.FindChild("World_zone_Button").gameObject.SendMessage("OnClick");
-		Engine.Step();
-	}
+	static void TapZone(int i) { Tap(Zone(i).FindChild("World_zone_Button")); }
 
 	// J11: the world map lists each zone; a tap on an open zone selects it, a second tap opens its
 	// stages; a locked zone ignores taps.
@@ -31,15 +27,15 @@ public class MissionTests : Scene
 		Assert.Equal("ROE_mapicon_002", Zone(1).FindChild("World_zone_Button").FindChild("Background").GetComponent<UISprite>().spriteName);
 		Assert.Equal(1f, Zone(2).FindChild("World_zone_Button").FindChild("Sprite_World_Lock").GetComponent<UISprite>().alpha);
 
-		Tap(Zone(2));
+		TapZone(2);
 		Assert.Equal(2, dum.Select_Mission_idx);
-		Tap(Zone(0));
+		TapZone(0);
 		Assert.Equal(1, dum.Select_Mission_idx);
 		Assert.Equal("ROE_mapicon_002", Zone(0).FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite);
 		Assert.Equal("ROE_mapicon_001", Zone(1).FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite);
 		Assert.Null(GameObject.Find("Sub_Mission_Main_Panel"));
 
-		Tap(Zone(0));
+		TapZone(0);
 		Assert.NotNull(GameObject.Find("Sub_Mission_Main_Panel"));
 		Assert.Equal(-1, dum.Select_summissioninfo.mis_sub_id);
 		Assert.Contains("Sub_Mission_List?account=1001&mis_id=1", Requests);

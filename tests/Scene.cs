@@ -111,6 +111,13 @@ public abstract class Scene : IDisposable
 		Engine.StepUntil(() => !dum.NETButton_Bool, 20);
 	}
 
+	/// <summary>A tap on an NGUI button, then the frame that handles it.</summary>
+	protected static void Tap(Transform button)
+	{
+		button.gameObject.SendMessage("OnClick");
+		Engine.Step();
+	}
+
 	protected static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
 	public void Dispose()
