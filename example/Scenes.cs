@@ -11,6 +11,7 @@ public static class Scenes
 		if (name == "Loadstart") Loadstart();
 		else if (name == "Start") Start();
 		else if (name == "UIMain") UIMain();
+		else if (name == "VisitMain") VisitMain();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -265,6 +266,28 @@ public static class Scenes
 		AchvInfo achievement = With<AchvInfo>("Achv_Item", Obj("Achv_Main_Panel", anchor, false));
 		achievement.achv_type = 2; achievement.achv_id = 5; achievement.rwd_type = 21; achievement.achv_complete_flag = 1;
 		With<UIButtonMessage>("Compensation_Submit_Button", achievement.gameObject);
+		// Friends: their lists, the helper pick and its party screen, the PvP list.
+		GameObject friends = ListPanel("Fri_Main_Panel", anchor);
+		friends.AddComponent<FriListScenes>();
+		foreach (string label in new[] { "Label_LV_State", "Label_Nic_State", "Label_Gold_State", "Label_Crystal_State", "Label_EXP_State" }) With<UILabel>(label, friends);
+		With<UISprite>("Sprite_Exp_Filled", friends);
+		GameObject kakao = Obj("Kakao_Fri_Item", friends);
+		With<UITexture>("Sprite_fri_KAKAO_icon", kakao);
+		With<UISprite>("Sprite_bg2", kakao);
+		kakao.AddComponent<KakaoFriInfo>();
+		ListPanel("Battle_Ready_Fri_List_Panel", anchor).AddComponent<Battle_Ready_Fri_List_Scenes>();
+		GameObject ready = Obj("Battle_Ready_Item_Panel", anchor, false);
+		foreach (string member in new[] { "Party01", "Party02", "Party03" })
+		{
+			GameObject slot = Obj(member, ready);
+			With<UISprite>("Sprite_party", slot);
+			With<UILabel>("Label_party", slot);
+		}
+		GameObject helper = Obj("Party_friend", ready);
+		With<UISprite>("Sprite_friend", helper);
+		With<UILabel>("Label_friend", helper);
+		ready.AddComponent<Battle_Ready_Item_Scenes>();
+		ListPanel("Battle_List_Panel", anchor).AddComponent<Battle_List_Scenes>();
 		GameObject controllers = Obj("Controllers");
 		controllers.AddComponent<UMJDemo_JoysticksManager>();
 		With<UMJDemo_Joystick>("LeftJoystick", controllers);
@@ -277,5 +300,23 @@ public static class Scenes
 		// It looks down at the field from behind the player, as the quest guide places it.
 		camera.transform.eulerAngles = new Vector3(20, 180, 0);
 		camera.AddComponent<MainScripts>();
+	}
+
+	// A friend's base: the visited leader, the visit's name and level, and the friend's monster list.
+	static void VisitMain()
+	{
+		GameObject root = Obj("UI Root (2D)");
+		root.AddComponent<UIRoot>();
+		GameObject anchor = Obj("Anchor", root);
+		GameObject main = Obj("Visit_Main_Panel", anchor);
+		With<UILabel>("Label_LV_State", main);
+		With<UILabel>("Label_Nic_State", main);
+		GameObject list = ListPanel("Visit_CharList_Panel", anchor);
+		PartySlots(list);
+		list.AddComponent<Visit_CharListScenes>();
+		With<Camera>("Eff_Camera");
+		With<Camera>("Camera");
+		With<Camera>("Main Camera");
+		root.AddComponent<VisitMainScenes>();
 	}
 }

@@ -35,7 +35,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_List_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_List");
 	}
 
 	public void Battle_MyDecSelect_Req_Net()
@@ -45,7 +45,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_Ready_Fri_List_Req_Net(int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_Ready_Fri_List", "kind", n);
 	}
 
 	public void Battle_Ready_Ranking_Req_Net(int a, int b)
@@ -60,7 +60,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void BossInfo_Req_Net(int account)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("BossInfo", "boss_account", account);
 	}
 
 	public void Char_List_Req_Net(int n)
@@ -82,17 +82,17 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Fri_MgmFrd_Net_Req(FriInfo info, int type)
 	{
-		throw new System.NotImplementedException();
+		Fri_MgmFrd_Net_Req(info.frd_account, type);
 	}
 
 	public void Fri_MgmFrd_Net_Req(int account, int type)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Fri_MgmFrd", "frd_account", account, "type", type);
 	}
 
 	public void Fri_ShakeFrd_Net_Req(FriInfo info)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Fri_ShakeFrd", "frd_account", info.frd_account);
 	}
 
 	public void GoogleCoin_Payment_Req_Net(int cashId)
@@ -190,12 +190,13 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Visit_Char_List_Req_Net(int n)
 	{
-		throw new System.NotImplementedException();
+		ReqState = n;
+		Req_Net("Visit_Char_List", "visit_account", Visit_account, "state", n);
 	}
 
 	public void Visit_Net_Req()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Visit", "visit_account", Visit_account);
 	}
 
 	public void WorldBossResult_Req_Net(int worldBossId, int bossId, int hp)
@@ -210,7 +211,10 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Alet_Icon_PopUp(string title, string icon, string msg)
 	{
-		throw new System.NotImplementedException();
+		Transform popup = PopUpNewSet("Alet_Icon_PopUp");
+		popup.FindChild("Title_Label").GetComponent<UILabel>().text = title;
+		popup.FindChild("Icon_Sprite").GetComponent<UISprite>().spriteName = icon;
+		popup.FindChild("Msg_Label").GetComponent<UILabel>().text = msg;
 	}
 
 	public void Alet_PopUp(string title, string msg)
@@ -239,7 +243,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Boss_Start_Panel_PopUp()
 	{
-		throw new System.NotImplementedException();
+		Transform popup = PopUpNewSet("Boss_Start_Panel_PopUp");
+		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = Boss_Name;
+		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = Boss_cur_HP + "/" + Boss_MAXHP;
 	}
 
 	public void Exit_Panel_PopUp()
@@ -599,7 +605,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Tre_Battle_Start(int a, int account)
 	{
-		throw new System.NotImplementedException();
+		// The treasure is fought in the battle scene against the monster of Att_account.
+		BATTLE_MODE_DMS = (int)BATTLE_STATE_DMS.VS_TRE_BATTLE;
+		Application.LoadLevel("RealBattle_1");
 	}
 
 	public void TstoreComPack(string strParam)
@@ -610,7 +618,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Use_Mon_Item_Fri_Crunt(int n)
 	{
-		throw new System.NotImplementedException();
+		// The friend lists change with an application or an acceptance: the list of that kind is asked again.
+		Battle_Ready_Fri_List_Req_Net(n);
 	}
 
 	public CharInfo VcMonAllInfoGet(int monId)

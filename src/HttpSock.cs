@@ -66,9 +66,16 @@ public class HttpSock
 			case "Battle_Ready_WorldBoss_Ranking": WorldBoss_Ranking(Dum); break;
 			case "Tre_OneSetInfo": Dum.Tre_Var_Select_id = nextInt(); break;
 			case "Invasion": Invasion(Dum); break;
-			case "Char_List": CharList(Dum, Dum.ReqState == 6 ? "Evl_List_Item" : "Char_List_Item"); break;
-			case "Synthe_List": Dum.rf_cost = nextInt(); CharList(Dum, "Synthe_List_Item"); break;
-			case "MyDecSelect": CharList(Dum, "Dec_List_Row"); break;
+			case "Char_List": CharList(Dum, Dum.ReqState == 6 ? "Evl_List_Item" : "Char_List_Item", true); break;
+			case "Synthe_List": Dum.rf_cost = nextInt(); CharList(Dum, "Synthe_List_Item", true); break;
+			case "MyDecSelect": CharList(Dum, "Dec_List_Row", true); break;
+			case "Visit_Char_List": CharList(Dum, "Visit_List_Item", false); break;
+			case "Battle_Ready_Fri_List": Dum.ReqState = nextInt(); FriList(Dum); break;
+			case "Fri_ShakeFrd": Dum.User_point = nextInt(); break;
+			case "Fri_MgmFrd": Dum.Alet_PopUp("알림", nextToken()); break;
+			case "Visit": Visit(Dum); break;
+			case "BossInfo": BossInfo(Dum); break;
+			case "Battle_List": Battle_List(Dum); break;
 			case "Item_Make": Item_Make(Dum); break;
 			case "Shop": Totals(Dum); break;
 			case "Achv_Rwd": Totals(Dum); break;
@@ -291,17 +298,15 @@ public class HttpSock
 
 	// <name>|0|count|(the fields of CharInfo.SetAll, in its order|item count|(Item_type|Item_ATT|
 	// Item_Def|Item_nm|Item_desc) per equipped item) per monster: one row each in the shown screen's list.
-	void CharList(DumScripts Dum, string row)
+	// Rows of the player's own monsters are also kept as their records (VcMonAllInfo).
+	void CharList(DumScripts Dum, string row, bool own)
 	{
-		foreach (Transform old in GameObject.Find(Dum.CurrentScenesName).transform.FindChild("Grid"))
-		{
-			UnityEngine.Object.DestroyImmediate(old.gameObject);
-		}
+		ClearGrid(Dum);
 		int count = nextInt();
 		for (int i = 0; i < count; i++)
 		{
 			CharInfo info = NextChar(Dum.ListItemNewSet(row).GetComponent<CharInfo>());
-			if (Dum.VcMonAllInfoGet(info.mon_id) == null)
+			if (own && Dum.VcMonAllInfoGet(info.mon_id) == null)
 			{
 				Dum.VcMonAllInfo.Add(info);
 			}
@@ -348,6 +353,90 @@ public class HttpSock
 			info.EqItemSet(item);
 		}
 		return info;
+	}
+
+	// Battle_Ready_Fri_List|0|the list's ReqState (14 helper pick, 10 friends, 12 applications,
+	// 13 reports, 15 bosses, 16 treasures)|count|(the fields of FriInfo.SetAll, in its order) per friend.
+	void FriList(DumScripts Dum)
+	{
+		ClearGrid(Dum);
+		Dum.VcFriInfo.Clear();
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			Transform row = Dum.ListItemNewSet("Fri_List_Item");
+			FriInfo info = row.GetComponent<FriInfo>();
+			info.frd_account = nextInt();
+			info.frd_nickName = nextToken();
+			info.frd_image = nextInt();
+			info.frd_level = nextInt();
+			info.frd_cnt = nextInt();
+			info.frd_monster = nextInt();
+			info.first_shake_flag = nextInt();
+			info.frd_mon_id = nextInt();
+			info.frd_mon_nm = nextToken();
+			info.frd_mon_att = nextInt();
+			info.frd_mon_def = nextInt();
+			info.frd_mon_lv = nextInt();
+			info.frd_mon_hp = nextInt();
+			info.frd_mon_type = nextInt();
+			info.frd_mon_rare_degree = nextInt();
+			info.frd_flag = nextInt();
+			info.frd_Boss_id = nextInt();
+			info.frd_Boss_nm = nextToken();
+			info.frd_Boss_MaxHp = nextInt();
+			info.frd_Boss_CurHp = nextInt();
+			info.frd_Boss_att = nextInt();
+			info.frd_Boss_def = nextInt();
+			Dum.VcFriInfo.Add(row);
+		}
+	}
+
+	void ClearGrid(DumScripts Dum)
+	{
+		foreach (Transform old in GameObject.Find(Dum.CurrentScenesName).transform.FindChild("Grid"))
+		{
+			UnityEngine.Object.DestroyImmediate(old.gameObject);
+		}
+	}
+
+	// Visit|0|leader's mon_id|level|costume|weapon|weapon strength: the visit scene opens, and there
+	// the visited player's leader stands with the visit's name.
+	void Visit(DumScripts Dum)
+	{
+		if (Application.loadedLevelName != "VisitMain")
+		{
+			Application.LoadLevel("VisitMain");
+			return;
+		}
+		Dum.MonSet(0, nextInt(), Dum.Visit_NicNm, nextInt(), nextInt(), nextInt(), nextInt(), false);
+	}
+
+	// BossInfo|0|boss id|name|current HP|max HP|ATT|DEF: the friend's boss, offered to fight.
+	void BossInfo(DumScripts Dum)
+	{
+		Dum.BATTLE_BOSS_MODE_WBS = (int)DumScripts.BATTLE_BOSS_STATE_WBS.FRD_BOSS;
+		Dum.Boss_id = nextInt();
+		Dum.Boss_Name = nextToken();
+		Dum.Boss_cur_HP = nextInt();
+		Dum.Boss_MAXHP = nextInt();
+		Dum.Boss_ATT = nextInt();
+		Dum.Boss_DEF = nextInt();
+		Dum.Boss_Start_Panel_PopUp();
+	}
+
+	// Battle_List|0|count|(account|nickname|level) per opponent.
+	void Battle_List(DumScripts Dum)
+	{
+		ClearGrid(Dum);
+		int count = nextInt();
+		for (int i = 0; i < count; i++)
+		{
+			Transform row = Dum.ListItemNewSet("Battle_List_Item");
+			row.GetComponent<BattleListItemScripts>().SetUser(nextInt());
+			row.FindChild("Label_Nic").GetComponent<UILabel>().text = nextToken();
+			row.FindChild("Label_LV").GetComponent<UILabel>().text = "LV " + nextInt();
+		}
 	}
 
 	// Item_Make|0|gold|item_img_no|rare|level before|exp before|target exp before|level|exp|target exp:
