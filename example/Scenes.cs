@@ -12,6 +12,7 @@ public static class Scenes
 		else if (name == "Start") Start();
 		else if (name == "UIMain") UIMain();
 		else if (name == "VisitMain") VisitMain();
+		else if (name == "RealBattle_1") RealBattle();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -62,6 +63,7 @@ public static class Scenes
 			scripts.UICharTrasfrom_00 = (Transform)Resources.Load("Effect/DrawUIChar", typeof(Transform));
 			scripts.World_zone_Item = (Transform)Resources.Load("UI/World_zone_Item", typeof(Transform));
 			scripts.Mission_Clear_Paticle = (Transform)Resources.Load("Effect/Mission_Clear_Paticle", typeof(Transform));
+			scripts.BattleUI_Panel = (Transform)Resources.Load("UI/BattleUI_Panel", typeof(Transform));
 			dum.AddComponent<AndroidBridge>();
 		}
 		With<Camera>("Main Camera");
@@ -287,6 +289,9 @@ public static class Scenes
 		With<UISprite>("Sprite_friend", helper);
 		With<UILabel>("Label_friend", helper);
 		ready.AddComponent<Battle_Ready_Item_Scenes>();
+		UIButtonMessage battleStart = With<UIButtonMessage>("Battle_Ready_Item_Start_Button", ready);
+		battleStart.target = GameObject.Find("Dum");
+		battleStart.functionName = "Mission_Start_Req_Net";
 		ListPanel("Battle_List_Panel", anchor).AddComponent<Battle_List_Scenes>();
 		GameObject controllers = Obj("Controllers");
 		controllers.AddComponent<UMJDemo_JoysticksManager>();
@@ -318,5 +323,165 @@ public static class Scenes
 		With<Camera>("Camera");
 		With<Camera>("Main Camera");
 		root.AddComponent<VisitMainScenes>();
+	}
+
+	/// <summary>Sets a scene component's empty prefab fields as the inspector would: blank placeholders.</summary>
+	static T Inspect<T>(T c) where T : Component
+	{
+		foreach (System.Reflection.FieldInfo f in typeof(T).GetFields())
+			if (f.GetValue(c) == null && (f.FieldType == typeof(Transform) || f.FieldType == typeof(GameObject)))
+				f.SetValue(c, f.FieldType == typeof(Transform) ? (object)Resources.Load("Prefab/" + f.Name, typeof(Transform)) : Resources.Load("Prefab/" + f.Name));
+		return c;
+	}
+
+	static GameObject Button(string name, GameObject parent)
+	{
+		GameObject button = Obj(name, parent);
+		button.AddComponent<UIImageButton>().target = With<UISprite>("Background", button);
+		button.AddComponent<UIMessagePro>().trigger = UIMessagePro.Trigger.OnPress;
+		return button;
+	}
+
+	/// <summary>A battle character as the scene holds it: body, hit point, bones, light and hit boxes.</summary>
+	static GameObject Character(string name, bool active)
+	{
+		GameObject c = Obj(name, null, active);
+		c.AddComponent<Animation>();
+		c.AddComponent<AudioSource>();
+		c.AddComponent<CharacterController>();
+		c.AddComponent<NavMeshAgent>();
+		c.AddComponent<Battle_Stat>();
+		c.AddComponent<UMJDemo_PlayerController>();
+		Obj("Bip01", c);
+		Obj("BNkicpoint", c).transform.localPosition = new Vector3(0, 1, 0);
+		With<Light>("Point light", c);
+		for (int i = 1; i <= 5; i++)
+		{
+			GameObject box = Obj("Att_Col_" + i, c, false);
+			box.transform.localPosition = new Vector3(0, 0, 1);
+			BoxCollider hit = box.AddComponent<BoxCollider>();
+			hit.isTrigger = true;
+			hit.size = new Vector3(2, 2, 2);
+			box.AddComponent<CharCollCrash>().MomGameObject = c;
+		}
+		Inspect(c.AddComponent<RealCharNomal>()).BNkicpoint = c.transform.FindChild("BNkicpoint");
+		return c;
+	}
+
+	// The real-time battle: the HUD, the player's character, the stage gates with their monsters, the result screen.
+	static void RealBattle()
+	{
+		GameObject root = Obj("UI Root (2D)");
+		root.AddComponent<UIRoot>();
+		With<Camera>("UICamera", root);
+		GameObject anchor = Obj("Anchor", root);
+		With<UISprite>("HP_Sprite", anchor);
+		With<UISprite>("SP_Sprite", anchor);
+		GameObject actions = Obj("Battle_Action_Panel", anchor);
+		GameObject special = Button("Special_Button", actions);
+		Obj("Sprite_ani2", special, false);
+		With<UISprite>("Sprite_HitCnt", special);
+		Button("HP_Button", actions);
+		Button("Conatt_Button", actions);
+		for (int i = 0; i < 6; i++)
+		{
+			GameObject skill = Button("Skill_" + i + "_Button", actions);
+			With<UISprite>("Sprite", skill);
+			With<UILabel>("Label", skill);
+			With<UISprite>("CoolTime_border", Obj("CoolTime_Panel", skill));
+		}
+		GameObject fov = Obj("Battle_Camera_FOV_Button", anchor);
+		fov.AddComponent<UIButton>();
+		With<UILabel>("Battle_Camera_FOV_Label", fov);
+		for (int t = 1; t <= 2; t++)
+		{
+			GameObject team = Obj("Team_" + t + "_Panel", anchor);
+			team.AddComponent<UIPanel>();
+			With<UILabel>("TempChar_Label", team);
+			With<UISprite>("TempChar_Icon", team);
+			With<UISprite>("TempChar_HP_Filled", team);
+		}
+		With<UISprite>("Sprite", Button("Auto_Button", anchor));
+		GameObject friend = Button("Fri_Call_Button", anchor);
+		With<UISprite>("Sprite_Fri_Icon", friend);
+		With<UILabel>("Label", friend);
+		GameObject items = Obj("Mission_Item_Panel", anchor);
+		foreach (string icon in new[] { "Mission_Item_ATT_Icon", "Mission_Item_DEF_Icon", "Mission_Item_SKILL_Icon" }) With<UISprite>(icon, items);
+		With<UISprite>("Char_icon_Sprite", anchor);
+		With<UILabel>("Char_Name_Label", anchor);
+		UILabel message = With<UILabel>("Message_Label", Obj("Message_Panel", anchor));
+		message.gameObject.AddComponent<TweenAlpha>();
+		Obj("OtherPanel", anchor);
+		Button("RealBattle_Back_Button", anchor);
+		Button("Chat_Button", anchor);
+		GameObject result = Obj("Battle_Result_Panel", anchor, false);
+		foreach (string sprite in new[] { "Sprite_Result_Icon", "Sprite_Result_star" }) With<UISprite>(sprite, result);
+		With<UILabel>("Label_Result_Item", result);
+		With<UILabel>("Label_Result_gold", result);
+		With<UIPanel>("Battle_Result_Upgrade_Button", result);
+		for (int a = 0; a < 3; a++)
+		{
+			GameObject mon = Obj("Mon_0" + a, result);
+			With<UISprite>("Sprite_MonIcon", mon);
+			With<UISprite>("Sprite_Exp_Filled", mon);
+			foreach (string label in new[] { "Label_MonNm", "Label_lv", "Label_exp_Per" }) With<UILabel>(label, mon);
+		}
+		Inspect(result.AddComponent<Battle_Result>());
+		UIButtonMessage done = With<UIButtonMessage>("Battle_Result_OK_Button", result);
+
+		GameObject controllers = Obj("Controllers");
+		controllers.AddComponent<UMJDemo_JoysticksManager>();
+		With<UMJDemo_Joystick>("LeftJoystick", controllers);
+		Obj("charCreatePoint");
+		Obj("bossCreatePoint").transform.position = new Vector3(0, 0, 40);
+		Obj("DumCreatePoint").transform.position = new Vector3(0, 0, 5);
+		Obj("MainCameraDumi");
+		Obj("Camera_Target");
+		Obj("Lightone");
+		GameObject camera = Obj("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<Animation>();
+		camera.AddComponent<BloomAndLensFlares>();
+		camera.AddComponent<MotionBlur>();
+		With<Camera>("Camera");
+
+		Character("charmain", true);
+		GameObject dumi = Obj("Dumi");
+		RealDumMain main = dumi.AddComponent<RealDumMain>();
+		main.Monster_01 = Character("Monster_01", false);
+		Inspect(main);
+		done.target = dumi;
+		done.functionName = "SaveFieldMainReq";
+		Inspect(camera.AddComponent<RealMainCameraMove>());
+
+		// Three stage gates: walking into one brings out its monsters; the next opens once they fall.
+		RealMonCreate before = null;
+		for (int stage = 1; stage <= 3; stage++)
+		{
+			GameObject gate = Obj("Mon_Create");
+			gate.transform.position = new Vector3(0, 0, 10 * stage);
+			BoxCollider zone = gate.AddComponent<BoxCollider>();
+			zone.isTrigger = true;
+			zone.size = new Vector3(6, 2, 2);
+			RealMonCreate create = gate.AddComponent<RealMonCreate>();
+			Transform[] points = new Transform[10];
+			for (int k = 0; k < 10; k++)
+			{
+				points[k] = Obj("CreatePoint_" + (k + 1), gate).transform;
+				points[k].localPosition = new Vector3(k - 4.5f, 0, 3);
+			}
+			create.CreatePoint_1 = points[0]; create.CreatePoint_2 = points[1]; create.CreatePoint_3 = points[2]; create.CreatePoint_4 = points[3];
+			create.CreatePoint_5 = points[4]; create.CreatePoint_6 = points[5]; create.CreatePoint_7 = points[6]; create.CreatePoint_8 = points[7];
+			create.CreatePoint_9 = points[8]; create.CreatePoint_10 = points[9];
+			if (stage > 1)
+			{
+				GameObject wall = Obj("stage_Lock_Prefab" + stage);
+				wall.transform.position = gate.transform.position - new Vector3(0, 0, 2);
+				wall.AddComponent<TweenPosition>().enabled = false;
+				create.stage_Lock = wall.transform;
+				before.NextGate = gate.transform;
+			}
+			before = create;
+		}
 	}
 }

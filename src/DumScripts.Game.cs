@@ -25,7 +25,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_Fail_Select_Net_Req(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		// (kind, hero) from the battle scene; (gold, exp) from the queue battle.
+		Req_Net("Battle_Fail_Select", "a", a, "b", b);
 	}
 
 	public void Battle_Infinity_MyDecSelect_Req_Net()
@@ -127,12 +128,12 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Mission_Reward_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Mission_Reward", "mis_id", Select_Mission_idx, "mis_sub_id", Select_summissioninfo.mis_sub_id, "degree", SubMission_comp_degree_Tmp);
 	}
 
 	public void Mission_Start_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Mission_Start", "mis_id", Select_Mission_idx, "mis_sub_id", Select_summissioninfo.mis_sub_id, "frd_account", Battle_Select_Fri_info.frd_account);
 	}
 
 	public void MyDecSelect_Req_Net()
@@ -260,7 +261,11 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Mission_Clear_PopUp(string result)
 	{
-		throw new System.NotImplementedException();
+		// The banner's clip calls Sprite_Mission_Clear_Event's Mission_DA_Run and Mission_Reward_Net.
+		Transform popup = PopUpNewSet("Mission_Clear_Panel");
+		popup.FindChild("Result_Sprite").GetComponent<UISprite>().spriteName = result;
+		popup.GetComponent<Sprite_Mission_Clear_Event>();
+		popup.animation.Play("Mission_Clear");
 	}
 
 	public void Notice_Web_PopUp()
@@ -286,7 +291,10 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, bool e)
 	{
-		throw new System.NotImplementedException();
+		// The battle model of monster a; as for the lobby models, costume b and weapon c are the art's.
+		obj = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load("Char_" + a) : Resources.Load("Char/Char_" + a));
+		obj.name = "Char_" + a;
+		return obj;
 	}
 
 	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, int d, bool e)
@@ -362,12 +370,27 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Char_State_Mon_Set(CharInfo info)
 	{
-		throw new System.NotImplementedException();
+		// The equipment's attack and defence join the monster's (weapons type 1, armour type 2).
+		info.ATT_STR += Math.Max(0, info.GetATTEqItem(1));
+		info.DEF_STR += Math.Max(0, info.GetDefEqItem(2));
 	}
 
 	public void CopySkill(ArrayList from, ArrayList to)
 	{
-		throw new System.NotImplementedException();
+		to.Clear();
+		foreach (SkillInfo skill in from)
+		{
+			SkillInfo copy = new SkillInfo();
+			copy.skill_id = skill.skill_id;
+			copy.skill_Lv = skill.skill_Lv;
+			copy.skill_Att = skill.skill_Att;
+			copy.skill_Def = skill.skill_Def;
+			copy.skill_img_no = skill.skill_img_no;
+			copy.skill_open_lv = skill.skill_open_lv;
+			copy.skill_cooltime = skill.skill_cooltime;
+			copy.skill_ReadyBool = true;
+			to.Add(copy);
+		}
 	}
 
 	public void DEFANCE_Battle_End(bool win)
@@ -437,7 +460,15 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Mission_Fri_Info(int frdAccount)
 	{
-		throw new System.NotImplementedException();
+		// The helper's character waits, hidden, until Fri_Call_Button calls it.
+		BattleFriCharMain = BattleCharNewSet(BattleFriCharMain, Battle_Select_Fri_info.frd_mon_id, 0, 0, false);
+		BattleFriCharMain.name = "Fricharmain";
+		BattleFriCharMain.GetComponent<Battle_Stat>().FriSet();
+		BattleFriCharMain.GetComponent<RealCharNomal>().FriCharMainBool = true;
+		BattleFriCharMain.GetComponent<RealCharNomal>().Battle_Save_Item_Auto = true;
+		BattleFriCharMain.GetComponent<RealCharNomal>().Monster_01 = GameObject.Find("Dumi").GetComponent<RealDumMain>().Monster_01;
+		BattleFriCharMain.GetComponent<UMJDemo_PlayerController>().enabled = false;
+		BattleFriCharMain.SetActive(false);
 	}
 
 	/// <summary>
@@ -636,7 +667,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void VibRateStart()
 	{
-		throw new System.NotImplementedException();
+		Handheld.Vibrate();
 	}
 
 	public void VS_Battle_End(bool win)

@@ -76,6 +76,9 @@ public class HttpSock
 			case "Visit": Visit(Dum); break;
 			case "BossInfo": BossInfo(Dum); break;
 			case "Battle_List": Battle_List(Dum); break;
+			case "Mission_Start": Mission_Start(Dum); break;
+			case "Mission_Reward": Mission_Reward(Dum); break;
+			case "Battle_Fail_Select": Dum.Mission_Ing_Bool = false; Dum.Mission_Clear_PopUp("lose"); break;
 			case "Item_Make": Item_Make(Dum); break;
 			case "Shop": Totals(Dum); break;
 			case "Achv_Rwd": Totals(Dum); break;
@@ -456,5 +459,99 @@ public class HttpSock
 		Transform progress = GameObject.Find("Anchor").transform.FindChild("Synth_Progr_Panel");
 		progress.gameObject.SetActive(true);
 		progress.FindChild("Synth_Progr_Bar").GetComponent<Synth_Progr_Script>().SetIteminfo(item);
+	}
+
+	// Mission_Start|0|party count|(a monster as in CharList|skill count|(skill_id|Lv|Att|Def|img|
+	// open lv|cool time) per skill) per member|monster count|(BatCharInfo.SetAll's fields) per
+	// monster: the party's records and the stage's monsters; from the lobby the battle opens.
+	void Mission_Start(DumScripts Dum)
+	{
+		foreach (Transform old in Dum.VcCharInfo)
+		{
+			UnityEngine.Object.Destroy(old.gameObject);
+		}
+		Dum.VcCharInfo.Clear();
+		int party = nextInt();
+		for (int i = 0; i < party; i++)
+		{
+			GameObject holder = new GameObject("VcCharInfo_" + i);
+			holder.transform.parent = Dum.transform;
+			CharInfo info = NextChar(holder.AddComponent<CharInfo>());
+			int skills = nextInt();
+			for (int k = 0; k < skills; k++)
+			{
+				SkillInfo skill = new SkillInfo();
+				skill.skill_id = nextInt();
+				skill.skill_Lv = nextInt();
+				skill.skill_Att = nextInt();
+				skill.skill_Def = nextInt();
+				skill.skill_img_no = nextInt();
+				skill.skill_open_lv = nextInt();
+				skill.skill_cooltime = nextInt();
+				info.SkillSet(skill);
+			}
+			Dum.VcCharInfo.Add(holder.transform);
+			Dum.VcMonAllInfo.Remove(Dum.VcMonAllInfoGet(info.mon_id));
+			Dum.VcMonAllInfo.Add(info);
+		}
+		Dum.Mission_Stage_MonArr.Clear();
+		int monsters = nextInt();
+		for (int i = 0; i < monsters; i++)
+		{
+			BatCharInfo mon = new BatCharInfo();
+			mon.mis_mon_stage = nextInt();
+			mon.infi_id = nextInt();
+			mon.mon_id = nextInt();
+			mon.usr_mon_sn = nextInt();
+			mon.mon_level = nextInt();
+			mon.mon_type = nextInt();
+			mon.mon_nm = nextToken();
+			mon.mon_rare_degree = nextInt();
+			mon.mon_HP = nextInt();
+			mon.mon_ATT = nextInt();
+			mon.mon_DEF = nextInt();
+			mon.STR_cnt = nextInt();
+			Dum.Mission_Stage_MonArr.Add(mon);
+		}
+		Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
+		if (Application.loadedLevelName == "UIMain")
+		{
+			Application.LoadLevel("RealBattle_1");
+		}
+	}
+
+	// Mission_Reward|0|gold|reward type (0 lost)|id|sub id|base gold|added gold|text|grade|party
+	// count|(mon_id|level|exp|max exp|level after|exp after) per member: the result screen.
+	void Mission_Reward(DumScripts Dum)
+	{
+		Dum.User_gold = nextInt();
+		int type = nextInt();
+		int id = nextInt();
+		int subid = nextInt();
+		int stdGold = nextInt();
+		int plGold = nextInt();
+		string about = nextToken();
+		string grade = nextToken();
+		// A won quest battle lets the quest go on (isQuestBattleCom).
+		if (type != 0 && Dum.Select_Mission_idx == Dum.QuestSaveSelect_Mission_idx && Dum.Select_summissioninfo.mis_sub_id == Dum.QuestSaveSelect_Mission_mis_sub_id)
+		{
+			Dum.NBQuestBattleCompletBool = true;
+		}
+		Transform panel = GameObject.Find("Anchor").transform.FindChild("Battle_Result_Panel");
+		panel.gameObject.SetActive(true);
+		Battle_Result result = panel.GetComponent<Battle_Result>();
+		result.SetInfo(type, stdGold, id, subid, plGold, about, grade);
+		int party = nextInt();
+		for (int a = 0; a < party; a++)
+		{
+			int monId = nextInt();
+			Dum.Mis_Result_Exp[a, 0] = monId;
+			Dum.Mis_Result_Exp[a, 2] = nextInt();
+			Dum.Mis_Result_Exp[a, 3] = nextInt();
+			Dum.Mis_Result_Exp[a, 4] = nextInt();
+			Dum.Mis_Result_Exp[a, 5] = nextInt();
+			Dum.Mis_Result_Exp[a, 6] = nextInt();
+			result.SetResultChar(a, monId, Dum.Mis_Result_Exp[a, 2], Dum.Mis_Result_Exp[a, 5], Dum.Mis_Result_Exp[a, 3], Dum.Mis_Result_Exp[a, 6], Dum.Mis_Result_Exp[a, 4], Dum.Mis_Result_Exp[a, 4], 1);
+		}
 	}
 }

@@ -76,6 +76,7 @@ public class RealDumMain : MonoBehaviour
 		if (GameObject.Find("charmain") != null) 
 		{		
 			MainChar = GameObject.Find ("charmain");
+			GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain = MainChar;
 			
 			//발바닥 링
 			GameObject charMainGroudringEff = (GameObject)Instantiate(Resources.Load ("Effect/CharmainGroundRing"));

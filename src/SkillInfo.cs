@@ -15,8 +15,15 @@ public class SkillInfo
 	public float skill_cooltime_current;
 	public bool skill_ReadyBool;
 
+	/// <summary>A skill acts only once its cool-down is over; acting starts the cool-down again.</summary>
 	public bool SkillAction()
 	{
-		throw new System.NotImplementedException();
+		if (!skill_ReadyBool)
+		{
+			return false;
+		}
+		skill_ReadyBool = false;
+		skill_cooltime_current = skill_cooltime;
+		return true;
 	}
 }

@@ -238,6 +238,8 @@ namespace UnityEngine
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }
+	/// <summary>The device's vibration: nothing happens on the stand-in.</summary>
+	public static class Handheld { public static void Vibrate() { } }
 	public sealed class AndroidJNI { public static int AttachCurrentThread() { return 0; } }
 }
 

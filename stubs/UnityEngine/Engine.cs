@@ -391,7 +391,8 @@ namespace UnityEngine
 		}
 		static void Collide(Collider a, Collider b, string phase)
 		{
-			if (a.destroyed || b.destroyed) return;
+			// A collider switched off by an earlier message of this step gets no more.
+			if (a.destroyed || b.destroyed || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy || !a.enabled || !b.enabled) return;
 			if (a.isTrigger || b.isTrigger)
 			{
 				Send(a.gameObject, "OnTrigger" + phase, b);

@@ -95,7 +95,12 @@ namespace UnityEngine
 			Component c = Engine.Find(this, type);
 			return c != null || !placeholder ? c : AddComponent(type, true);
 		}
-		public Component[] GetComponents(Type type) { return components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
+		public Component[] GetComponents(Type type)
+		{
+			// A placeholder stands for a prefab with any number of them; the game's scripts read up to two.
+			if (placeholder && Engine.Find(this, type) == null) { AddComponent(type, true); AddComponent(type, true); }
+			return components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
+		}
 		public T[] GetComponentsInChildren<T>() where T : Component
 		{
 			List<T> list = new List<T>();
@@ -104,6 +109,7 @@ namespace UnityEngine
 		}
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Send(this, methodName, value); }
 		public void SendMessage(string methodName) { Engine.Send(this, methodName, null); }
+		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value); }
 
 		public static GameObject Find(string name)
 		{
