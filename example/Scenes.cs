@@ -12,7 +12,8 @@ public static class Scenes
 		else if (name == "Start") Start();
 		else if (name == "UIMain") UIMain();
 		else if (name == "VisitMain") VisitMain();
-		else if (name == "RealBattle_1") RealBattle();
+		else if (name == "RealBattle_1" || name == "RealBattle_Tut" || name == "RealpvpATMBattle") RealBattle(name);
+		else if (name == "Battle_Start") BattleStart();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -184,9 +185,13 @@ public static class Scenes
 			With<UILabel>("stage_Num_Label", stage);
 			Obj("monpoint", stage).transform.localPosition = new Vector3(0, 0.2f, 0);
 		}
-		Obj("Battle_Ready_Day_Panel", anchor, false);
+		UIButtonMessage dayStart = With<UIButtonMessage>("Battle_Ready_Day_Start_Button", Obj("Battle_Ready_Day_Panel", anchor, false));
+		dayStart.target = GameObject.Find("Dum");
+		dayStart.functionName = "Mission_Start_Req_Net";
+		UIButtonMessage towerStart = With<UIButtonMessage>("Battle_Infinity_Start_Button", Obj("Battle_Infinity_Ranking_Main_panel", anchor, false));
+		towerStart.target = GameObject.Find("Dum");
+		towerStart.functionName = "INFINITY_Battle_Start";
 		Obj("Battle_Ready_Treasure_Main_panel", anchor, false);
-		Obj("Battle_Infinity_Ranking_Main_panel", anchor, false);
 		GameObject defence = Obj("Battle_Ready_Def_Main_panel", anchor, false);
 		defence.AddComponent<Battle_def_ready_time_set>();
 		With<UILabel>("Label_Invasion_startTime", defence);
@@ -369,7 +374,7 @@ public static class Scenes
 	}
 
 	// The real-time battle: the HUD, the player's character, the stage gates with their monsters, the result screen.
-	static void RealBattle()
+	static void RealBattle(string name)
 	{
 		GameObject root = Obj("UI Root (2D)");
 		root.AddComponent<UIRoot>();
@@ -445,15 +450,35 @@ public static class Scenes
 		camera.AddComponent<MotionBlur>();
 		With<Camera>("Camera");
 
-		Character("charmain", true);
+		// The 1-vs-1 brings its fighters with it, kept with Dum.
+		if (name != "RealpvpATMBattle") Character("charmain", true);
 		GameObject dumi = Obj("Dumi");
 		RealDumMain main = dumi.AddComponent<RealDumMain>();
-		main.Monster_01 = Character("Monster_01", false);
+		// The boss of the boss battles; it stays far off in the other modes.
+		main.Monster_01 = Character("Monster_01", true);
+		main.Monster_01.transform.position = new Vector3(0, 0, -60);
 		Inspect(main);
 		done.target = dumi;
 		done.functionName = "SaveFieldMainReq";
 		Inspect(camera.AddComponent<RealMainCameraMove>());
 
+		if (name == "RealBattle_Tut")
+		{
+			// The tutorial's guide panels and its finishing boss, which is not one of the stage's monsters.
+			GameObject guide = Obj("Tutorial_Battle_Panel", anchor);
+			foreach (string step in new[] { "Tut_Type_0_Battle_Skill", "Tut_Type_0_Battle_Buff", "Tut_Type_0_Battle_Ctr" })
+				With<UILabel>("about", Obj(step, guide, false));
+			GameObject quest = Obj("Quest_Battle_Panel", anchor, false);
+			With<UILabel>("about", quest);
+			Button("Quest_Battle_Ok_Button", quest);
+			Obj("charCreatePoint_Tut");
+			GameObject boss = Obj("Ibl");
+			boss.AddComponent<Animation>();
+			boss.AddComponent<BoxCollider>();
+			boss.AddComponent<Battle_Stat>();
+			boss.AddComponent<RealMobNomal>().enabled = false;
+		}
+		if (name == "RealpvpATMBattle") return;
 		// Three stage gates: walking into one brings out its monsters; the next opens once they fall.
 		RealMonCreate before = null;
 		for (int stage = 1; stage <= 3; stage++)
@@ -483,5 +508,20 @@ public static class Scenes
 			}
 			before = create;
 		}
+	}
+
+	// The 1-vs-1's start screen: both fighters with their names and icons, and the button that opens the battle.
+	static void BattleStart()
+	{
+		GameObject anchor = Obj("Anchor", Obj("UI Root (2D)"));
+		With<UILabel>("Label_My", anchor);
+		With<UILabel>("Label_Vs", anchor);
+		With<UISprite>("Sprite_My", anchor).transform.position = new Vector3(-1, 0, 0);
+		With<UISprite>("Sprite_Vs", anchor).transform.position = new Vector3(1, 0, 0);
+		With<Camera>("Main Camera");
+		Battle_Start_Run run = With<Battle_Start_Run>("Battle_Start_Run", anchor);
+		UIButtonMessage start = With<UIButtonMessage>("VS_Start_Button", anchor);
+		start.target = run.gameObject;
+		start.functionName = "VS_Battle_Start";
 	}
 }

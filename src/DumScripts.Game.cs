@@ -20,7 +20,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_Day_Result_Req_Net(int dunId, int dunLevel, int attendSn, int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_Day_Result", "dun_id", dunId, "dun_level", dunLevel, "attend_sn", attendSn, "n", n);
 	}
 
 	public void Battle_Fail_Select_Net_Req(int a, int b)
@@ -31,7 +31,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_Infinity_MyDecSelect_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_Infinity_MyDecSelect");
 	}
 
 	public void Battle_List_Req_Net()
@@ -133,6 +133,18 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Mission_Start_Req_Net()
 	{
+		// Started from the day dungeon panel, it is today's dungeon at the chosen level.
+		Day_Battle_Bool = CurrentScenesName == "Battle_Ready_Day_Panel";
+		if (Day_Battle_Bool)
+		{
+			foreach (DayDumLevelInfo level in Today_DayDunInfo.DayDunLevelVc)
+			{
+				if (level.dun_level == Today_DayDunInfo.Select_Dun_level)
+				{
+					Day_rivival_fee_temp = level.rivival_fee;
+				}
+			}
+		}
 		Req_Net("Mission_Start", "mis_id", Select_Mission_idx, "mis_sub_id", Select_summissioninfo.mis_sub_id, "frd_account", Battle_Select_Fri_info.frd_account);
 	}
 
@@ -202,12 +214,16 @@ public partial class DumScripts : MonoBehaviour
 
 	public void WorldBossResult_Req_Net(int worldBossId, int bossId, int hp)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("WorldBossResult", "world_boss_id", worldBossId, "boss_id", bossId, "hp", hp);
 	}
 
 	public void Alet_Day_rivival_PopUp(string icon, int fee, int coin)
 	{
-		throw new System.NotImplementedException();
+		// Coming back to life costs the fee in crystals: without enough, only leaving is offered.
+		Transform popup = PopUpNewSet("Alet_Day_rivival_PopUp");
+		popup.FindChild("Icon_Sprite").GetComponent<UISprite>().spriteName = icon;
+		popup.FindChild("Fee_Label").GetComponent<UILabel>().text = fee + "/" + coin;
+		popup.FindChild("Rivival_Button").GetComponent<UIImageButton>().isEnabled = coin >= fee;
 	}
 
 	public void Alet_Icon_PopUp(string title, string icon, string msg)
@@ -239,12 +255,17 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Boss_Battle_Result_PopUp(int state)
 	{
-		throw new System.NotImplementedException();
+		// state 2: the world boss, 1: a friend's or one's own boss.
+		Transform popup = PopUpNewSet("Boss_Battle_Result_PopUp");
+		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = Boss_Name;
+		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = Boss_cur_HP + "/" + Boss_MAXHP;
 	}
 
 	public void Boss_Start_Panel_PopUp()
 	{
+		// The boss's entrance in the battle; its clip runs Boss_Start_Alet_Stop.
 		Transform popup = PopUpNewSet("Boss_Start_Panel_PopUp");
+		popup.GetComponent<Boss_Start_Alet_Stop>();
 		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = Boss_Name;
 		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = Boss_cur_HP + "/" + Boss_MAXHP;
 	}
@@ -256,7 +277,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void INFINITY_Battle_Result_PopUp(int state)
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("INFINITY_Battle_Result_PopUp").FindChild("Floor_Label").GetComponent<UILabel>().text = Infinity_id + "F";
 	}
 
 	public void Mission_Clear_PopUp(string result)
@@ -276,17 +297,18 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Tre_Battle_Result_PopUp(int state)
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("Tre_Battle_Result_PopUp").FindChild("Vs_Nm_Label").GetComponent<UILabel>().text = Att_User_NicName;
 	}
 
 	public void VS_Battle_Result_PopUp(int state)
 	{
-		throw new System.NotImplementedException();
+		PopUpNewSet("VS_Battle_Result_PopUp").FindChild("Vs_Nm_Label").GetComponent<UILabel>().text = Att_User_NicName;
 	}
 
 	public void VS_Result_PopUp(int a, int b, int c, int d, int e)
 	{
-		throw new System.NotImplementedException();
+		// The live battle's end for this player, who has fallen.
+		PopUpNewSet("VS_Result_PopUp");
 	}
 
 	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, bool e)
@@ -299,7 +321,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, int d, bool e)
 	{
-		throw new System.NotImplementedException();
+		// The live battle's players: a is the monster, d the weapon strength, which the art shows.
+		return BattleCharNewSet(obj, a, b, c, e);
 	}
 
 	public GameObject BGNewSet(int stage)
@@ -351,7 +374,15 @@ public partial class DumScripts : MonoBehaviour
 	{
 		UnityEngine.Object prefab = MonCharbundle != null ? MonCharbundle.Load("Mon_" + monId) : Resources.Load("Mon/Mon_" + monId);
 		GameObject mon = (GameObject)Instantiate(prefab);
+		// Each monster's prefab bears its name, by which the boss finishes find it.
 		mon.name = "Mon_" + monId;
+		foreach (BatCharInfo info in Mission_Stage_MonArr)
+		{
+			if (info.mon_id == monId)
+			{
+				mon.name = info.mon_nm;
+			}
+		}
 		return mon;
 	}
 
@@ -365,7 +396,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Boss_Update(int n)
 	{
-		throw new System.NotImplementedException();
+		// n is the boss's HP left: none left is a win.
+		Req_Net("Boss_Update", "boss_account", Boss_Have_account, "boss_id", Boss_id, "hp", n);
+		Mission_Clear_PopUp(n <= 0 ? "win" : "lose");
 	}
 
 	public void Char_State_Mon_Set(CharInfo info)
@@ -395,12 +428,13 @@ public partial class DumScripts : MonoBehaviour
 
 	public void DEFANCE_Battle_End(bool win)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("DEFANCE_Battle_End", "win", win ? 1 : 0);
+		Mission_Clear_PopUp(win ? "win" : "lose");
 	}
 
 	public void DEFANCE_Battle_Start()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("DEFANCE_Battle_Start");
 	}
 
 	public void Equip_Mon_Set(CharInfo info)
@@ -427,22 +461,25 @@ public partial class DumScripts : MonoBehaviour
 
 	public void INFINITY_Battle_End(bool win, int a, int b, int c, int d)
 	{
-		throw new System.NotImplementedException();
+		// c is the outcome: 1 the floor is won, 2 lost.
+		Req_Net("INFINITY_Battle_End", "infi_id", Infinity_id, "win", win ? 1 : 0, "a", a, "b", b, "c", c, "d", d);
+		Mission_Clear_PopUp(c == 1 ? "win" : "lose");
 	}
 
 	public void INFINITY_Battle_Revival()
 	{
-		throw new System.NotImplementedException();
+		INFINITY_Battle_Start(Infinity_id, 1);
 	}
 
 	public void INFINITY_Battle_Start()
 	{
-		throw new System.NotImplementedException();
+		// The tower's next floor.
+		INFINITY_Battle_Start(Infinity_id, 0);
 	}
 
 	public void INFINITY_Battle_Start(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("INFINITY_Battle_Start", "infi_id", a, "revival", b);
 	}
 
 	// The lobby camera eases to this field of view (NavMove.ZoominZoomout); the name tags follow it.
@@ -549,7 +586,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void PVP_MonInfo(int account)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("PVP_MonInfo", "att_account", account);
 	}
 
 	public void Random_GaCha_Mov()
@@ -672,7 +709,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void VS_Battle_End(bool win)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("VS_Battle_End", "att_account", Att_account, "win", win ? 1 : 0);
+		Mission_Clear_PopUp(win ? "win" : "lose");
 	}
 
 	public void VS_Battle_Start(int a)
@@ -682,6 +720,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void VS_TRE_Battle_End(bool win, int n)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("VS_TRE_Battle_End", "att_account", Att_account, "win", win ? 1 : 0, "n", n);
+		Mission_Clear_PopUp(win ? "win" : "lose");
 	}
 }

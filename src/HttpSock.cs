@@ -57,7 +57,7 @@ public class HttpSock
 			case "Quest_Current": Quest_Current(Dum); break;
 			case "Quest_rwd": Totals(Dum); break;
 			case "user_tutUpdate": break;
-			case "Tut_Mission_Start": Tut_Mission_Start(Dum); break;
+			case "Tut_Mission_Start": Party(Dum); Monsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE, "RealBattle_Tut"); break;
 			case "Mission_List": Mission_List(Dum); break;
 			case "Sub_Mission_List": Sub_Mission_List(Dum); break;
 			case "Day_Battle_Info": Day_Battle_Info(Dum); break;
@@ -76,7 +76,18 @@ public class HttpSock
 			case "Visit": Visit(Dum); break;
 			case "BossInfo": BossInfo(Dum); break;
 			case "Battle_List": Battle_List(Dum); break;
-			case "Mission_Start": Mission_Start(Dum); break;
+			case "Mission_Start": Party(Dum); Monsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE, "RealBattle_1"); break;
+			case "INFINITY_Battle_Start": Dum.Infinity_id = nextInt(); Party(Dum); Monsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE, "RealBattle_1"); break;
+			case "Battle_Infinity_MyDecSelect": Party(Dum); break;
+			case "INFINITY_Battle_End": Dum.Infinity_id = nextInt(); break;
+			case "Battle_Day_Result": Mission_Reward(Dum); break;
+			case "PVP_MonInfo": PVP_MonInfo(Dum); break;
+			case "Boss_Update": break;
+			case "WorldBossResult": break;
+			case "VS_Battle_End": Totals(Dum); break;
+			case "VS_TRE_Battle_End": Totals(Dum); break;
+			case "DEFANCE_Battle_Start": break;
+			case "DEFANCE_Battle_End": Totals(Dum); break;
 			case "Mission_Reward": Mission_Reward(Dum); break;
 			case "Battle_Fail_Select": Dum.Mission_Ing_Bool = false; Dum.Mission_Clear_PopUp("lose"); break;
 			case "Item_Make": Item_Make(Dum); break;
@@ -182,12 +193,7 @@ public class HttpSock
 		GameObject.Find("Cube").GetComponent<NavMove>().QuestCurrentFocus();
 	}
 
-	// Tut_Mission_Start|0: the tutorial's boss battle.
-	void Tut_Mission_Start(DumScripts Dum)
-	{
-		Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
-		Application.LoadLevel("RealBattle_Tut");
-	}
+
 
 	// Mission_List|0|count|(mis_id|mis_nm|mis_limit_lv|open_flag|complete_rate|cur_flag) per zone.
 	void Mission_List(DumScripts Dum)
@@ -415,17 +421,19 @@ public class HttpSock
 		Dum.MonSet(0, nextInt(), Dum.Visit_NicNm, nextInt(), nextInt(), nextInt(), nextInt(), false);
 	}
 
-	// BossInfo|0|boss id|name|current HP|max HP|ATT|DEF: the friend's boss, offered to fight.
+	// BossInfo|0|kind (BATTLE_BOSS_STATE_WBS)|boss id|name|current HP|max HP|ATT|DEF|the party as in
+	// Mission_Start: the boss battle opens.
 	void BossInfo(DumScripts Dum)
 	{
-		Dum.BATTLE_BOSS_MODE_WBS = (int)DumScripts.BATTLE_BOSS_STATE_WBS.FRD_BOSS;
+		Dum.BATTLE_BOSS_MODE_WBS = nextInt();
 		Dum.Boss_id = nextInt();
 		Dum.Boss_Name = nextToken();
 		Dum.Boss_cur_HP = nextInt();
 		Dum.Boss_MAXHP = nextInt();
 		Dum.Boss_ATT = nextInt();
 		Dum.Boss_DEF = nextInt();
-		Dum.Boss_Start_Panel_PopUp();
+		Party(Dum);
+		Open(Dum, DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE, "RealBattle_1");
 	}
 
 	// Battle_List|0|count|(account|nickname|level) per opponent.
@@ -461,10 +469,10 @@ public class HttpSock
 		progress.FindChild("Synth_Progr_Bar").GetComponent<Synth_Progr_Script>().SetIteminfo(item);
 	}
 
-	// Mission_Start|0|party count|(a monster as in CharList|skill count|(skill_id|Lv|Att|Def|img|
-	// open lv|cool time) per skill) per member|monster count|(BatCharInfo.SetAll's fields) per
-	// monster: the party's records and the stage's monsters; from the lobby the battle opens.
-	void Mission_Start(DumScripts Dum)
+	// Mission_Start|0|party|monsters: the party's records and the stage's monsters; from the lobby
+	// the battle opens. The party is its count, then per member a monster as in CharList, its skill
+	// count and (skill_id|Lv|Att|Def|img|open lv|cool time) per skill.
+	void Party(DumScripts Dum)
 	{
 		foreach (Transform old in Dum.VcCharInfo)
 		{
@@ -494,6 +502,11 @@ public class HttpSock
 			Dum.VcMonAllInfo.Remove(Dum.VcMonAllInfoGet(info.mon_id));
 			Dum.VcMonAllInfo.Add(info);
 		}
+	}
+
+	// The monsters: their count, then BatCharInfo.SetAll's fields per monster.
+	void Monsters(DumScripts Dum)
+	{
 		Dum.Mission_Stage_MonArr.Clear();
 		int monsters = nextInt();
 		for (int i = 0; i < monsters; i++)
@@ -513,11 +526,39 @@ public class HttpSock
 			mon.STR_cnt = nextInt();
 			Dum.Mission_Stage_MonArr.Add(mon);
 		}
-		Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
+	}
+
+	// From the lobby, the battle of that mode opens in that scene.
+	void Open(DumScripts Dum, DumScripts.BATTLE_STATE_DMS mode, string scene)
+	{
+		Dum.BATTLE_MODE_DMS = (int)mode;
 		if (Application.loadedLevelName == "UIMain")
 		{
-			Application.LoadLevel("RealBattle_1");
+			Application.LoadLevel(scene);
 		}
+	}
+
+	// PVP_MonInfo|0|account|nickname|mon_id|level|HP|ATT|DEF: the opponent of a 1-vs-1; both fighters
+	// wait, kept with Dum, on the start screen, whose button opens the battle.
+	void PVP_MonInfo(DumScripts Dum)
+	{
+		Dum.Att_account = nextInt();
+		Dum.Att_User_NicName = nextToken();
+		Dum.Att_Mon_Id = nextInt();
+		Dum.Att_Mon_Level = nextInt();
+		Dum.BattleCharMain = Dum.BattleCharNewSet(Dum.BattleCharMain, Dum.UserMon[0, 1], Dum.MainCharCostumeImgNum, Dum.MainCharWeaponsImgNum, true);
+		Dum.BattleCharMain.name = "charmain";
+		Dum.BattlePvPCharMain = Dum.BattleCharNewSet(Dum.BattlePvPCharMain, Dum.Att_Mon_Id, 0, 0, false);
+		Dum.BattlePvPCharMain.name = "Char_Vs";
+		Battle_Stat vs = Dum.BattlePvPCharMain.GetComponent<Battle_Stat>();
+		vs.HP = vs.MAXHP = nextInt();
+		vs.ATT = nextInt();
+		vs.DEF = nextInt();
+		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().MonsterBool = true;
+		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().Battle_PVP_ATM_DUMBool = true;
+		Dum.BattleCharMain.transform.parent = Dum.transform;
+		Dum.BattlePvPCharMain.transform.parent = Dum.transform;
+		Open(Dum, DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE, "Battle_Start");
 	}
 
 	// Mission_Reward|0|gold|reward type (0 lost)|id|sub id|base gold|added gold|text|grade|party
@@ -536,6 +577,11 @@ public class HttpSock
 		if (type != 0 && Dum.Select_Mission_idx == Dum.QuestSaveSelect_Mission_idx && Dum.Select_summissioninfo.mis_sub_id == Dum.QuestSaveSelect_Mission_mis_sub_id)
 		{
 			Dum.NBQuestBattleCompletBool = true;
+		}
+		// The tutorial's battle is over: the lobby's guide goes on from there.
+		if (Application.loadedLevelName == "RealBattle_Tut")
+		{
+			GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = (int)Tutorial_Script.Tutorial_Type.Tut_Type_Boss_Battle_END;
 		}
 		Transform panel = GameObject.Find("Anchor").transform.FindChild("Battle_Result_Panel");
 		panel.gameObject.SetActive(true);
