@@ -14,6 +14,7 @@ static class Program
 		for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
 		Engine.PersistentDataPath = Path.Combine(Path.GetTempPath(), "rpg-start-" + Environment.ProcessId);
 		Engine.SceneHook = Scenes.Build;
+		Engine.PrefabHook = Scenes.Prefab;
 		Engine.LoadScene("Loadstart");
 
 		// The boot: Start loads, the bundles download and load, the notice opens.

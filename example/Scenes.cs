@@ -16,6 +16,12 @@ public static class Scenes
 		else if (name == "Battle_Start") BattleStart();
 	}
 
+	/// <summary>The prefab hook: the scripts the monsters' models carry.</summary>
+	public static void Prefab(string path, GameObject prefab)
+	{
+		if (path.StartsWith("Mon/Mon_")) prefab.GetComponent<RealMobNomal>();
+	}
+
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name);
@@ -450,10 +456,12 @@ public static class Scenes
 		camera.AddComponent<MotionBlur>();
 		With<Camera>("Camera");
 
-		// The 1-vs-1 brings its fighters with it, kept with Dum.
-		if (name != "RealpvpATMBattle") Character("charmain", true);
+		// Dumi judges each frame before the fighters move on. The 1-vs-1 brings its fighters with it, kept with Dum.
 		GameObject dumi = Obj("Dumi");
 		RealDumMain main = dumi.AddComponent<RealDumMain>();
+		if (name != "RealpvpATMBattle") Character("charmain", true);
+		// The 1-vs-1's result is armed from its first frame (the inspector's value; the other modes set their own).
+		else main.winpopupbool = false;
 		// The boss of the boss battles; it stays far off in the other modes.
 		main.Monster_01 = Character("Monster_01", true);
 		main.Monster_01.transform.position = new Vector3(0, 0, -60);

@@ -341,7 +341,7 @@ public partial class DumScripts : MonoBehaviour
 	public IEnumerator Coroutine_CharNewSet(GameObject obj, int dir, int state, int weaponsStr, int charId, int account, string nicName, int bossInt, float x, float y, float z)
 	{
 		// Named by the account, which the field packets address; it walks where they say.
-		obj = MonNewSet(charId);
+		obj = BattleCharNewSet(obj, charId, 0, 0, false);
 		obj.name = string.Empty + account;
 		obj.transform.position = new Vector3(x, y, z);
 		NavMeshAgent agent = obj.AddComponent<NavMeshAgent>();
@@ -525,7 +525,7 @@ public partial class DumScripts : MonoBehaviour
 		{
 			DestroyImmediate(old.gameObject);
 		}
-		GameObject model = MonNewSet(monId);
+		GameObject model = BattleCharNewSet(null, monId, costume, weapons, mine);
 		model.name = "SubObject_0" + slot;
 		model.transform.parent = transform;
 		model.transform.localPosition = new Vector3(slot, 0, 0);

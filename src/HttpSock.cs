@@ -538,7 +538,8 @@ public class HttpSock
 		}
 	}
 
-	// PVP_MonInfo|0|account|nickname|mon_id|level|HP|ATT|DEF: the opponent of a 1-vs-1; both fighters
+	// PVP_MonInfo|0|account|nickname|mon_id|level|HP|ATT|DEF|the party as in Mission_Start: the opponent
+	// of a 1-vs-1 and this player's fighter; both
 	// wait, kept with Dum, on the start screen, whose button opens the battle.
 	void PVP_MonInfo(DumScripts Dum)
 	{
@@ -556,6 +557,8 @@ public class HttpSock
 		vs.DEF = nextInt();
 		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().MonsterBool = true;
 		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().Battle_PVP_ATM_DUMBool = true;
+		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().PvPEnemyCharBool = true;
+		Party(Dum);
 		Dum.BattleCharMain.transform.parent = Dum.transform;
 		Dum.BattlePvPCharMain.transform.parent = Dum.transform;
 		Open(Dum, DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE, "Battle_Start");

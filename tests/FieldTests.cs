@@ -10,7 +10,7 @@ public class FieldTests : Scene
 		Reply("Quest_Current", "Quest_Current|0|" + quest);
 		Reply("Quest_rwd", "Quest_rwd|0|130000|60");
 		Reply("user_tutUpdate", "user_tutUpdate|0");
-		Reply("Tut_Mission_Start", "Tut_Mission_Start|0");
+		Reply("Tut_Mission_Start", "Tut_Mission_Start|0|0|0");
 		return Lobby();
 	}
 

@@ -119,12 +119,12 @@ public class FriendTests : Scene
 		Assert.Empty(Engine.Errors);
 	}
 
-	// J27: a friend's boss needs points: without, an alert; with, the boss is offered. A treasure
+	// J27: a friend's boss needs points: without, an alert; with, the boss is asked for (its battle is
+	// ModeTests'). A treasure
 	// row starts the treasure battle against that friend's monster.
 	[Fact]
 	public void FriendBossesNeedPointsAndTreasuresStartTheirBattle()
 	{
-		Reply("BossInfo", "BossInfo|0|9|Ogre|4200|5000|80|60");
 		DumScripts dum = Lobby();
 		dum.ScenesChange("Fri_Main_Panel");
 		List(dum, 15);
@@ -135,9 +135,7 @@ public class FriendTests : Scene
 		dum.User_Wp = 4;
 		TapRow(1, "Boss_List_Button");
 		Assert.Equal(3002, dum.Boss_Have_account);
-		Assert.True(Engine.StepUntil(() => GameObject.Find("Boss_Start_Panel_PopUp") != null, 10));
-		Assert.Equal("Ogre", dum.Boss_Name);
-		Assert.Equal(4200, dum.Boss_cur_HP);
+		Assert.Contains("BossInfo?account=1001&boss_account=3002", Requests);
 
 		List(dum, 16);
 		TapRow(1, "Battle_Tre_Battle_List_Button");

@@ -23,6 +23,7 @@ public abstract class Scene : IDisposable
 		Engine.Reset();
 		Engine.PersistentDataPath = Path.Combine(Data, "device");
 		Engine.SceneHook = Scenes.Build;
+		Engine.PrefabHook = Scenes.Prefab;
 		Directory.CreateDirectory(Path.Combine(Data, "patch", "1"));
 		foreach (string f in new[] { "MonAll", "Image", "Atlas_bundle", "zone1", "zone2", "zone3", "zone4", "zone5", "zone6", "zone7", "zone8" })
 			File.WriteAllText(Path.Combine(Data, "patch", "1", f + ".unity3d"), "bundle " + f);

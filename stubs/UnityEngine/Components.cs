@@ -57,7 +57,7 @@ namespace UnityEngine
 		public float speed { get; set; } = 1f;
 	}
 
-	/// <summary>Legacy animation without clips (missing art): a clip plays for the frame it starts in.</summary>
+	/// <summary>Legacy animation without clips (missing art): a clip plays through the frame after the one it starts in, so every script sees it once.</summary>
 	public sealed class Animation : Behaviour, IEnumerable
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -79,8 +79,8 @@ namespace UnityEngine
 			get
 			{
 				// A queued clip starts once the one before it has had its frame.
-				if (queued != null && playFrame < Engine.Frame) Play(queued);
-				return playing != null && playFrame == Engine.Frame;
+				if (queued != null && playFrame < Engine.Frame - 1) Play(queued);
+				return playing != null && playFrame >= Engine.Frame - 1;
 			}
 		}
 		public bool IsPlaying(string name) { return isPlaying && playing == name; }

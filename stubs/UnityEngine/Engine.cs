@@ -37,6 +37,8 @@ namespace UnityEngine
 		public static Vector3 MousePosition;
 		/// <summary>The device's answer to a Java call (class or method, args); unset, calls answer -1: not paid.</summary>
 		public static Func<string, object[], object> DeviceCall;
+		/// <summary>The host's part of missing art: the scripts a prefab of that path carries.</summary>
+		public static Action<string, GameObject> PrefabHook;
 
 		/// <summary>Forgets every object, routine and setting, as a fresh player.</summary>
 		public static void Reset()
@@ -44,7 +46,7 @@ namespace UnityEngine
 			objects.Clear(); routines.Clear(); doomed.Clear(); invokes.Clear(); touching.Clear(); Errors.Clear();
 			pendingLevel = null; pendingAsync = null; Frame = 0; QuitRequested = false;
 			Time.time = 0; Time.timeScale = 1; Screen.width = 1280; Screen.height = 720;
-			Application.loadedLevelName = string.Empty; KeysHeld.Clear(); Axes.Clear(); DeviceCall = null; SceneHook = null;
+			Application.loadedLevelName = string.Empty; KeysHeld.Clear(); Axes.Clear(); DeviceCall = null; SceneHook = null; PrefabHook = null;
 			Platform = RuntimePlatform.Android; MousePosition = Vector3.zero;
 		}
 
@@ -498,7 +500,9 @@ namespace UnityEngine
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
 				if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = name };
 			}
-			return Blank(name, systemTypeInstance);
+			Object blank = Blank(name, systemTypeInstance);
+			if (Engine.PrefabHook != null && blank is GameObject) Engine.PrefabHook(path, (GameObject)blank);
+			return blank;
 		}
 
 		internal static Object Blank(string name, Type type)
