@@ -14,6 +14,7 @@ public static class Scenes
 		else if (name == "VisitMain") VisitMain();
 		else if (name == "RealBattle_1" || name == "RealBattle_Tut" || name == "RealpvpATMBattle") RealBattle(name);
 		else if (name == "Battle_Start") BattleStart();
+		else if (name == "Battle") QueueBattle();
 	}
 
 	/// <summary>The prefab hook: the scripts the monsters' models carry.</summary>
@@ -340,8 +341,8 @@ public static class Scenes
 	static T Inspect<T>(T c) where T : Component
 	{
 		foreach (System.Reflection.FieldInfo f in typeof(T).GetFields())
-			if (f.GetValue(c) == null && (f.FieldType == typeof(Transform) || f.FieldType == typeof(GameObject)))
-				f.SetValue(c, f.FieldType == typeof(Transform) ? (object)Resources.Load("Prefab/" + f.Name, typeof(Transform)) : Resources.Load("Prefab/" + f.Name));
+			if (f.GetValue(c) == null && f.FieldType == typeof(Transform))
+				f.SetValue(c, Resources.Load("Prefab/" + f.Name, typeof(Transform)));
 		return c;
 	}
 
@@ -468,7 +469,7 @@ public static class Scenes
 		Inspect(main);
 		done.target = dumi;
 		done.functionName = "SaveFieldMainReq";
-		Inspect(camera.AddComponent<RealMainCameraMove>());
+		Inspect(camera.AddComponent<RealMainCameraMove>()).Monster_01 = main.Monster_01;
 
 		if (name == "RealBattle_Tut")
 		{
@@ -522,6 +523,7 @@ public static class Scenes
 	static void BattleStart()
 	{
 		GameObject anchor = Obj("Anchor", Obj("UI Root (2D)"));
+		Obj("OtherPanel", anchor);
 		With<UILabel>("Label_My", anchor);
 		With<UILabel>("Label_Vs", anchor);
 		With<UISprite>("Sprite_My", anchor).transform.position = new Vector3(-1, 0, 0);
@@ -531,5 +533,41 @@ public static class Scenes
 		UIButtonMessage start = With<UIButtonMessage>("VS_Start_Button", anchor);
 		start.target = run.gameObject;
 		start.functionName = "VS_Battle_Start";
+	}
+
+	// The queue battle: MainUi on the camera, its panels, the fighters' skill buttons and the items.
+	static void QueueBattle()
+	{
+		GameObject root = Obj("UI Root (2D)");
+		root.AddComponent<UIRoot>();
+		GameObject anchor = Obj("Anchor", root);
+		GameObject boss = Obj("BattleUI_Boss_Panel", anchor);
+		GameObject stage = Obj("BattleUI_Stage_Panel", anchor);
+		GameObject vs = Obj("BattleUI_VS_Panel", anchor);
+		GameObject panel = Obj("BattleUI_Panel", anchor);
+		foreach (GameObject p in new[] { boss, stage, vs, panel }) p.AddComponent<UIPanel>();
+		With<UILabel>("Label_Boss_nm", boss);
+		With<UISprite>("Sprite_Boss_Icon", boss);
+		With<UISprite>("Sprite_Boss_Hp", boss);
+		With<UISprite>("Sprite_stage_ing", stage);
+		With<UILabel>("Stage_nm_Label", stage);
+		With<UILabel>("Label_Vs_nm", vs);
+		With<UILabel>("Label_My_nm", vs);
+		Obj("HGrid", panel).AddComponent<UIGrid>();
+		for (int i = 0; i < 4; i++)
+		{
+			Obj("BattleUI_Char_" + i + "_Skill_0", panel);
+			With<UISprite>("Sprite_BattleUI_Char_" + i + "_Skill_0_eff", panel);
+			With<UILabel>("Label_BattleUI_Char_" + i + "_Skil_eff", panel);
+		}
+		Obj("Item_HP", panel);
+		Obj("Item_Att", panel);
+		With<UICheckbox>("Item_2X", panel);
+		With<UICheckbox>("Item_Auto", panel);
+		GameObject camera = Obj("Main Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<Animation>();
+		camera.AddComponent<BloomAndLensFlares>();
+		Inspect(camera.AddComponent<MainUi>());
 	}
 }

@@ -15,7 +15,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_AttDecSelect_Req_Net(int account)
 	{
-		throw new System.NotImplementedException();
+		Att_account = account;
+		Req_Net("Battle_AttDecSelect", "att_account", account);
 	}
 
 	public void Battle_Day_Result_Req_Net(int dunId, int dunLevel, int attendSn, int n)
@@ -41,7 +42,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Battle_MyDecSelect_Req_Net()
 	{
-		throw new System.NotImplementedException();
+		Req_Net("Battle_MyDecSelect");
 	}
 
 	public void Battle_Ready_Fri_List_Req_Net(int n)
@@ -335,7 +336,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject BundleRoad(string name)
 	{
-		throw new System.NotImplementedException();
+		GameObject model = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load(name) : Resources.Load("Mon/" + name));
+		model.name = name;
+		return model;
 	}
 
 	public IEnumerator Coroutine_CharNewSet(GameObject obj, int dir, int state, int weaponsStr, int charId, int account, string nicName, int bossInt, float x, float y, float z)
@@ -715,7 +718,7 @@ public partial class DumScripts : MonoBehaviour
 
 	public void VS_Battle_Start(int a)
 	{
-		throw new System.NotImplementedException();
+		Req_Net("VS_Battle_Start", "att_account", Att_account, "a", a);
 	}
 
 	public void VS_TRE_Battle_End(bool win, int n)

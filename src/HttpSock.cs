@@ -76,7 +76,7 @@ public class HttpSock
 			case "Visit": Visit(Dum); break;
 			case "BossInfo": BossInfo(Dum); break;
 			case "Battle_List": Battle_List(Dum); break;
-			case "Mission_Start": Party(Dum); Monsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE, "RealBattle_1"); break;
+			case "Mission_Start": Party(Dum); Monsters(Dum); QueueMonsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE, "RealBattle_1"); break;
 			case "INFINITY_Battle_Start": Dum.Infinity_id = nextInt(); Party(Dum); Monsters(Dum); Open(Dum, DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE, "RealBattle_1"); break;
 			case "Battle_Infinity_MyDecSelect": Party(Dum); break;
 			case "INFINITY_Battle_End": Dum.Infinity_id = nextInt(); break;
@@ -85,8 +85,11 @@ public class HttpSock
 			case "Boss_Update": break;
 			case "WorldBossResult": break;
 			case "VS_Battle_End": Totals(Dum); break;
+			case "Battle_AttDecSelect": Deck(Dum, true); break;
+			case "Battle_MyDecSelect": Deck(Dum, false); break;
+			case "VS_Battle_Start": Dum.User_Wp = nextInt(); break;
 			case "VS_TRE_Battle_End": Totals(Dum); break;
-			case "DEFANCE_Battle_Start": break;
+			case "DEFANCE_Battle_Start": Monsters(Dum); QueueMonsters(Dum); break;
 			case "DEFANCE_Battle_End": Totals(Dum); break;
 			case "Mission_Reward": Mission_Reward(Dum); break;
 			case "Battle_Fail_Select": Dum.Mission_Ing_Bool = false; Dum.Mission_Clear_PopUp("lose"); break;
@@ -303,6 +306,12 @@ public class HttpSock
 		timer.tempTIME = DateTime.Now;
 		timer.def_term = nextInt();
 		timer.def_set_boo = true;
+		// The invasion has come: the defence is fought in the queue battle.
+		if (timer.def_term <= 0)
+		{
+			Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE;
+			Application.LoadLevel("Battle");
+		}
 	}
 
 	// <name>|0|count|(the fields of CharInfo.SetAll, in its order|item count|(Item_type|Item_ATT|
@@ -561,6 +570,9 @@ public class HttpSock
 		Party(Dum);
 		Dum.BattleCharMain.transform.parent = Dum.transform;
 		Dum.BattlePvPCharMain.transform.parent = Dum.transform;
+		// They stand still until the start screen's button lets them fight (Battle_Start_Run).
+		Dum.BattleCharMain.GetComponent<RealCharNomal>().enabled = false;
+		Dum.BattlePvPCharMain.GetComponent<RealCharNomal>().enabled = false;
 		Open(Dum, DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE, "Battle_Start");
 	}
 
@@ -601,6 +613,54 @@ public class HttpSock
 			Dum.Mis_Result_Exp[a, 5] = nextInt();
 			Dum.Mis_Result_Exp[a, 6] = nextInt();
 			result.SetResultChar(a, monId, Dum.Mis_Result_Exp[a, 2], Dum.Mis_Result_Exp[a, 5], Dum.Mis_Result_Exp[a, 3], Dum.Mis_Result_Exp[a, 6], Dum.Mis_Result_Exp[a, 4], Dum.Mis_Result_Exp[a, 4], 1);
+		}
+	}
+
+	// In the queue battle the stage's monsters come out at its first stage.
+	void QueueMonsters(DumScripts Dum)
+	{
+		if (Application.loadedLevelName == "Battle")
+		{
+			MainUi main = GameObject.Find("Main Camera").GetComponent<MainUi>();
+			main.Mission_Stage_MonArr = new System.Collections.ArrayList(Dum.Mission_Stage_MonArr);
+			main.Mission_Mon_ReSet(1);
+		}
+	}
+
+	// Battle_AttDecSelect / Battle_MyDecSelect|0|count|(a monster as in CharList) per member: the
+	// opponent's deck (the VS battle opens with it from the lobby) or this player's; in the queue
+	// battle each member takes its slot.
+	void Deck(DumScripts Dum, bool opponent)
+	{
+		if (opponent && Application.loadedLevelName != "Battle")
+		{
+			Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE;
+			Application.LoadLevel("Battle");
+			return;
+		}
+		MainUi main = GameObject.Find("Main Camera").GetComponent<MainUi>();
+		int count = nextInt();
+		for (int i = 0; i < count && i < DumScripts.Party_Cnt; i++)
+		{
+			CharInfo info = NextChar(new CharInfo());
+			GameObject fighter;
+			if (opponent)
+			{
+				main.MonCreat(i, info.mon_id);
+				fighter = i == 0 ? main.MonsterObject_00 : i == 1 ? main.MonsterObject_01 : main.MonsterObject_02;
+			}
+			else
+			{
+				main.CharCreat(i, info.mon_id);
+				fighter = i == 0 ? main.SubObject_00 : i == 1 ? main.SubObject_01 : main.SubObject_02;
+			}
+			NomalChar_CharStat stat = fighter.GetComponent<NomalChar>().char_stat;
+			stat.HP = stat.MAXHP = stat.DrawHP = info.HP;
+			stat.ATT = info.ATT_STR;
+			stat.DEF = info.DEF_STR;
+			stat.Type = info.mon_type;
+			stat.Name = info.mon_nm;
+			stat.Level = info.mon_level;
 		}
 	}
 }
