@@ -676,9 +676,9 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Tre_Battle_Start(int a, int account)
 	{
-		// The treasure is fought in the battle scene against the monster of Att_account.
+		// The treasure is fought in the queue battle against the deck of Att_account.
 		BATTLE_MODE_DMS = (int)BATTLE_STATE_DMS.VS_TRE_BATTLE;
-		Application.LoadLevel("RealBattle_1");
+		Application.LoadLevel("Battle");
 	}
 
 	public void TstoreComPack(string strParam)

@@ -623,8 +623,30 @@ public class HttpSock
 		{
 			MainUi main = GameObject.Find("Main Camera").GetComponent<MainUi>();
 			main.Mission_Stage_MonArr = new System.Collections.ArrayList(Dum.Mission_Stage_MonArr);
-			main.Mission_Mon_ReSet(1);
+			if (Dum.BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE)
+			{
+				main.Mission_Mon_ReSet(1);
+				return;
+			}
+			// The invaders of a defence take the monsters' slots.
+			for (int i = 0; i < Dum.Mission_Stage_MonArr.Count && i < DumScripts.Party_Cnt; i++)
+			{
+				BatCharInfo mon = (BatCharInfo)Dum.Mission_Stage_MonArr[i];
+				main.MonCreat(i, mon.mon_id);
+				Fighter(i == 0 ? main.MonsterObject_00 : i == 1 ? main.MonsterObject_01 : main.MonsterObject_02, mon.mon_HP, mon.mon_ATT, mon.mon_DEF, mon.mon_type, mon.mon_nm, mon.mon_level);
+			}
 		}
+	}
+
+	static void Fighter(GameObject fighter, int hp, int att, int def, int type, string name, int level)
+	{
+		NomalChar_CharStat stat = fighter.GetComponent<NomalChar>().char_stat;
+		stat.HP = stat.MAXHP = stat.DrawHP = hp;
+		stat.ATT = att;
+		stat.DEF = def;
+		stat.Type = type;
+		stat.Name = name;
+		stat.Level = level;
 	}
 
 	// Battle_AttDecSelect / Battle_MyDecSelect|0|count|(a monster as in CharList) per member: the
@@ -654,13 +676,7 @@ public class HttpSock
 				main.CharCreat(i, info.mon_id);
 				fighter = i == 0 ? main.SubObject_00 : i == 1 ? main.SubObject_01 : main.SubObject_02;
 			}
-			NomalChar_CharStat stat = fighter.GetComponent<NomalChar>().char_stat;
-			stat.HP = stat.MAXHP = stat.DrawHP = info.HP;
-			stat.ATT = info.ATT_STR;
-			stat.DEF = info.DEF_STR;
-			stat.Type = info.mon_type;
-			stat.Name = info.mon_nm;
-			stat.Level = info.mon_level;
+			Fighter(fighter, info.HP, info.ATT_STR, info.DEF_STR, info.mon_type, info.mon_nm, info.mon_level);
 		}
 	}
 }

@@ -143,7 +143,7 @@ public class FriendTests : Scene
 		Assert.Equal(43, dum.Att_Mon_Id);
 		Assert.Equal((int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE, dum.BATTLE_MODE_DMS);
 		Engine.Step();
-		Assert.Equal("RealBattle_1", Application.loadedLevelName);
+		Assert.Equal("Battle", Application.loadedLevelName);
 	}
 
 	// J28: a friend's picture is fetched from the URL the row is given.

@@ -85,4 +85,51 @@ public class QueueTests : Scene
 		Assert.True(Engine.StepUntil(() => Array.Exists(Requests, r => r.StartsWith("Battle_Fail_Select")), 600));
 		Assert.Contains("Battle_Fail_Select?account=1001&a=33&b=16", Requests);
 	}
+
+	// J39: the invasion's countdown over, the defence is fought in the queue battle against the
+	// invaders; its win is reported and leads back to the defence panel.
+	[Fact]
+	public void AnInvasionIsDefended()
+	{
+		Reply("Invasion", "Invasion|0|0");
+		Reply("Battle_MyDecSelect", "Battle_MyDecSelect|0|1|" + Member(5001, 82, "Rider", 300, 400, 30));
+		Reply("DEFANCE_Battle_Start", "DEFANCE_Battle_Start|0|2|1|0|7|0|3|1|Orc|1|40|10|10|0|1|0|3|0|3|1|Orc|1|40|10|10|0");
+		Reply("DEFANCE_Battle_End", "DEFANCE_Battle_End|0|124000|58");
+		DumScripts dum = Lobby();
+		dum.SetScenesName = "Battle_Ready_Def_Main_panel";
+		dum.MainUI_Req_Net();
+		Fought();
+		Assert.Equal((int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE, dum.BATTLE_MODE_DMS);
+		Assert.Equal(2, Main().myList.Count - 1);
+		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 600), "the defence did not end");
+		Assert.Contains("DEFANCE_Battle_End?account=1001&win=1", Requests);
+		Reply("MainUI", Player);
+		GameObject.Find("Mission_Clear_Panel").SendMessage("Mission_Reward_Net");
+		Assert.True(Engine.StepUntil(() => Application.loadedLevelName == "UIMain" && dum.CurrentScenesName == "Battle_Ready_Def_Main_panel", 30));
+		Assert.Empty(Engine.Errors);
+	}
+
+	// J40: a friend's treasure row opens the treasure fight against that friend's deck; its win is
+	// reported and shown.
+	[Fact]
+	public void ATreasureIsWon()
+	{
+		Reply("Battle_Ready_Fri_List", "Battle_Ready_Fri_List|0|16|1|3002|Ben|1|21|0|43|0|42|Wolf|50|40|18|600|2|3|0|9|Ogre|5000|4200|80|60");
+		Reply("Battle_AttDecSelect", "Battle_AttDecSelect|0|1|" + Member(9001, 43, "Wolf", 50, 10, 30));
+		Reply("Battle_MyDecSelect", "Battle_MyDecSelect|0|1|" + Member(5001, 82, "Rider", 300, 400, 30));
+		Reply("VS_TRE_Battle_End", "VS_TRE_Battle_End|0|124000|58");
+		DumScripts dum = Lobby();
+		dum.ScenesChange("Fri_Main_Panel");
+		dum.Battle_Ready_Fri_List_Req_Net(16);
+		Engine.Step(2);
+		Tap(GameObject.Find("Grid").transform.GetChild(0).FindChild("Battle_Tre_Battle_List_Button"));
+		Fought();
+		Assert.Equal("Ben", Label("Label_Vs_nm"));
+		Assert.Contains("Battle_AttDecSelect?account=1001&att_account=3002", Requests);
+		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 600), "the treasure fight did not end");
+		Assert.Contains("VS_TRE_Battle_End?account=1001&att_account=3002&win=1&n=0", Requests);
+		GameObject.Find("Mission_Clear_Panel").SendMessage("Mission_Reward_Net");
+		Assert.Equal("Ben", GameObject.Find("Tre_Battle_Result_PopUp").transform.FindChild("Vs_Nm_Label").GetComponent<UILabel>().text);
+		Assert.Empty(Engine.Errors);
+	}
 }
