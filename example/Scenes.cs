@@ -12,7 +12,7 @@ public static class Scenes
 		else if (name == "Start") Start();
 		else if (name == "UIMain") UIMain();
 		else if (name == "VisitMain") VisitMain();
-		else if (name == "RealBattle_1" || name == "RealBattle_Tut" || name == "RealpvpATMBattle") RealBattle(name);
+		else if (name == "RealBattle_1" || name == "RealBattle_Tut" || name == "RealpvpATMBattle" || name == "BATTLE_FIELD") RealBattle(name);
 		else if (name == "Battle_Start") BattleStart();
 		else if (name == "Battle") QueueBattle();
 	}
@@ -426,6 +426,7 @@ public static class Scenes
 		Obj("OtherPanel", anchor);
 		Button("RealBattle_Back_Button", anchor);
 		Button("Chat_Button", anchor);
+		With<ChatInput>("Input", anchor).textList = With<UITextList>("Chat_TextList", anchor);
 		GameObject result = Obj("Battle_Result_Panel", anchor, false);
 		foreach (string sprite in new[] { "Sprite_Result_Icon", "Sprite_Result_star" }) With<UISprite>(sprite, result);
 		With<UILabel>("Label_Result_Item", result);
@@ -457,10 +458,11 @@ public static class Scenes
 		camera.AddComponent<MotionBlur>();
 		With<Camera>("Camera");
 
-		// Dumi judges each frame before the fighters move on. The 1-vs-1 brings its fighters with it, kept with Dum.
+		// Dumi judges each frame before the fighters move on. The 1-vs-1 and the live battle bring their
+		// fighters with them, kept with Dum.
 		GameObject dumi = Obj("Dumi");
 		RealDumMain main = dumi.AddComponent<RealDumMain>();
-		if (name != "RealpvpATMBattle") Character("charmain", true);
+		if (name != "RealpvpATMBattle" && name != "BATTLE_FIELD") Character("charmain", true);
 		// The 1-vs-1's result is armed from its first frame (the inspector's value; the other modes set their own).
 		else main.winpopupbool = false;
 		// The boss of the boss battles; it stays far off in the other modes.
@@ -487,7 +489,14 @@ public static class Scenes
 			boss.AddComponent<Battle_Stat>();
 			boss.AddComponent<RealMobNomal>().enabled = false;
 		}
-		if (name == "RealpvpATMBattle") return;
+		if (name == "BATTLE_FIELD")
+		{
+			// The live battle's field: the other players come and go over the relay.
+			GameObject field = Obj("BATTLE_FIELD");
+			field.AddComponent<FieldEvent>();
+			field.AddComponent<Battle_NavMove>();
+		}
+		if (name == "RealpvpATMBattle" || name == "BATTLE_FIELD") return;
 		// Three stage gates: walking into one brings out its monsters; the next opens once they fall.
 		RealMonCreate before = null;
 		for (int stage = 1; stage <= 3; stage++)

@@ -221,4 +221,36 @@ public class ModeTests : Scene
 		Hero().GetComponent<RealCharNomal>().DMG_Pro(blow, false);
 		Assert.InRange(300 - hero.HP, 2 + 8, 5 + 16);
 	}
+
+	// J38: in the live battle this player is announced on the relay; another player answering
+	// appears, walks, strikes, and the blow that fells this player ends the battle for it.
+	[Fact]
+	public void ALiveBattleOverTheRelay()
+	{
+		Reply("Mission_Start", "Mission_Start|0|" + Party + "|0");
+		DumScripts dum = Lobby();
+		dum.Mission_Start_Req_Net();
+		Engine.Step();
+		using (Peer bob = new Peer())
+		{
+			// The live battle's entry is not in the game's files: as it would, this player's fighter is
+			// made and kept with Dum, and the field opens in its mode.
+			GameObject hero = dum.BattleCharNewSet(null, 82, 0, 0, true);
+			hero.name = "charmain";
+			hero.transform.parent = dum.transform;
+			dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE;
+			Application.LoadLevel("BATTLE_FIELD");
+			Engine.Step(3);
+			Assert.StartsWith("9|0|1001|Rider|", bob.Receive());
+			Deliver(bob, "10|2|77|Bob|1001|5|94|0|0|2|0|3|250|30|20|1|", () => GameObject.Find("77") != null);
+			GameObject other = GameObject.Find("77");
+			Assert.Contains(other, GameObject.Find("BATTLE_FIELD").GetComponent<Battle_NavMove>().OtherUser.ToArray());
+			Assert.Equal(250, other.GetComponent<Battle_Stat>().HP);
+			Deliver(bob, "11|0|77|Bob|5|1|94|0|4|0|3|250|35|20|1|", () => other.GetComponent<NavMeshAgent>().destination == new Vector3(4, 0, 3));
+			Assert.Equal(35, other.GetComponent<Battle_Stat>().ATT);
+			Deliver(bob, "8|0|77|Bob|Conatt_Button|4|0|3|0|90|0|", () => other.GetComponent<RealCharNomal>().conatt_cnt > 0);
+			Deliver(bob, "8|0|77|Bob|dead|4|0|3|0|90|0|1001|", () => GameObject.Find("VS_Result_PopUp") != null);
+			Assert.Equal((int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE, dum.BattleCharMain.GetComponent<RealCharNomal>().MainState);
+		}
+	}
 }

@@ -88,7 +88,7 @@ public abstract class Scene : IDisposable
 	{
 		peer.Send(packet);
 		for (int i = 0; i < 400 && !handled(); i++) { Engine.Step(); System.Threading.Thread.Sleep(5); }
-		Assert.True(handled(), "not handled: " + packet);
+		Assert.True(handled(), "not handled: " + packet + " " + string.Join("\n", Engine.Errors));
 	}
 
 	protected const string Player = "MainUI|0|1001|Rider|12|340|1000|123456|57|8|4|10|26|30|1|2|3|450|900|1|0|1|0|0|0|1|0|0|0|1|1|0|3|0|3|5001|82|12|5002|31|9|5003|47|7";
