@@ -45,34 +45,6 @@ public class BattleTests : Scene
 		Assert.Empty(Engine.Errors);
 	}
 
-	static RealDumMain Dumi() { return GameObject.Find("Dumi").GetComponent<RealDumMain>(); }
-
-	// The hero walks into the stage's gate, then strikes each monster that came out (the attack
-	// clip's Att_Hit_bool events) until the stage is won and its banner shows.
-	static void ClearStage(int stage)
-	{
-		GameObject hero = GameObject.Find("charmain");
-		hero.transform.position = new Vector3(0, 0, 10 * stage);
-		Assert.True(Engine.StepUntil(() => Dumi().VcMonster.Count > 0, 10), "no monsters came out at stage " + stage);
-		for (int tries = 0; Dumi().VcMonster.Count > 0; tries++)
-		{
-			Assert.True(tries < 100, "the monsters of stage " + stage + " did not fall: " + string.Join(",", Engine.Errors));
-			GameObject mon = (GameObject)Dumi().VcMonster[0];
-			hero.transform.position = mon.transform.position - new Vector3(0, 0, 1);
-			hero.transform.rotation = Quaternion.identity;
-			if (mon.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.Dead_MAINSTATE) hero.SendMessage("Att_Hit_bool", 1);
-			Engine.Step();
-			hero.SendMessage("Att_Hit_bool", -1);
-			Engine.Step(3);
-		}
-		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 10), "stage " + stage + " was not won");
-		GameObject banner = GameObject.Find("Mission_Clear_Panel");
-		banner.SendMessage("Mission_DA_Run");
-		banner.SendMessage("Mission_Reward_Net");
-		UnityEngine.Object.Destroy(banner);
-		Engine.Step();
-	}
-
 	// J31: three stages of monsters fall to the hero's blows, each leaving coins; the mission is
 	// then rewarded on its result screen, which goes back to the lobby.
 	[Fact]
@@ -81,12 +53,15 @@ public class BattleTests : Scene
 		Reply("Mission_Reward", "Mission_Reward|0|124000|4|500|0|100|50|gold|3|1|82|12|900|1000|13|100");
 		DumScripts dum = Battle();
 		ClearStage(1);
+		Assert.Equal("Clear", Banner());
 		Assert.Equal(1, dum.SubMission_Cnt);
 		Assert.True(dum.Mission_Ing_Bool);
 		Assert.True(Engine.StepUntil(() => GameObject.Find("stage_Lock_Prefab2").transform.localPosition.y == -4.5f, 60), "the next gate did not open");
 		Assert.DoesNotContain(Requests, r => r.StartsWith("Mission_Reward"));
 		ClearStage(2);
+		Banner();
 		ClearStage(3);
+		Banner();
 		Assert.Equal(0, dum.SubMission_Cnt);
 		Assert.Equal(3, dum.SubMission_comp_degree_Tmp);
 		Assert.Contains("Mission_Reward?account=1001&mis_id=1&mis_sub_id=2&degree=3", Requests);

@@ -11,40 +11,11 @@ public class ModeTests : Scene
 	static string Mon(int stage, int infi, string name) { return stage + "|" + infi + "|7|0|3|1|" + name + "|1|1|20|10|0"; }
 	const string Reward = "Mission_Reward|0|124000|4|500|0|100|50|gold|3|1|82|12|900|1000|13|100";
 
-	static RealDumMain Dumi() { return GameObject.Find("Dumi").GetComponent<RealDumMain>(); }
-	static GameObject Hero() { return GameObject.Find("charmain"); }
 
 	static void Open(string scene)
 	{
 		Assert.True(Engine.StepUntil(() => Application.loadedLevelName == scene && GameObject.Find("Dumi") != null, 20), scene + " did not open");
 		Engine.Step(2);
-	}
-
-	// The hero enters the gate of that stage and strikes its monsters down.
-	static void ClearStage(int stage)
-	{
-		Hero().transform.position = new Vector3(0, 0, 10 * stage);
-		Assert.True(Engine.StepUntil(() => Dumi().VcMonster.Count > 0, 10), "no monsters at stage " + stage + string.Join("\n", Engine.Errors));
-		for (int tries = 0; Dumi().VcMonster.Count > 0; tries++)
-		{
-			Assert.True(tries < 100, "the monsters did not fall");
-			GameObject mon = (GameObject)Dumi().VcMonster[0];
-			Hero().transform.position = mon.transform.position - new Vector3(0, 0, 1);
-			Hero().transform.rotation = Quaternion.identity;
-			if (mon.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.Dead_MAINSTATE) Hero().SendMessage("Att_Hit_bool", 1);
-			Engine.Step(4);
-		}
-	}
-
-	static string Banner()
-	{
-		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 10), "no banner " + string.Join("\n", Engine.Errors));
-		GameObject banner = GameObject.Find("Mission_Clear_Panel");
-		string shown = banner.transform.FindChild("Result_Sprite").GetComponent<UISprite>().spriteName;
-		banner.SendMessage("Mission_Reward_Net");
-		UnityEngine.Object.Destroy(banner);
-		Engine.Step();
-		return shown;
 	}
 
 	// J33: the tutorial's quest OK opens its battle; its stages teach the skill and the special,

@@ -119,6 +119,38 @@ public abstract class Scene : IDisposable
 		Engine.Step();
 	}
 
+	protected static RealDumMain Dumi() { return GameObject.Find("Dumi").GetComponent<RealDumMain>(); }
+	protected static GameObject Hero() { return GameObject.Find("charmain"); }
+
+	/// <summary>The hero enters the gate of that stage and strikes its monsters down (the attack clip's Att_Hit_bool events).</summary>
+	protected static void ClearStage(int stage)
+	{
+		Hero().transform.position = new Vector3(0, 0, 10 * stage);
+		Assert.True(Engine.StepUntil(() => Dumi().VcMonster.Count > 0, 10), "no monsters at stage " + stage + string.Join("\n", Engine.Errors));
+		for (int tries = 0; Dumi().VcMonster.Count > 0; tries++)
+		{
+			Assert.True(tries < 100, "the monsters did not fall: " + string.Join("\n", Engine.Errors));
+			GameObject mon = (GameObject)Dumi().VcMonster[0];
+			Hero().transform.position = mon.transform.position - new Vector3(0, 0, 1);
+			Hero().transform.rotation = Quaternion.identity;
+			if (mon.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.Dead_MAINSTATE) Hero().SendMessage("Att_Hit_bool", 1);
+			Engine.Step(4);
+		}
+	}
+
+	/// <summary>The banner's clip ends: its events run, it closes, and what it showed is told.</summary>
+	protected static string Banner()
+	{
+		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 10), "no banner " + string.Join("\n", Engine.Errors));
+		GameObject banner = GameObject.Find("Mission_Clear_Panel");
+		string shown = banner.transform.FindChild("Result_Sprite").GetComponent<UISprite>().spriteName;
+		banner.SendMessage("Mission_DA_Run");
+		banner.SendMessage("Mission_Reward_Net");
+		UnityEngine.Object.Destroy(banner);
+		Engine.Step();
+		return shown;
+	}
+
 	protected static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 
 	public void Dispose()
