@@ -282,9 +282,9 @@ public class CharInfo : MonoBehaviour
                     // DecBool is set on every tap, even when all three slots are already full.
                     this.DecBool = true;
                     // temp is the count before the add, so it picks the slot label. The first pick
-                    // fills slot 00 and the third fills slot 02. From the fourth tap on, nothing
-                    // is added or labelled.
-                    int temp = GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Count;
+                    // fills slot 00 and the third fills slot 02. From the fourth pick on, and for a
+                    // card already picked, nothing is added or labelled.
+                    int temp = GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Contains(this) ? 3 : GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Count;
                     if (temp < 3)
                     {
                         GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Add(this);

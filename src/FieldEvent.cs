@@ -80,7 +80,8 @@ public class FieldEvent : MonoBehaviour
 					GameObject obj = null;
 					StartCoroutine(GameObject.Find("Dum").GetComponent<DumScripts>().Coroutine_CharNewSet(obj,CharDir,CharState,CharWeaponsSTR,CharID,c,NicName,BossInt,CharX,CharY,CharZ));
 					
-					FieldCharArr.Add(obj);
+					// The coroutine makes the avatar, named by the account, before its first yield.
+					FieldCharArr.Add(GameObject.Find(""+c));
 					
 				}
 				

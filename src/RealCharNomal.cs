@@ -552,7 +552,7 @@ public class RealCharNomal : MonoBehaviour
             return;
 
         //New BattleStat
-        GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<Battle_Stat>().NomalAttAction();
+        gameObject.GetComponent<Battle_Stat>().NomalAttAction();
 
 
         if (conatt_cnt == 0)
@@ -2440,7 +2440,7 @@ public class RealCharNomal : MonoBehaviour
                     {
                         if (GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0, 1] == 99)
                         {
-                            GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().Special_AttStart();
+                            Special_AttStart();
                         }
                         else
                         {
@@ -2462,7 +2462,7 @@ public class RealCharNomal : MonoBehaviour
                         }
                         else if (GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0, 1] == 94)
                         {
-                            GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().Special_AttStart();
+                            Special_AttStart();
                         }
                         else
                         {

@@ -89,6 +89,9 @@ public class BattleTests : Scene
 		Assert.Equal(70f, stat.SP, 0.5f);
 		Assert.False(((SkillInfo)stat.VcSkill[0]).skill_ReadyBool);
 		Assert.False(stat.SkillAction(0));
+		// Another fighter's combo keeps the hero's skill running.
+		Dumi().Monster_01.GetComponent<RealCharNomal>().ConAtt_Message();
+		Assert.Equal(0, stat.skill_bool_Nm);
 
 		hero.transform.position = new Vector3(0, 0, 10);
 		Assert.True(Engine.StepUntil(() => Dumi().VcMonster.Count == 2, 10));
@@ -134,5 +137,65 @@ public class BattleTests : Scene
 		Assert.True(Engine.StepUntil(() => GameObject.Find("Battle_Result_Panel") != null, 10));
 		Assert.Equal("lose", GameObject.Find("Sprite_Result_Icon").GetComponent<UISprite>().spriteName);
 		Assert.False(dum.isQuestBattleCom());
+	}
+
+	// The damage rules: ATT squared over four times DEF plus 1..9, DEF 0 taken as 1, a running
+	// skill's scaling, a guard divided by ten plus the guard skill's level, a roll untouched.
+	[Fact]
+	public void DamageRules()
+	{
+		DumScripts dum = Battle(Start.Replace("|2|1|1|120|0|11|1|30|2|2|150|0|12|20|40", "|4|1|1|120|0|11|1|30|2|2|150|0|12|20|40|3|1|100|0|13|1|30|4|2|100|0|14|1|30"));
+		RealCharNomal hero = Hero().GetComponent<RealCharNomal>();
+		Battle_Stat stat = Hero().GetComponent<Battle_Stat>();
+		Battle_Stat blow = Dumi().Monster_01.GetComponent<Battle_Stat>();
+		blow.ATT = 40;
+		blow.skill_bool_Nm = -1;
+		Func<Action, int> taken = hit => { stat.HP = 10000; hero.MainState = 0; hit(); return 10000 - stat.HP; };
+		Assert.InRange(taken(() => hero.DMG_Pro(blow, false)), 13 + 1, 13 + 9);
+		blow.VcSkill.Add(new SkillInfo { skill_Att = 120, skill_Lv = 1 });
+		blow.skill_bool_Nm = 0;
+		Assert.InRange(taken(() => hero.DMG_Pro(blow, false)), 14 * 130 / 100, 22 * 130 / 100);
+		blow.skill_bool_Nm = -1;
+		Assert.InRange(taken(() => { hero.MainState = (int)RealCharNomal.TYPE_MAINSTATE.DEF_MAINSTATE; hero.Real_MyKic_Pro(blow); }), 14 / 12, 22 / 12);
+		Assert.Equal(0, taken(() => { hero.MainState = (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE; hero.Real_MyKic_Pro(blow); }));
+		stat.DEF = 0;
+		Assert.InRange(taken(() => hero.DMG_Pro(blow, false)), 400 + 1, 400 + 9);
+		Assert.Equal(1, stat.DEF);
+	}
+
+	// A win and a loss in the same frame count as the win, once: the result latch holds after it.
+	[Fact]
+	public void WinBeforeLoseOnce()
+	{
+		DumScripts dum = Battle();
+		Dumi().winpopupbool = false;
+		Hero().GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE;
+		Engine.Step();
+		Assert.True(Dumi().winpopupbool);
+		Assert.Equal(1, dum.SubMission_Cnt);
+		Engine.Step(3);
+		Assert.Equal(1, dum.SubMission_Cnt);
+		Assert.DoesNotContain(Requests, r => r.StartsWith("Battle_Fail_Select"));
+	}
+
+	// Eighty combo hits ready the special; a skill above the hero's level is locked, and one costing
+	// more SP than is left does not act and says so.
+	[Fact]
+	public void TheSpecialGaugeAndTheSkillLocks()
+	{
+		DumScripts dum = Battle();
+		for (int i = 0; i < 80; i++) Dumi().ComboAction();
+		Assert.Equal(80, Dumi().ComboCnt);
+		Transform special = GameObject.Find("Special_Button").transform;
+		Assert.True(special.GetComponent<UIImageButton>().isEnabled);
+		Assert.True(special.FindChild("Sprite_ani2").gameObject.activeSelf);
+		Assert.Equal(1f, special.FindChild("Sprite_HitCnt").GetComponent<UISprite>().fillAmount);
+
+		Battle_Stat stat = Hero().GetComponent<Battle_Stat>();
+		Assert.False(stat.SkillAction(1));
+		stat.SP = 20;
+		Assert.False(stat.SkillAction(0));
+		Assert.Equal(20f, stat.SP);
+		Assert.Equal(dum.Define_Str_local(368), Label("Message_Label"));
 	}
 }

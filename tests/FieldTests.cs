@@ -83,6 +83,7 @@ public class FieldTests : Scene
 			Engine.Step(5);
 			Assert.Null(GameObject.Find("110"));
 			Assert.Equal(10, GameObject.Find("FIELD").GetComponent<FieldEvent>().FieldCharArr.Count);
+			Assert.Same(GameObject.Find("100"), GameObject.Find("FIELD").GetComponent<FieldEvent>().FieldCharArr[0]);
 		}
 	}
 

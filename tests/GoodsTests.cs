@@ -99,7 +99,7 @@ public class GoodsTests : Scene
 		Assert.True(GameObject.Find("Evl_Submit_button").GetComponent<UIImageButton>().isEnabled);
 	}
 
-	// J19, and the breakdown's three slots: a fourth pick adds nothing.
+	// J19, and the breakdown's three slots: a card picked again or a fourth pick adds nothing.
 	[Fact]
 	public void BreakdownFillsThreeSlots()
 	{
@@ -107,7 +107,10 @@ public class GoodsTests : Scene
 		DumScripts dum = Lobby();
 		dum.ScenesChange("Dec_Main_Panel");
 		Assert.True(Engine.StepUntil(() => GameObject.Find("Grid").transform.childCount == 4, 20));
-		for (int i = 0; i < 4; i++) TapRow(i, "Dec_List_Button");
+		TapRow(0, "Dec_List_Button");
+		TapRow(0, "Dec_List_Button");
+		Assert.Single(dum.DecCharInfo);
+		for (int i = 1; i < 4; i++) TapRow(i, "Dec_List_Button");
 		Assert.Equal(3, dum.DecCharInfo.Count);
 		Assert.Equal("33", GameObject.Find("Dec_List_Item_02").transform.FindChild("Dec_List_Button").FindChild("Label").GetComponent<UILabel>().text);
 		Assert.True(Row(3).GetComponent<CharInfo>().DecBool);
