@@ -53,10 +53,11 @@ public class QueueTests : Scene
 		Assert.True(Engine.StepUntil(() => a.char_stat.HP < 1000 || b.char_stat.HP < 1000, 300), "no blow fell");
 		Assert.Equal(95f, 2000 - a.char_stat.HP - b.char_stat.HP);
 
-		float before = a.char_stat.HP + b.char_stat.HP;
+		// The next blow after the skill is asked is the skill's, on both foes at once.
+		float hpA = a.char_stat.HP, hpB = b.char_stat.HP;
 		Main().SkillRun(1);
-		Assert.True(Engine.StepUntil(() => a.char_stat.HP < 905 && b.char_stat.HP < 905 || a.char_stat.HP + b.char_stat.HP < before - 95, 300));
-		Assert.True(a.char_stat.HP <= 905 && b.char_stat.HP <= 905, "the skill did not strike both: " + a.char_stat.HP + " " + b.char_stat.HP);
+		Assert.True(Engine.StepUntil(() => a.char_stat.HP < hpA || b.char_stat.HP < hpB, 300));
+		Assert.True(a.char_stat.HP < hpA && b.char_stat.HP < hpB, "the skill did not go first: " + a.char_stat.HP + " " + b.char_stat.HP);
 	}
 
 	// A queue mission is graded by the party's HP left, and a lost one reports a third of its gold
