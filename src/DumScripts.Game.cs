@@ -375,10 +375,8 @@ public partial class DumScripts : MonoBehaviour
 
 	public GameObject MonNewSet(int monId)
 	{
-		UnityEngine.Object prefab = MonCharbundle != null ? MonCharbundle.Load("Mon_" + monId) : Resources.Load("Mon/Mon_" + monId);
-		GameObject mon = (GameObject)Instantiate(prefab);
+		GameObject mon = BundleRoad("Mon_" + monId);
 		// Each monster's prefab bears its name, by which the boss finishes find it.
-		mon.name = "Mon_" + monId;
 		foreach (BatCharInfo info in Mission_Stage_MonArr)
 		{
 			if (info.mon_id == monId)
@@ -392,9 +390,7 @@ public partial class DumScripts : MonoBehaviour
 	public GameObject SDMonNewSet(GameObject obj, int monId, int costume)
 	{
 		// The small model of the leader on the stage map; the costume is the model art's.
-		obj = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load("SD_" + monId) : Resources.Load("Mon/SD_" + monId));
-		obj.name = "SD_" + monId;
-		return obj;
+		return BundleRoad("SD_" + monId);
 	}
 
 	public void Boss_Update(int n)

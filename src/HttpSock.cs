@@ -309,8 +309,7 @@ public class HttpSock
 		// The invasion has come: the defence is fought in the queue battle.
 		if (timer.def_term <= 0)
 		{
-			Dum.BATTLE_MODE_DMS = (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE;
-			Application.LoadLevel("Battle");
+			Open(Dum, DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE, "Battle");
 		}
 	}
 
