@@ -17,6 +17,12 @@ public class BattleListItemScripts : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	
+		// A tap on the row challenges its player: the VS battle opens against that player's deck.
+		if(gameObject.transform.FindChild("Battle_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick)
+		{
+			gameObject.transform.FindChild("Battle_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick = false;
+			GameObject.Find("Dum").GetComponent<DumScripts>().Att_User_NicName = gameObject.transform.FindChild("Label_Nic").GetComponent<UILabel>().text;
+			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_AttDecSelect_Req_Net(user_account);
+		}
 	}
 }

@@ -145,6 +145,8 @@ public partial class DumScripts : MonoBehaviour
 					Day_rivival_fee_temp = level.rivival_fee;
 				}
 			}
+			Req_Net("Mission_Start", "dun_id", Today_DayDunInfo.dun_id, "dun_level", Today_DayDunInfo.Select_Dun_level, "frd_account", Battle_Select_Fri_info.frd_account);
+			return;
 		}
 		Req_Net("Mission_Start", "mis_id", Select_Mission_idx, "mis_sub_id", Select_summissioninfo.mis_sub_id, "frd_account", Battle_Select_Fri_info.frd_account);
 	}
@@ -594,15 +596,19 @@ public partial class DumScripts : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the panel of that name under Anchor in place of the current one. It is also the panel
-	/// that the lobby opens with after the next scene change.
+	/// Shows the panel of that name under Anchor in place of the one shown: the current one, or
+	/// Main_Panel, which the lobby shows when it opens. It is also the panel that the lobby opens
+	/// with after the next scene change.
 	/// </summary>
 	public void ScenesChange(string name)
 	{
 		Transform anchor = GameObject.Find("Anchor").transform;
-		if (CurrentScenesName != name && CurrentScenesName != null && anchor.FindChild(CurrentScenesName) != null)
+		foreach (string shown in new[] { CurrentScenesName, "Main_Panel" })
 		{
-			anchor.FindChild(CurrentScenesName).gameObject.SetActive(false);
+			if (shown != name && shown != null && anchor.FindChild(shown) != null)
+			{
+				anchor.FindChild(shown).gameObject.SetActive(false);
+			}
 		}
 		anchor.FindChild(name).gameObject.SetActive(true);
 		CurrentScenesName = name;

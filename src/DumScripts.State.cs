@@ -45,7 +45,7 @@ public partial class DumScripts : MonoBehaviour
 	public string Boss_Name;
 	public int boss_new;
 	public int Bossratetime;
-	public DateTime BOSSTIME;
+	public DateTime BOSSTIME = DateTime.Now;
 	public CharInfo Char_Select_info;
 	public Client client;
 	public bool ClientConnectBool;
@@ -146,7 +146,7 @@ public partial class DumScripts : MonoBehaviour
 	public int Visit_Lv;
 	public string Visit_NicNm;
 	public int WBossratetime;
-	public DateTime WBOSSTIME;
+	public DateTime WBOSSTIME = DateTime.Now;
 	public Transform World_zone_Item;
 	public int WorldBoss_id;
 	public Camera worldCam;

@@ -315,7 +315,8 @@ public class HttpSock
 
 	// <name>|0|count|(the fields of CharInfo.SetAll, in its order|item count|(Item_type|Item_ATT|
 	// Item_Def|Item_nm|Item_desc) per equipped item) per monster: one row each in the shown screen's list.
-	// Rows of the player's own monsters are also kept as their records (VcMonAllInfo).
+	// Rows of the player's own monsters are also kept as their records (VcMonAllInfo), the latest
+	// in place of the one before.
 	void CharList(DumScripts Dum, string row, bool own)
 	{
 		ClearGrid(Dum);
@@ -323,8 +324,9 @@ public class HttpSock
 		for (int i = 0; i < count; i++)
 		{
 			CharInfo info = NextChar(Dum.ListItemNewSet(row).GetComponent<CharInfo>());
-			if (own && Dum.VcMonAllInfoGet(info.mon_id) == null)
+			if (own)
 			{
+				Dum.VcMonAllInfo.Remove(Dum.VcMonAllInfoGet(info.mon_id));
 				Dum.VcMonAllInfo.Add(info);
 			}
 		}

@@ -1012,6 +1012,10 @@ public class MainUi : MonoBehaviour
 		
 		// 게임 종료, 캐릭터몬스 상관 없이 종료.
 		// 게임배틀 카메라 애니메이션중일 땐 적용 X.
+		if(gameObject.animation.isPlaying)
+		{
+			return;
+		}
 		if(win_bool == false && BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE)
 		{
 			// 게임 종료후 승리 포즈.

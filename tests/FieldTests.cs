@@ -48,6 +48,8 @@ public class FieldTests : Scene
 			Deliver(bob, "4|0|77|Bob|5|5002|1|2|2|0|6|3|", () => GameObject.Find("77") != null);
 			Assert.StartsWith("6|2|1001|Rider|77|12|82|1|2|", bob.Receive());
 			Engine.Step(2);
+			// Standing where it entered, it does not run.
+			Assert.False(GameObject.Find("77").animation.IsPlaying("run"));
 			Assert.Equal("Lv.5 Bob", GameObject.Find("77_DrawUI").transform.FindChild("CharNm_Label").GetComponent<UILabel>().text);
 
 			GameObject other = GameObject.Find("77");

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -159,16 +158,17 @@ public class FriendTests : Scene
 		Assert.Contains("Kakao_pic", Requests);
 	}
 
-	// J29: the PvP list makes a row for each opponent, set to that opponent's account.
+	// J29: the PvP list makes a row for each opponent; a tap on one challenges that opponent.
 	[Fact]
-	public void ThePvpListMakesARowPerOpponent()
+	public void ThePvpListChallengesTheTappedOpponent()
 	{
 		Reply("Battle_List", "Battle_List|0|2|4001|Cid|30|4002|Dan|31");
 		DumScripts dum = Lobby();
 		dum.ScenesChange("Battle_List_Panel");
 		Assert.True(Engine.StepUntil(() => GameObject.Find("Grid").transform.childCount == 2, 20));
-		FieldInfo account = typeof(BattleListItemScripts).GetField("user_account", BindingFlags.NonPublic | BindingFlags.Instance);
-		Assert.Equal(4002, account.GetValue(Row(1).GetComponent<BattleListItemScripts>()));
-		Assert.Equal("Dan", Row(1).FindChild("Label_Nic").GetComponent<UILabel>().text);
+		Assert.Equal("LV 31", Row(1).FindChild("Label_LV").GetComponent<UILabel>().text);
+		TapRow(1, "Battle_List_Button");
+		Assert.Contains("Battle_AttDecSelect?account=1001&att_account=4002", Requests);
+		Assert.Equal("Dan", dum.Att_User_NicName);
 	}
 }

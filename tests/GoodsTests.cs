@@ -41,10 +41,18 @@ public class GoodsTests : Scene
 		Assert.Equal("Iron sword", GameObject.Find("CharSelect_Item_Att_Button").transform.FindChild("Label").GetComponent<UILabel>().text);
 		Assert.Equal(string.Empty, GameObject.Find("CharSelect_Item_Def_Button").transform.FindChild("Label").GetComponent<UILabel>().text);
 		Assert.Same(dum.Char_Select_info, dum.VcMonAllInfoGet(82));
+
+		// Back from a battle on the team screen, it alone is shown, and its list keeps one record a
+		// monster, the latest.
+		Reply("Char_List", "Char_List|0|1|" + Rider.Replace("5001|82|12|", "5001|82|13|"));
+		BackToLobbyAt(dum, "CharList_Main_Panel");
+		Assert.Null(GameObject.Find("Main_Panel"));
+		Assert.True(Engine.StepUntil(() => dum.VcMonAllInfoGet(82).mon_level == 13, 20));
+		Assert.Single(dum.VcMonAllInfo.ToArray(), r => ((CharInfo)r).mon_id == 82);
 		Assert.Empty(Engine.Errors);
 	}
 
-	// J16: the detail screen's about popup shows an item's text by its button and fades out.
+	// J16: a tap on the detail screen's weapon shows its text in the about popup, which fades out.
 	[Fact]
 	public void TheDetailScreenShowsAndFadesTheAboutPopup()
 	{
@@ -52,7 +60,7 @@ public class GoodsTests : Scene
 		TapRow(0, "Char_List_Button");
 		Engine.Step();
 		CharSelect_About_PopUp about = GameObject.Find("CharSelect_About_PopUp").GetComponent<CharSelect_About_PopUp>();
-		about.SetMSG(3, dum.Char_Select_info.GetAboutEqItem(1));
+		Tap(GameObject.Find("CharSelect_Item_Att_Button").transform);
 		Assert.Equal("A plain blade", Label("Label_CharSelect_Item_About"));
 		Assert.Equal(GameObject.Find("CharSelect_Item_Att_Button").transform.position.x, about.transform.position.x);
 		Assert.True(Engine.StepUntil(() => about.GetComponent<UIPanel>().alpha == 0, 400));

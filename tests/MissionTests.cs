@@ -27,6 +27,8 @@ public class MissionTests : Scene
 		Assert.Equal("ROE_mapicon_002", Zone(1).FindChild("World_zone_Button").FindChild("Background").GetComponent<UISprite>().spriteName);
 		Assert.Equal(1f, Zone(2).FindChild("World_zone_Button").FindChild("Sprite_World_Lock").GetComponent<UISprite>().alpha);
 
+		// A frame on, the rows' buttons listen; the locked zone's tap is refused by its lock.
+		Engine.Step();
 		TapZone(2);
 		Assert.Equal(2, dum.Select_Mission_idx);
 		TapZone(0);
@@ -134,10 +136,13 @@ public class MissionTests : Scene
 		Assert.Matches("^(10분0|9분59)초$", Label("Label_Invasion_startTime"));
 		// Ten minutes later the defence can start, and the invasion is asked again.
 		GameObject.Find("Battle_Ready_Def_Main_panel").GetComponent<Battle_def_ready_time_set>().tempTIME = DateTime.Now.AddMinutes(-11);
-		Reply("Invasion", "Invasion|0|3600");
+		Reply("Invasion", "Invasion|0|5400");
 		Engine.Step();
 		Assert.Equal("출격가능", Label("Label_Invasion_startTime"));
 		Assert.Equal(2, Array.FindAll(Requests, r => r.StartsWith("Invasion")).Length);
+		// Its reply, a frame later, starts the next countdown.
+		Engine.Step(2);
+		Assert.Matches("^1시간(30분0|29분59)초$", Label("Label_Invasion_startTime"));
 		Assert.Empty(Engine.Errors);
 	}
 }

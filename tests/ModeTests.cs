@@ -128,6 +128,7 @@ public class ModeTests : Scene
 		BackToLobbyAt(dum, "Battle_Ready_Day_Panel");
 		Tap(GameObject.Find("Battle_Ready_Day_Start_Button").transform);
 		Open("RealBattle_1");
+		Assert.Contains(Requests, r => r.StartsWith("Mission_Start?account=1001&dun_id=12&dun_level=2&"));
 		Assert.True(dum.Day_Battle_Bool);
 		Assert.Equal(90, dum.Day_rivival_fee_temp);
 		Hero().transform.position = new Vector3(0, 0, 10);

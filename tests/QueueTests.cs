@@ -15,7 +15,7 @@ public class QueueTests : Scene
 		Assert.True(Engine.StepUntil(() => Application.loadedLevelName == "Battle" && Main() != null && Main().SubObject_00 != null && Main().MonsterObject_00 != null, 30), "the queue battle did not open: " + string.Join("\n", Engine.Errors));
 	}
 
-	// J41: a challenge opens the VS queue battle with both decks; the fighters act in turn until the
+	// J41: a challenge from the PvP list opens the VS queue battle with both decks; the fighters act in turn until the
 	// opponent's side has collapsed, which is reported and shown.
 	[Fact]
 	public void AQueueBattleIsFoughtToItsEnd()
@@ -24,11 +24,14 @@ public class QueueTests : Scene
 		Reply("Battle_MyDecSelect", "Battle_MyDecSelect|0|1|" + Member(5001, 82, "Rider", 300, 400, 30));
 		Reply("VS_Battle_Start", "VS_Battle_Start|0|3");
 		Reply("VS_Battle_End", "VS_Battle_End|0|125000|57");
+		Reply("Battle_List", "Battle_List|0|1|4001|Cid|30");
 		DumScripts dum = Lobby();
-		dum.Att_User_NicName = "Cid";
-		dum.Battle_AttDecSelect_Req_Net(4001);
+		dum.ScenesChange("Battle_List_Panel");
+		Assert.True(Engine.StepUntil(() => GameObject.Find("Grid").transform.childCount == 1, 20));
+		Engine.Step();
+		Tap(GameObject.Find("Grid").transform.GetChild(0).FindChild("Battle_List_Button"));
 		Fought();
-		Assert.True("Cid" == Label("Label_Vs_nm"), dum.Att_User_NicName + "/" + Label("Label_My_nm") + "/" + dum.BATTLE_MODE_DMS + "/" + string.Join(",", Requests));
+		Assert.Equal("Cid", Label("Label_Vs_nm"));
 		Assert.Equal(3, dum.User_Wp);
 		Assert.Equal(400, Main().SubObject_00.GetComponent<NomalChar>().char_stat.ATT);
 		Assert.True(Engine.StepUntil(() => GameObject.Find("Mission_Clear_Panel") != null, 600), "the battle did not end: " + string.Join("\n", Engine.Errors));

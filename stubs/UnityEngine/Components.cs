@@ -150,16 +150,16 @@ namespace UnityEngine
 		public string text { get { return Encoding.UTF8.GetString(data); } }
 	}
 
-	/// <summary>Walks its transform in a straight line toward the destination; there is no mesh.</summary>
+	/// <summary>Walks its transform in a straight line toward the destination (its own position until one is set); there is no mesh.</summary>
 	public sealed class NavMeshAgent : Behaviour
 	{
 		Vector3 target;
-		bool moving;
+		bool moving, hasTarget;
 		public float speed { get; set; } = 3.5f;
 		public float angularSpeed { get; set; } = 120f;
 		public float acceleration { get; set; } = 8f;
 		public float radius { get; set; } = 0.5f;
-		public Vector3 destination { get { return target; } set { target = value; moving = true; } }
+		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { target = value; moving = hasTarget = true; } }
 		public void Stop() { moving = false; }
 		public bool CalculatePath(Vector3 targetPosition, NavMeshPath path) { path.corners = new[] { transform.position, targetPosition }; return true; }
 		internal void Walk(float dt)
@@ -189,12 +189,13 @@ namespace UnityEngine
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
 	}
 
-	/// <summary>Real HTTP GET and form POST, and file:// reads; the request completes before the constructor returns.</summary>
+	/// <summary>Real HTTP GET and form POST, and file:// reads; as in Unity, the reply is there a frame later at the earliest.</summary>
 	public sealed class WWW : IDisposable
 	{
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 		readonly byte[] data = new byte[0];
 		readonly string url;
+		readonly int frame = Engine.Frame;
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
@@ -210,8 +211,8 @@ namespace UnityEngine
 		}
 		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 		public string error { get; private set; }
-		public bool isDone { get { return true; } }
-		public float progress { get { return 1f; } }
+		public bool isDone { get { return Engine.Frame > frame; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
 		public byte[] bytes { get { return data; } }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
 		public Texture2D texture { get { return new Texture2D { name = url }; } }

@@ -240,8 +240,6 @@ namespace UnityEngine
 				if (!more) { r.stack.Pop(); continue; }
 				object y = top.Current;
 				if (y is IEnumerator) { r.stack.Push((IEnumerator)y); continue; }
-				// The stand-in's HTTP answers at once: a request's reply is handled where it is asked.
-				if (y is WWW && ((WWW)y).isDone) continue;
 				r.wait = y;
 				if (y is WaitForSeconds) r.until = Time.time + ((WaitForSeconds)y).seconds;
 				return;
