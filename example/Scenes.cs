@@ -17,10 +17,34 @@ public static class Scenes
 		else if (name == "Battle") QueueBattle();
 	}
 
-	/// <summary>The prefab hook: the scripts the monsters' models carry.</summary>
+	/// <summary>
+	/// The prefab hook: the scripts the monsters' models carry, the characters' hit boxes, and the
+	/// hit boxes of the hero's thrown blades, ice and shock effects.
+	/// </summary>
 	public static void Prefab(string path, GameObject prefab)
 	{
 		if (path.StartsWith("Mon/Mon_")) prefab.GetComponent<RealMobNomal>();
+		if (path.StartsWith("Char/Char_"))
+			for (int i = 1; i <= 5; i++)
+			{
+				GameObject box = prefab.transform.FindChild("Att_Col_" + i).gameObject;
+				box.SetActive(false);
+				HitBox<CharCollCrash>(box, Vector3.forward).MomGameObject = prefab;
+			}
+		if (path == "Prefab/Eff_Move_Non_Prefab" || path == "Prefab/CW2_Skill3_Eff_move_Non") HitBox<Eff_Move_NonTarget_Script>(prefab, Vector3.zero);
+		// The ice and the shock strike ahead of the hero, clear of the hero's own body.
+		if (path == "Prefab/BingAttEff") HitBox<CharBingCollCarash>(prefab.transform.FindChild("Att_Col").gameObject, new Vector3(0, 1, 2));
+		if (path == "Prefab/CoongEff") HitBox<CharSockCollCarash>(prefab.transform.FindChild("Att_Col").gameObject, new Vector3(0, 1, 2));
+	}
+
+	/// <summary>A trigger hit box with its script, where its owner strikes.</summary>
+	static T HitBox<T>(GameObject box, Vector3 at) where T : Component
+	{
+		box.transform.localPosition = at;
+		BoxCollider hit = box.GetComponent<BoxCollider>() ?? box.AddComponent<BoxCollider>();
+		hit.isTrigger = true;
+		hit.size = new Vector3(2, 2, 2);
+		return box.GetComponent<T>() ?? box.AddComponent<T>();
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, bool active = true)
@@ -367,14 +391,11 @@ public static class Scenes
 		Obj("Bip01", c);
 		Obj("BNkicpoint", c).transform.localPosition = new Vector3(0, 1, 0);
 		With<Light>("Point light", c);
+		// The boss's boxes strike only the hero (ColloCrash); a character's, its foes (CharCollCrash).
 		for (int i = 1; i <= 5; i++)
 		{
-			GameObject box = Obj("Att_Col_" + i, c, false);
-			box.transform.localPosition = new Vector3(0, 0, 1);
-			BoxCollider hit = box.AddComponent<BoxCollider>();
-			hit.isTrigger = true;
-			hit.size = new Vector3(2, 2, 2);
-			box.AddComponent<CharCollCrash>().MomGameObject = c;
+			if (name == "Monster_01") HitBox<ColloCrash>(Obj("Att_Col_" + i, c, false), Vector3.forward).MomGameObject = c;
+			else HitBox<CharCollCrash>(Obj("Att_Col_" + i, c, false), Vector3.forward).MomGameObject = c;
 		}
 		Inspect(c.AddComponent<RealCharNomal>()).BNkicpoint = c.transform.FindChild("BNkicpoint");
 		return c;
@@ -404,6 +425,7 @@ public static class Scenes
 		}
 		GameObject fov = Obj("Battle_Camera_FOV_Button", anchor);
 		fov.AddComponent<UIButton>();
+		fov.AddComponent<UIMessagePro>().trigger = UIMessagePro.Trigger.OnPress;
 		With<UILabel>("Battle_Camera_FOV_Label", fov);
 		for (int t = 1; t <= 2; t++)
 		{
@@ -450,6 +472,8 @@ public static class Scenes
 		Obj("DumCreatePoint").transform.position = new Vector3(0, 0, 5);
 		Obj("MainCameraDumi");
 		Obj("Camera_Target");
+		// The side view's helper, which the camera turns and reads each frame.
+		Obj("temtem");
 		Obj("Lightone");
 		GameObject camera = Obj("Main Camera");
 		camera.AddComponent<Camera>();
@@ -465,8 +489,8 @@ public static class Scenes
 		if (name != "RealpvpATMBattle" && name != "BATTLE_FIELD") Character("charmain", true);
 		// The 1-vs-1's result is armed from its first frame (the inspector's value; the other modes set their own).
 		else main.winpopupbool = false;
-		// The boss of the boss battles; it stays far off in the other modes.
-		main.Monster_01 = Character("Monster_01", true);
+		// The boss of the boss battles; in the other modes it stays far off and out of the fight.
+		main.Monster_01 = Character("Monster_01", GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE);
 		main.Monster_01.transform.position = new Vector3(0, 0, -60);
 		Inspect(main);
 		done.target = dumi;

@@ -227,6 +227,21 @@ public partial class DumScripts : MonoBehaviour
 		popup.FindChild("Icon_Sprite").GetComponent<UISprite>().spriteName = icon;
 		popup.FindChild("Fee_Label").GetComponent<UILabel>().text = fee + "/" + coin;
 		popup.FindChild("Rivival_Button").GetComponent<UIImageButton>().isEnabled = coin >= fee;
+		foreach (string button in new[] { "Rivival_Button", "Exit_Button" })
+		{
+			popup.FindChild(button).GetComponent<UIButtonMessage>().target = gameObject;
+			popup.FindChild(button).GetComponent<UIButtonMessage>().functionName = "Day_rivival_Select";
+		}
+	}
+
+	/// <summary>
+	/// A button of the day dungeon's revival popup: the loss is reported as revived with held coins
+	/// (2) or as the daily battle left (3), and the battle ends through the reply.
+	/// </summary>
+	public void Day_rivival_Select(GameObject button)
+	{
+		Destroy(button.transform.parent.gameObject);
+		Battle_Fail_Select_Net_Req(button.name == "Rivival_Button" ? 2 : 3, 0);
 	}
 
 	public void Alet_Icon_PopUp(string title, string icon, string msg)
@@ -258,19 +273,21 @@ public partial class DumScripts : MonoBehaviour
 
 	public void Boss_Battle_Result_PopUp(int state)
 	{
-		// state 2: the world boss, 1: a friend's or one's own boss.
+		// state 2: the world boss, 1: a friend's or one's own boss; its HP is what the battle left.
+		Battle_Stat boss = GameObject.Find("Dumi").GetComponent<RealDumMain>().Monster_01.GetComponent<Battle_Stat>();
 		Transform popup = PopUpNewSet("Boss_Battle_Result_PopUp");
 		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = Boss_Name;
-		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = Boss_cur_HP + "/" + Boss_MAXHP;
+		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = boss.HP + "/" + boss.MAXHP;
 	}
 
-	public void Boss_Start_Panel_PopUp()
+	public void Boss_Start_Panel_PopUp(GameObject boss = null)
 	{
-		// The boss's entrance in the battle; its clip runs Boss_Start_Alet_Stop.
+		// The boss's entrance in the battle: a mission's boss that enters, else the boss battle's
+		// (BossInfo); its clip runs Boss_Start_Alet_Stop.
 		Transform popup = PopUpNewSet("Boss_Start_Panel_PopUp");
 		popup.GetComponent<Boss_Start_Alet_Stop>();
-		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = Boss_Name;
-		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = Boss_cur_HP + "/" + Boss_MAXHP;
+		popup.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text = boss != null ? boss.name : Boss_Name;
+		popup.FindChild("Boss_HP_Label").GetComponent<UILabel>().text = boss != null ? boss.GetComponent<Battle_Stat>().HP + "/" + boss.GetComponent<Battle_Stat>().MAXHP : Boss_cur_HP + "/" + Boss_MAXHP;
 	}
 
 	public void Exit_Panel_PopUp()

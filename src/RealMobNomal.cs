@@ -24,6 +24,8 @@ public class RealMobNomal : MonoBehaviour
 	public float FindDis = 10f;
 	public float AttDis = 1.5f;
 	float stunTime;
+	// The ice or shock effect it stands under while stunned.
+	Transform stunEff;
 
 	void Start()
 	{
@@ -72,8 +74,7 @@ public class RealMobNomal : MonoBehaviour
 				stunTime -= Time.deltaTime;
 				if (stunTime <= 0f)
 				{
-					if (transform.FindChild("Bing_eff") != null) Destroy(transform.FindChild("Bing_eff").gameObject);
-					if (transform.FindChild("Sock_eff") != null) Destroy(transform.FindChild("Sock_eff").gameObject);
+					Destroy(stunEff.gameObject);
 					MainState = (int)TYPE_STATE.STD_MAINSTATE;
 					animation.Play("std");
 				}
@@ -114,11 +115,11 @@ public class RealMobNomal : MonoBehaviour
 
 	void Stun(string effect, float time)
 	{
-		if (Dying() || transform.FindChild(effect) != null) return;
-		Transform eff = (Transform)Instantiate(Resources.Load("Effect/" + effect, typeof(Transform)));
-		eff.name = effect;
-		eff.parent = transform;
-		eff.localPosition = Vector3.zero;
+		if (Dying() || MainState == (int)TYPE_STATE.STUN_MAINSTATE) return;
+		stunEff = (Transform)Instantiate(Resources.Load("Effect/" + effect, typeof(Transform)));
+		stunEff.name = effect;
+		stunEff.parent = transform;
+		stunEff.localPosition = Vector3.zero;
 		GetComponent<NavMeshAgent>().Stop();
 		stunTime = time;
 		MainState = (int)TYPE_STATE.STUN_MAINSTATE;
@@ -164,7 +165,11 @@ public class RealMobNomal : MonoBehaviour
 			stat.HP = 0;
 			MainState = (int)TYPE_STATE.DYING_MAINSTATE;
 			animation.Play("dead");
-			GetComponent<BoxCollider>().enabled = false;
+			// A fallen monster takes no more hits: none of its colliders is touched again.
+			foreach (Collider body in GetComponents<Collider>())
+			{
+				body.enabled = false;
+			}
 		}
 		else if (MainState != (int)TYPE_STATE.STUN_MAINSTATE)
 		{

@@ -111,7 +111,7 @@ public class RealMonCreate : MonoBehaviour {
 				// it twice.
 				if(mn.GetComponent<RealMobNomal> ().MonDeadNotClearBool==true){
 					GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=3;
-					GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp();
+					GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp(mn);
 				}
 				pointcnt++;
 			}
@@ -149,7 +149,7 @@ public class RealMonCreate : MonoBehaviour {
 			tmob.SetActive(true);
 			if(tmob.GetComponent<RealMobNomal> ().MonDeadNotClearBool==true){
 				GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=3;
-				GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp();
+				GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp(tmob);
 			}
 		}
 		GameObject.Find ("Dumi").GetComponent<RealDumMain>().winpopupbool = false;

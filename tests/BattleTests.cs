@@ -119,6 +119,43 @@ public class BattleTests : Scene
 		Assert.Empty(Engine.Errors);
 	}
 
+	// J32's effects: a mission's boss enters with its name and HP; ice and shock stun a monster, a
+	// fallen monster takes no more blows, and a thrown blade strikes.
+	[Fact]
+	public void IceShockAndBladesStrikeAndTheFallenTakeNoBlows()
+	{
+		DumScripts dum = Battle(Start.Replace("|1|0|7|0|3|1|Boar|1|1|20|10|0|1|0|7|0|3|1|Boar|1|1|20|10|0|", "|1|0|7|0|3|1|Boar|1|500|20|30|0|1|0|9|0|3|2|Ogre|1|500|20|30|0|"));
+		GameObject hero = Hero();
+		hero.transform.position = new Vector3(0, 0, 10);
+		Assert.True(Engine.StepUntil(() => Dumi().VcMonster.Count == 2, 10));
+		Assert.Equal("Ogre", GameObject.Find("Boss_Start_Panel_PopUp").transform.FindChild("Boss_Nm_Label").GetComponent<UILabel>().text);
+		Assert.Equal("500/500", GameObject.Find("Boss_Start_Panel_PopUp").transform.FindChild("Boss_HP_Label").GetComponent<UILabel>().text);
+		GameObject a = (GameObject)Dumi().VcMonster[0], b = (GameObject)Dumi().VcMonster[1];
+		// The hero stands that far before the monster, facing it, and the clip's event comes.
+		Action<GameObject, float, string, object> strike = (mon, back, clipEvent, arg) =>
+		{
+			hero.transform.position = mon.transform.position - new Vector3(0, 0, back);
+			hero.transform.rotation = Quaternion.identity;
+			hero.SendMessage(clipEvent, arg);
+		};
+		b.transform.position += new Vector3(30, 0, 0);
+		strike(a, 2, "Char3_BingAtt_Eff", null);
+		Assert.True(Engine.StepUntil(() => a.GetComponent<RealMobNomal>().MainState == (int)RealMobNomal.TYPE_STATE.STUN_MAINSTATE, 3), "the ice did not stun");
+		strike(b, 2, "CoongEffect", null);
+		Assert.True(Engine.StepUntil(() => b.GetComponent<RealMobNomal>().MainState == (int)RealMobNomal.TYPE_STATE.STUN_MAINSTATE, 3), "the shock did not stun");
+
+		a.GetComponent<Battle_Stat>().HP = 1;
+		a.GetComponent<RealMobNomal>().Real_MyKic_Pro(true, hero.GetComponent<Battle_Stat>());
+		b.transform.position = a.transform.position + new Vector3(1, 0, 0);
+		strike(a, 1, "Att_Hit_bool", 1);
+		Engine.Step();
+		Assert.True(b.GetComponent<Battle_Stat>().HP < 500, "the blow was spent on the fallen");
+		int left = b.GetComponent<Battle_Stat>().HP;
+		strike(b, 3, "Throw_Eff_Start", null);
+		Assert.True(Engine.StepUntil(() => b.GetComponent<Battle_Stat>().HP < left, 10), "the blade did not strike");
+		Assert.Empty(Engine.Errors);
+	}
+
 	// A fallen hero reports the failure; the loss banner then asks the result, shown as lost.
 	[Fact]
 	public void ALostMissionIsReported()

@@ -97,7 +97,7 @@ public class ModeTests : Scene
 		Hero().GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE;
 		Assert.Equal("lose", Banner());
 		Assert.Contains("WorldBossResult?account=1001&world_boss_id=3&boss_id=9&hp=" + left, Requests);
-		Assert.NotNull(GameObject.Find("Boss_Battle_Result_PopUp"));
+		Assert.Equal(left + "/5000", GameObject.Find("Boss_Battle_Result_PopUp").transform.FindChild("Boss_HP_Label").GetComponent<UILabel>().text);
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -115,10 +115,12 @@ public class ModeTests : Scene
 		Dumi().Monster_01.GetComponent<RealCharNomal>().Real_MyKic_Pro(Hero().GetComponent<Battle_Stat>());
 		Assert.Equal("win", Banner());
 		Assert.Contains("Boss_Update?account=1001&boss_account=1001&boss_id=9&hp=0", Requests);
+		Assert.Equal("0/5000", GameObject.Find("Boss_Battle_Result_PopUp").transform.FindChild("Boss_HP_Label").GetComponent<UILabel>().text);
 	}
 
 	// J36, and the revival fee against the crystals: a fallen hero in the day dungeon is offered
-	// revival only when the crystals pay for it; a won day dungeon is reported as such.
+	// revival only when the crystals pay for it; either button reports the loss (2 revived with
+	// held coins, 3 the daily battle), whose reply ends the battle with the day's result.
 	[Fact]
 	public void TheDayDungeonOffersRevivalByItsFee()
 	{
@@ -139,13 +141,16 @@ public class ModeTests : Scene
 		Assert.False(GameObject.Find("Rivival_Button").GetComponent<UIImageButton>().isEnabled);
 		dum.User_coin = 90;
 		dum.Alet_Day_rivival_PopUp("ROE_icon_CRYSTAL", dum.Day_rivival_fee_temp, dum.User_coin);
-		Assert.True(GameObject.Find("Anchor").transform.GetChild(GameObject.Find("Anchor").transform.childCount - 1).FindChild("Rivival_Button").GetComponent<UIImageButton>().isEnabled);
+		Transform paid = GameObject.Find("Anchor").transform.GetChild(GameObject.Find("Anchor").transform.childCount - 1);
+		Assert.True(paid.FindChild("Rivival_Button").GetComponent<UIImageButton>().isEnabled);
 
-		dum.Mission_Ing_Bool = false;
+		Reply("Battle_Fail_Select", "Battle_Fail_Select|0");
 		Reply("Battle_Day_Result", Reward.Replace("Mission_Reward", "Battle_Day_Result"));
-		GameObject.Find("Dumi").GetComponent<RealDumMain>().winpopupbool = false;
-		dum.Mission_Clear_PopUp("Clear");
-		Banner();
+		Tap(paid.FindChild("Rivival_Button"));
+		Assert.Contains("Battle_Fail_Select?account=1001&a=2&b=0", Requests);
+		Tap(GameObject.Find("Exit_Button").transform);
+		Assert.Contains("Battle_Fail_Select?account=1001&a=3&b=0", Requests);
+		Assert.Equal("lose", Banner());
 		Assert.Contains("Battle_Day_Result?account=1001&dun_id=12&dun_level=2&attend_sn=77&n=1", Requests);
 		Assert.True(Engine.StepUntil(() => GameObject.Find("Battle_Result_Panel") != null, 10));
 	}

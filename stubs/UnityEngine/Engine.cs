@@ -501,7 +501,8 @@ namespace UnityEngine
 				if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = name };
 			}
 			Object blank = Blank(name, systemTypeInstance);
-			if (Engine.PrefabHook != null && blank is GameObject) Engine.PrefabHook(path, (GameObject)blank);
+			GameObject prefab = blank is Component ? ((Component)blank).gameObject : blank as GameObject;
+			if (Engine.PrefabHook != null && prefab != null) Engine.PrefabHook(path, prefab);
 			return blank;
 		}
 
