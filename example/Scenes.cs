@@ -23,8 +23,9 @@ public static class Scenes
 	/// </summary>
 	public static void Prefab(string path, GameObject prefab)
 	{
-		if (path.StartsWith("Mon/Mon_")) prefab.GetComponent<RealMobNomal>();
-		if (path.StartsWith("Char/Char_"))
+		// Mon_ and Char_ come from Mon/ and Char/ or from the MonAll bundle.
+		if (path.StartsWith("Mon/Mon_") || path.StartsWith("Mon_")) prefab.GetComponent<RealMobNomal>();
+		if (path.StartsWith("Char/Char_") || path.StartsWith("Char_"))
 			for (int i = 1; i <= 5; i++)
 			{
 				GameObject box = prefab.transform.FindChild("Att_Col_" + i).gameObject;

@@ -44,6 +44,8 @@ public class Client : MonoBehaviour
 		catch (SocketException se)
 		{
 			Debug.Log ("SocketException:" + se);
+			sock.Close();
+			sock = null;
 		}
 		
 	}
@@ -118,8 +120,6 @@ public class Client : MonoBehaviour
 			}
 			else 
 			{
-				sock.BeginReceive(recvBuffer, 0, recvBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveComplete), null);
-				
 				// Reads at most 1024 bytes per callback, and a message may arrive split across
 				// callbacks or merged with another.
 				string packet = Encoding.UTF8.GetString(recvBuffer, 0, recvSize);
@@ -127,6 +127,9 @@ public class Client : MonoBehaviour
 				
 				Chat_Add_text =  packet;
 				Chat_Add_bool = true;
+				
+				// The next receive starts once this one is decoded, as it reuses recvBuffer.
+				sock.BeginReceive(recvBuffer, 0, recvBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveComplete), null);
 			}
 		}
 		catch (Exception e)
@@ -163,12 +166,13 @@ public class Client : MonoBehaviour
 
 	void Shutdown()
 	{
+		// Nulling sock makes later callbacks return early; only one caller gets the socket to close.
+		Socket closing = System.Threading.Interlocked.Exchange(ref sock, null);
 		try
 		{
-			if (sock != null){
-				sock.Shutdown(SocketShutdown.Both);
-				// Nulling sock makes later callbacks return early.
-				sock = null;
+			if (closing != null){
+				closing.Shutdown(SocketShutdown.Both);
+				closing.Close();
 			}
 		}
 		catch (SocketException se) 

@@ -314,10 +314,14 @@ public class LoadExternal : MonoBehaviour {
 			
 			if(wwwBundle.isDone) {
 				
-				// Only index 1 keeps its assetBundle; bundles loaded at other indexes are not
+				// Indexes 0 to 2 keep their assetBundle; the zones at the other indexes are not
 				// stored.
-				if(FileLoadNum==1){
+				if(FileLoadNum==0){
+					GameObject.Find("Dum").GetComponent<DumScripts>().MonCharbundle = wwwBundle.assetBundle;
+				}else if(FileLoadNum==1){
 					GameObject.Find("Dum").GetComponent<DumScripts>().Imagebundle = wwwBundle.assetBundle;
+				}else if(FileLoadNum==2){
+					GameObject.Find("Dum").GetComponent<DumScripts>().Atlusbundle = wwwBundle.assetBundle;
 				}
 				
 				FileLoadNum++;
@@ -348,14 +352,17 @@ public class LoadExternal : MonoBehaviour {
 			
 			if(www.isDone) {
 				Debug.Log("DownLoadBundle??");
-				// CreateNew throws if the file exists; the exists check above guards this.
-				System.IO.FileStream fs = new System.IO.FileStream(docPath, System.IO.FileMode.CreateNew);
+				// A failed download saves nothing, so the next PathStart asks for that file again.
+				if(www.error == null) {
+					// CreateNew throws if the file exists; the exists check above guards this.
+					System.IO.FileStream fs = new System.IO.FileStream(docPath, System.IO.FileMode.CreateNew);
 	
-				System.IO.BinaryWriter w = new System.IO.BinaryWriter(fs);
-				w.Write(www.bytes);
-				w.Flush();
-				w.Close();
-				fs.Close();
+					System.IO.BinaryWriter w = new System.IO.BinaryWriter(fs);
+					w.Write(www.bytes);
+					w.Flush();
+					w.Close();
+					fs.Close();
+				}
 
 				fileNum++;
 				

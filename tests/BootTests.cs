@@ -40,7 +40,9 @@ public class BootTests : Scene
 		Assert.Equal(1, dum.Datacur_Ver_Temp);
 		Assert.Equal(11, Requests.Count(r => r.StartsWith("patch/1/")));
 		Assert.Equal("bundle zone8", File.ReadAllText(Application.persistentDataPath + "/zone8.unity3d"));
+		Assert.NotNull(dum.MonCharbundle);
 		Assert.NotNull(dum.Imagebundle);
+		Assert.NotNull(dum.Atlusbundle);
 		Assert.Equal(1, SavedVersion());
 		Assert.NotNull(GameObject.Find("zone4"));
 		Assert.Null(GameObject.Find("ProgrBar_Panel"));
@@ -70,6 +72,14 @@ public class BootTests : Scene
 		Assert.Equal(11, Requests.Count(r => r.StartsWith("patch/2/")));
 		Assert.Equal("bundle zone3", File.ReadAllText(Engine.PersistentDataPath + "/zone3.unity3d"));
 		Assert.Equal(2, SavedVersion());
+	}
+
+	[Fact]
+	public void ABundleThatFailsToDownloadIsNotSaved()
+	{
+		File.Delete(Path.Combine(Data, "patch", "1", "zone5.unity3d"));
+		Boot();
+		Assert.False(File.Exists(Application.persistentDataPath + "/zone5.unity3d"));
 	}
 
 	[Fact]

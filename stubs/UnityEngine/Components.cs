@@ -176,8 +176,8 @@ namespace UnityEngine
 	/// <summary>An asset bundle: every asset in it is missing art, a blank placeholder.</summary>
 	public sealed class AssetBundle : Object
 	{
-		public Object Load(string name) { return Resources.Blank(name, typeof(Object)); }
-		public Object Load(string name, Type type) { return Resources.Blank(name, type); }
+		public Object Load(string name) { return Resources.Prefab(name, typeof(Object)); }
+		public Object Load(string name, Type type) { return Resources.Prefab(name, type); }
 		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 

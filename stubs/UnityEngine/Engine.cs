@@ -500,7 +500,13 @@ namespace UnityEngine
 				string file = Path.Combine(Engine.ResourcesPath, path + ext);
 				if (File.Exists(file)) return new TextAsset(File.ReadAllBytes(file)) { name = name };
 			}
-			Object blank = Blank(name, systemTypeInstance);
+			return Prefab(path, systemTypeInstance);
+		}
+
+		/// <summary>Missing art, a prefab the host's hook may give its scripts, as a bundle's prefab also comes.</summary>
+		internal static Object Prefab(string path, Type systemTypeInstance)
+		{
+			Object blank = Blank(Path.GetFileName(path), systemTypeInstance);
 			GameObject prefab = blank is Component ? ((Component)blank).gameObject : blank as GameObject;
 			if (Engine.PrefabHook != null && prefab != null) Engine.PrefabHook(path, prefab);
 			return blank;
