@@ -13,7 +13,7 @@ public class AndroidBridge : MonoBehaviour
 		Initiate();
 	}
 	
-	void Destroy() {
+	void OnDestroy() {
 		if (AndroidPlugin != null) {
 			AndroidPlugin.Dispose();
 		}

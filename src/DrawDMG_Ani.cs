@@ -33,6 +33,14 @@ public class DrawDMG_Ani : MonoBehaviour
 				// Counts at twice AddDMG per second, so the full amount is reached in about half a
 				// second.
 				tempadd += (AddDMG *2 )*Time.deltaTime;
+
+				// Clamps the overshoot and zeroes AddDMG so the count stops and the last value stays
+				// shown.
+				if(tempadd >= AddDMG)
+				{
+					tempadd = AddDMG;
+					AddDMG = 0;
+				}
 			
 
 
@@ -70,18 +78,6 @@ public class DrawDMG_Ani : MonoBehaviour
 
 				}
 			
-			// Clamps the overshoot and zeroes AddDMG so the count stops and the last value stays
-			// shown.
-			if(tempadd >= AddDMG)
-			{
-
-				tempadd = AddDMG;
-				AddDMG = 0;
-
-
-
-			}
-
 
 			gameObject.transform.FindChild("DrawDMG_Label").GetComponent<UILabel>().text = ""+drawDMG;
 		}

@@ -63,8 +63,9 @@ public class Eff_Move_NonTarget_Script : MonoBehaviour {
 			
 		TargetgameObject.GetComponent<RealMobNomal>().Real_MyKic_Pro(charbool,char_Battle_Stat);
 		}
-		// Removal is delayed 3.1 seconds; until then further trigger contacts can hit more
-		// monsters.
+		// Removal is delayed 3.1 seconds; the collider goes off so the first monster is the only
+		// one hit.
+		GetComponent<Collider>().enabled = false;
 		GameObject.Find("Dumi").GetComponent<RealDumMain>().SelfDestory(this.gameObject,3.1f);
 	}
 	

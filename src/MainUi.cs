@@ -564,7 +564,7 @@ public class MainUi : MonoBehaviour
 		for(int i=0; i<DumScripts.Party_Cnt; i++)
 		{
 			// i의 위치에 따라 캐릭터의 스킬을 
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,1] < 0 )
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[i,1] < 0 )
 			{
 				// Skill buttons are shrunk to 0.0001 instead of being deactivated, so they stay
 				// findable by name and can be scaled back to 1 later.
@@ -931,6 +931,7 @@ public class MainUi : MonoBehaviour
 					// entries under their name are removed as well. The GameObject itself is not
 					// destroyed here.
 					myList.RemoveAt(g);
+					g--;
 					
 					// 몬스터를 지울 때 몬스터에 대항하던 스킬 키즈된거 모두 제거 해주던가, 몬스터 스킬이 선행되도록 한다.
 					
@@ -980,6 +981,7 @@ public class MainUi : MonoBehaviour
 					// In infinity mode a collapsed party character is removed from myList, purged
 					// from both queues, and destroyed, which makes room for the next reserve.
 					myList.RemoveAt(s);
+					s--;
 					
 										// 몬스터를 지울 때 몬스터에 대항하던 스킬 키즈된거 모두 제거 해주던가, 몬스터 스킬이 선행되도록 한다.
 					
@@ -1452,8 +1454,8 @@ public class MainUi : MonoBehaviour
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP = false;
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_Att = false;
 		
-			GameObject.Find("Item_HP").gameObject.SetActive( false );
-			GameObject.Find("Item_Att").gameObject.SetActive( false );
+			if(GameObject.Find("Item_HP") != null) GameObject.Find("Item_HP").gameObject.SetActive( false );
+			if(GameObject.Find("Item_Att") != null) GameObject.Find("Item_Att").gameObject.SetActive( false );
 		}
 		
 		if(GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_2X)

@@ -1050,13 +1050,13 @@ public class RealCharNomal : MonoBehaviour
     public void Real_WomanAtt_buff_Effect_01()
     {
         Transform EF_Ins = InstantiateDel(Att_buff_Effect_01, gameObject.transform.position, gameObject.transform.localRotation, 3f);
-        Att_buff_Effect_01.transform.localScale = new Vector3(1, 1, 1);
+        EF_Ins.localScale = new Vector3(1, 1, 1);
     }
 
     public void Real_WomanAtt_buff_Effect_02()
     {
         Transform EF_Ins = InstantiateDel(Att_buff_Effect_02, BNkicpoint.position, gameObject.transform.localRotation, 3f);
-        Att_buff_Effect_02.transform.localScale = new Vector3(2, 2, 2);
+        EF_Ins.localScale = new Vector3(2, 2, 2);
     }
 
     public void Char3_BingAtt_Eff()
@@ -1285,8 +1285,8 @@ public class RealCharNomal : MonoBehaviour
     public void HandEffect_act()
     {
         GameObject effect = (GameObject)GameObject.Instantiate(Resources.Load("Effect/spark_act"));
-        effect.transform.position = GameObject.Find("Bip01 L Finger1").transform.position;
         effect.transform.localPosition = new Vector3(0f, 0f, 0f);
+        effect.transform.position = GameObject.Find("Bip01 L Finger1").transform.position;
 
     }
 
@@ -2386,19 +2386,20 @@ public class RealCharNomal : MonoBehaviour
             case (int)TYPE_MAINSTATE.STD_MAINSTATE:
                 break;
             case (int)TYPE_MAINSTATE.RUN_MAINSTATE:
-                // The run only turns into an attack while the opponent is alive.
-                // CONRUN_TargetMonster must be non-null here.
+                // The run only turns into an attack while the opponent is alive; with no target
+                // found, it attacks on the spot, as ControlPro does.
                 if (Monster_01.GetComponent<RealCharNomal>().MainState != (int)TYPE_MAINSTATE.DEAD_MAINSTATE && 
                     Monster_01.GetComponent<RealCharNomal>().MainState != (int)TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
                 {
-                    gameObject.transform.LookAt(CONRUN_TargetMonster.transform);
+                    if (CONRUN_TargetMonster != null) gameObject.transform.LookAt(CONRUN_TargetMonster.transform);
                     MainState = (int)TYPE_MAINSTATE.ATT_MAINSTATE;
                     GetComponent<Animation>().Play("Att_ani");
                     GameObject.Find("Main Camera").GetComponent<RealMainCameraMove>().OffMotionBlur();
                 }
                 break;
             case (int)TYPE_MAINSTATE.CONRUN_MAINSTATE:
-                gameObject.transform.LookAt(CONRUN_TargetMonster.transform);
+                // With no target found, the combo starts on the spot, as ControlPro does.
+                if (CONRUN_TargetMonster != null) gameObject.transform.LookAt(CONRUN_TargetMonster.transform);
                 MainState = (int)TYPE_MAINSTATE.CONATT_MAINSTATE;
                 GetComponent<Animation>().Play("conatt_1");
                 // The target is cleared once the combo begins, so ControlPro stops steering

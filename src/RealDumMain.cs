@@ -217,9 +217,8 @@ public class RealDumMain : MonoBehaviour
 				}
 
 
-				// The icon switch uses the raw friend id, not the collapsed one, so an id outside
-				// 82, 94 and 99 leaves the default icon.
-				int mon_id2 =  GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Select_Fri_info.frd_mon_id;
+				// The icon switch uses the collapsed id, so every friend shows one of the three icons.
+				int mon_id2 =  owngetfri_mon_id;
 				GameObject.Find("Dum").GetComponent<DumScripts>().Mission_Fri_Info(GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Select_Fri_info.frd_account);//정보 더미 형상화
 				switch (mon_id2) 
 				{

@@ -9,12 +9,12 @@ public class Sprite_Mission_Clear_Event : MonoBehaviour {
 	/// </summary>
 	public void Mission_DA_Run(){
 		if(GameObject.Find ("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==3){
-			Sprite_DaStage = Instantiate(Sprite_DaStage)as Transform;
+			Transform daStage = Instantiate(Sprite_DaStage)as Transform;
 			// The parent is set before the scale, so the scale below is relative to
 			// Mission_Clear_Panel.
-			Sprite_DaStage.parent=GameObject.Find("Mission_Clear_Panel").transform;
-			Sprite_DaStage.localScale=new Vector3 (2936.087f, 1203.08f, 1f);
-			Destroy(Sprite_DaStage.gameObject,3.0f);
+			daStage.parent=GameObject.Find("Mission_Clear_Panel").transform;
+			daStage.localScale=new Vector3 (2936.087f, 1203.08f, 1f);
+			Destroy(daStage.gameObject,3.0f);
 		}
 	}
 

@@ -144,6 +144,14 @@ public class BattleTests : Scene
 		strike(b, 2, "CoongEffect", null);
 		Assert.True(Engine.StepUntil(() => b.GetComponent<RealMobNomal>().MainState == (int)RealMobNomal.TYPE_STATE.STUN_MAINSTATE, 3), "the shock did not stun");
 
+		// A blade strikes the first monster in its way only.
+		b.transform.position = a.transform.position + new Vector3(0, 0, 2);
+		int aHP = a.GetComponent<Battle_Stat>().HP, bHP = b.GetComponent<Battle_Stat>().HP;
+		strike(a, 3, "Throw_Eff_Start", null);
+		Assert.True(Engine.StepUntil(() => a.GetComponent<Battle_Stat>().HP < aHP, 10), "the blade did not strike");
+		Engine.Step(10);
+		Assert.Equal(bHP, b.GetComponent<Battle_Stat>().HP);
+
 		a.GetComponent<Battle_Stat>().HP = 1;
 		a.GetComponent<RealMobNomal>().Real_MyKic_Pro(true, hero.GetComponent<Battle_Stat>());
 		b.transform.position = a.transform.position + new Vector3(1, 0, 0);
