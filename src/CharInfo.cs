@@ -193,6 +193,7 @@ public class CharInfo : MonoBehaviour
 
         this.mon_max_level = charinfo.mon_max_level;
         this.mon_get_cnt = charinfo.mon_get_cnt;
+        this.max_level_flag = charinfo.max_level_flag;
         this.Book_mon_check_flag = charinfo.Book_mon_check_flag;
 
         // The lists receive the same SkillInfo and ItemInfo objects as the source, so both cards
@@ -246,6 +247,7 @@ public class CharInfo : MonoBehaviour
 
         this.mon_max_level = charinfo.mon_max_level;
         this.mon_get_cnt = charinfo.mon_get_cnt;
+        this.max_level_flag = charinfo.max_level_flag;
         this.Book_mon_check_flag = charinfo.Book_mon_check_flag;
 
         int Size = charinfo.VcSkill.Count;
@@ -279,14 +281,14 @@ public class CharInfo : MonoBehaviour
                 if (this.gameObject.transform.FindChild("Dec_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick)
                 {
                     this.gameObject.transform.FindChild("Dec_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick = false;
-                    // DecBool is set on every tap, even when all three slots are already full.
-                    this.DecBool = true;
                     // temp is the count before the add, so it picks the slot label. The first pick
                     // fills slot 00 and the third fills slot 02. From the fourth pick on, and for a
                     // card already picked, nothing is added or labelled.
                     int temp = GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Contains(this) ? 3 : GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Count;
                     if (temp < 3)
                     {
+                        // DecBool is set only for a card that takes a slot.
+                        this.DecBool = true;
                         GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Add(this);
                     }
                     if (temp == 0)

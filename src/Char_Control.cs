@@ -43,6 +43,8 @@ public class Char_Control : MonoBehaviour
 	{
 		if(OthercharBool == false)
 		{
+			// The next drag starts from its own first frame.
+			Enterbool = false;
 			if(GameObject.Find("EmotionGroup_1_Panel") != null)
 			{
 				GameObject.Find("EmotionGroup_1_Panel").GetComponent<TweenAlpha>().Reset();

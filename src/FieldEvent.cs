@@ -209,7 +209,7 @@ public class FieldEvent : MonoBehaviour
 			if (c == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
 			{
 			}
-			else
+			else if (GameObject.Find(""+c) != null)
 			{
 				string ObjectName = nextToken ().Trim();  //ButtonName
 				float x = Convert.ToSingle(nextToken ().Trim());  //CharNav
@@ -661,7 +661,7 @@ public class FieldEvent : MonoBehaviour
 				//무빙 패킷 (배틀 && 움직인 곳이 없을 때) 살았을 때
 				if(SaveHit != 	GameObject.Find("Dum").transform.FindChild("charmain").transform.position
 				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != 10
-				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != 10)
+				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != 11)
 				{	
 					int user_account = GameObject.Find("Dum").GetComponent<DumScripts>().user_account;//user_account
 					int CharNum = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,2];//CharNum

@@ -317,8 +317,10 @@ public void  QuestStartGo (){
 				GameObject.Find("Dum").GetComponent<DumScripts>().currentQuestindex += 1;
 			}
 		}else if(queststruct.misstarget == focustargetindex ){
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().isQuestBattleCom()){
 				NextQuest(queststruct.endtarget);
 				GameObject.Find("Dum").GetComponent<DumScripts>().currentQuestindex += 1;
+			}
 		}
 
 	}
@@ -360,8 +362,9 @@ public void  QuestStartGo (){
 				// Setting the destination to the current position stops the agent before the quest
 				// dialog opens.
 				GameObject.Find("Dum").transform.FindChild("SubObject_00").GetComponent<NavMeshAgent>().destination = GameObject.Find("Dum").transform.FindChild("SubObject_00").position;
-				QuestFind();
+				// Cleared first, so a quest that fails to show is not tried again every frame.
 				QuestEventbool = false;
+				QuestFind();
 			}else{
 				// Exact Vector3 equality (Unity compares within a tiny tolerance); the run
 				// animation keeps playing until the agent stands on its destination.

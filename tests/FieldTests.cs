@@ -108,6 +108,11 @@ public class FieldTests : Scene
 
 		GameObject.Find("Quest_Go_Button").SendMessage("OnClick");
 		Assert.Equal(4, nav.focustargetindex);
+		// A second tap before the battle is won keeps the quest at its battle point.
+		int quest = dum.currentQuestindex;
+		GameObject.Find("Quest_Go_Button").SendMessage("OnClick");
+		Assert.Equal(4, nav.focustargetindex);
+		Assert.Equal(quest, dum.currentQuestindex);
 		nav.SendMoveDef();
 		Assert.True(Engine.StepUntil(() => dum.Select_Mission_idx == 2, 200), "the battle point was not reached");
 		Assert.Equal(2, dum.Select_summissioninfo.mis_sub_id);

@@ -121,7 +121,7 @@ public class GoodsTests : Scene
 		for (int i = 1; i < 4; i++) TapRow(i, "Dec_List_Button");
 		Assert.Equal(3, dum.DecCharInfo.Count);
 		Assert.Equal("33", GameObject.Find("Dec_List_Item_02").transform.FindChild("Dec_List_Button").FindChild("Label").GetComponent<UILabel>().text);
-		Assert.True(Row(3).GetComponent<CharInfo>().DecBool);
+		Assert.False(Row(3).GetComponent<CharInfo>().DecBool);
 	}
 
 	// J20: a material's info, then crafting with it runs the made item's progress to its result.

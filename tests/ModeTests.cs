@@ -226,6 +226,10 @@ public class ModeTests : Scene
 			Deliver(bob, "11|0|77|Bob|5|1|94|0|4|0|3|250|35|20|1|", () => other.GetComponent<NavMeshAgent>().destination == new Vector3(4, 0, 3));
 			Assert.Equal(35, other.GetComponent<Battle_Stat>().ATT);
 			Deliver(bob, "8|0|77|Bob|Conatt_Button|4|0|3|0|90|0|", () => other.GetComponent<RealCharNomal>().conatt_cnt > 0);
+			// A blow from a player who has not entered here is passed over.
+			Deliver(bob, "8|0|88|Cid|Conatt_Button|4|0|3|0|90|0|", () => dum.client.Chat_Add_text.StartsWith("8|0|88") && !dum.client.Chat_Add_bool);
+			Engine.Step(2);
+			Assert.Empty(Engine.Errors);
 			Deliver(bob, "8|0|77|Bob|dead|4|0|3|0|90|0|1001|", () => GameObject.Find("VS_Result_PopUp") != null);
 			Assert.Equal((int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE, dum.BattleCharMain.GetComponent<RealCharNomal>().MainState);
 		}
