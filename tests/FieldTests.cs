@@ -20,7 +20,7 @@ public class FieldTests : Scene
 	[Fact]
 	public void AnotherPlayersChatShowsInTheListAndTheMarquee()
 	{
-		Lobby(0);
+		DumScripts dum = Lobby(0);
 		using (Peer bob = new Peer())
 		{
 			Deliver(bob, "1|0|77|Bob|hello there", () => Chat().Count == 1);
@@ -28,9 +28,8 @@ public class FieldTests : Scene
 			Assert.Equal(Chat()[0], Label("Label_Marquee_Chat"));
 			Assert.Equal(1f, GameObject.Find("Marquee_Panel").GetComponent<UIPanel>().alpha);
 
-			bob.Send("x|0|77|Bob|lost");
-			Thread.Sleep(200);
-			Engine.Step(5);
+			Deliver(bob, "x|0|77|Bob|lost", () => dum.client.Chat_Add_text.StartsWith("x") && !dum.client.Chat_Add_bool);
+			Engine.Step();
 			Deliver(bob, "0|0|77|Bob|still here", () => Chat().Count == 2);
 			Assert.Equal("[fff352]<Bob> [ffffff]still here", Chat()[1]);
 		}
