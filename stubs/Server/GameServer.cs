@@ -82,6 +82,7 @@ public sealed class GameServer : IDisposable
 			}
 		}
 		catch (SocketException) { }
+		catch (ObjectDisposedException) { }
 		lock (clients) clients.RemoveAll(p => p.Value == s);
 		s.Close();
 	}
