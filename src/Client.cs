@@ -63,21 +63,13 @@ public class Client : MonoBehaviour
 	public void SendMessage (int packType, int sendType, int userAccount, string name, string msg)
 	{
 		// 메세지를 보내기 위해 byte 배열로 변환하다.
-		int pact = packType;
-		int type = sendType;
-		int account = userAccount;
-		string msgData = name + "|" + msg;
-		
 		// Wire format is "packType|sendType|account|name|msg" in UTF-8, so a "|" inside name or
 		// msg adds an extra field.
-		string chatMsg = pact + "|" + type + "|" + account + "|" + msgData;
+		string chatMsg = packType + "|" + sendType + "|" + userAccount + "|" + name + "|" + msg;
 
 		byte[] sendBuffer = Encoding.UTF8.GetBytes(chatMsg);
 		
 		int sendSize = sendBuffer.Length;
-		
-		byte[] buffer = new byte[4];
-		buffer = BitConverter.GetBytes (sendSize);
 	
 		try
 		{
@@ -87,7 +79,7 @@ public class Client : MonoBehaviour
 				ConsoleMessage("Send: " + chatMsg);
 			}
 		}
-		catch(NullReferenceException a)
+		catch(NullReferenceException)
 		{
 		}
 	}
@@ -175,7 +167,7 @@ public class Client : MonoBehaviour
 				closing.Close();
 			}
 		}
-		catch (SocketException se) 
+		catch (SocketException) 
 		
 		{ 
 		}

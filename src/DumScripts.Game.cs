@@ -45,19 +45,19 @@ public partial class DumScripts : MonoBehaviour
 		Req_Net("Battle_MyDecSelect");
 	}
 
-	public void Battle_Ready_Fri_List_Req_Net(int n)
+	public void Battle_Ready_Fri_List_Req_Net(int kind)
 	{
-		Req_Net("Battle_Ready_Fri_List", "kind", n);
+		Req_Net("Battle_Ready_Fri_List", "kind", kind);
 	}
 
-	public void Battle_Ready_Ranking_Req_Net(int a, int b)
+	public void Battle_Ready_Ranking_Req_Net(int type, int page)
 	{
-		Req_Net("Battle_Ready_Ranking", "type", a, "page", b);
+		Req_Net("Battle_Ready_Ranking", "type", type, "page", page);
 	}
 
-	public void Battle_Ready_WorldBoss_Ranking_Req_Net(int n)
+	public void Battle_Ready_WorldBoss_Ranking_Req_Net(int type)
 	{
-		Req_Net("Battle_Ready_WorldBoss_Ranking", "type", n);
+		Req_Net("Battle_Ready_WorldBoss_Ranking", "type", type);
 	}
 
 	public void BossInfo_Req_Net(int account)
@@ -65,11 +65,11 @@ public partial class DumScripts : MonoBehaviour
 		Req_Net("BossInfo", "boss_account", account);
 	}
 
-	public void Char_List_Req_Net(int n)
+	public void Char_List_Req_Net(int state)
 	{
 		// The list's rows act by this state when tapped (4 team, 6 evolution).
-		ReqState = n;
-		Req_Net("Char_List", "state", n);
+		ReqState = state;
+		Req_Net("Char_List", "state", state);
 	}
 
 	public void Day_Battle_Info_Req_Net()
@@ -102,9 +102,9 @@ public partial class DumScripts : MonoBehaviour
 		StorePayment(cashId);
 	}
 
-	public void Infinity_Req_Net(int a, int b)
+	public void Infinity_Req_Net(int type, int page)
 	{
-		Req_Net("Infinity", "type", a, "page", b);
+		Req_Net("Infinity", "type", type, "page", page);
 	}
 
 	public void Invasion_Req_Net()
@@ -199,15 +199,15 @@ public partial class DumScripts : MonoBehaviour
 		Req_Net("Tut_Mission_Start");
 	}
 
-	public void user_tutUpdate_Req_Net(int n)
+	public void user_tutUpdate_Req_Net(int tut)
 	{
-		Req_Net("user_tutUpdate", "tut", n);
+		Req_Net("user_tutUpdate", "tut", tut);
 	}
 
-	public void Visit_Char_List_Req_Net(int n)
+	public void Visit_Char_List_Req_Net(int state)
 	{
-		ReqState = n;
-		Req_Net("Visit_Char_List", "visit_account", Visit_account, "state", n);
+		ReqState = state;
+		Req_Net("Visit_Char_List", "visit_account", Visit_account, "state", state);
 	}
 
 	public void Visit_Net_Req()
@@ -331,18 +331,18 @@ public partial class DumScripts : MonoBehaviour
 		PopUpNewSet("VS_Result_PopUp");
 	}
 
-	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, bool e)
+	public GameObject BattleCharNewSet(GameObject obj, int monId, int costume, int weapons, bool mine)
 	{
-		// The battle model of monster a; as for the lobby models, costume b and weapon c are the art's.
-		obj = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load("Char_" + a) : Resources.Load("Char/Char_" + a));
-		obj.name = "Char_" + a;
+		// The battle model of the monster; as for the lobby models, the costume and the weapon are the art's.
+		obj = (GameObject)Instantiate(MonCharbundle != null ? MonCharbundle.Load("Char_" + monId) : Resources.Load("Char/Char_" + monId));
+		obj.name = "Char_" + monId;
 		return obj;
 	}
 
-	public GameObject BattleCharNewSet(GameObject obj, int a, int b, int c, int d, bool e)
+	public GameObject BattleCharNewSet(GameObject obj, int monId, int costume, int weapons, int weaponsStr, bool mine)
 	{
-		// The live battle's players: a is the monster, d the weapon strength, which the art shows.
-		return BattleCharNewSet(obj, a, b, c, e);
+		// The live battle's players: the weapon strength is the art's too.
+		return BattleCharNewSet(obj, monId, costume, weapons, mine);
 	}
 
 	public GameObject BGNewSet(int stage)
@@ -412,11 +412,11 @@ public partial class DumScripts : MonoBehaviour
 		return BundleRoad("SD_" + monId);
 	}
 
-	public void Boss_Update(int n)
+	public void Boss_Update(int hp)
 	{
-		// n is the boss's HP left: none left is a win.
-		Req_Net("Boss_Update", "boss_account", Boss_Have_account, "boss_id", Boss_id, "hp", n);
-		Mission_Clear_PopUp(n <= 0 ? "win" : "lose");
+		// The boss's HP left: none left is a win.
+		Req_Net("Boss_Update", "boss_account", Boss_Have_account, "boss_id", Boss_id, "hp", hp);
+		Mission_Clear_PopUp(hp <= 0 ? "win" : "lose");
 	}
 
 	public void Char_State_Mon_Set(CharInfo info)
@@ -495,9 +495,9 @@ public partial class DumScripts : MonoBehaviour
 		INFINITY_Battle_Start(Infinity_id, 0);
 	}
 
-	public void INFINITY_Battle_Start(int a, int b)
+	public void INFINITY_Battle_Start(int infiId, int revival)
 	{
-		Req_Net("INFINITY_Battle_Start", "infi_id", a, "revival", b);
+		Req_Net("INFINITY_Battle_Start", "infi_id", infiId, "revival", revival);
 	}
 
 	// The lobby camera eases to this field of view (NavMove.ZoominZoomout); the name tags follow it.
@@ -706,10 +706,10 @@ public partial class DumScripts : MonoBehaviour
 		Req_Net("TstoreCoin_Payment", "receipt", strParam);
 	}
 
-	public void Use_Mon_Item_Fri_Crunt(int n)
+	public void Use_Mon_Item_Fri_Crunt(int kind)
 	{
 		// The friend lists change with an application or an acceptance: the list of that kind is asked again.
-		Battle_Ready_Fri_List_Req_Net(n);
+		Battle_Ready_Fri_List_Req_Net(kind);
 	}
 
 	public CharInfo VcMonAllInfoGet(int monId)

@@ -15,7 +15,7 @@ public partial class DumScripts : MonoBehaviour
 	public static int Party_Cnt = 3;
 
 	public int achv_new;
-	public AssetBundle Atlusbundle;
+	public AssetBundle Atlasbundle;
 	public int Att_account;
 	public int Att_Mon_Id;
 	public int Att_Mon_Level;

@@ -385,13 +385,13 @@ public partial class DumScripts : MonoBehaviour
     	Select_summissioninfo=GameObject.Find("Dum").GetComponent<SubMissionInfo>();
     	
     	
-    	GameObject.Find("Dum").gameObject.AddComponent<FriInfo>();
+    	GameObject.Find("Dum").AddComponent<FriInfo>();
     	Battle_Select_Fri_info=GameObject.Find("Dum").GetComponent<FriInfo>();
     	
     	Terms_Check_File();
     	
     	// Keeps the screen from dimming during play.
-    	Screen.sleepTimeout=(int)SleepTimeout.NeverSleep; 
+    	Screen.sleepTimeout=SleepTimeout.NeverSleep; 
     }
     
     /// <summary>
@@ -411,8 +411,7 @@ public partial class DumScripts : MonoBehaviour
     /// </summary>
     public string nextToken()
     {
-        string token=string.Empty;
-        token=strresult[TokenInt].Trim();
+        string token=strresult[TokenInt].Trim();
         TokenInt++;
         return token;
     }
@@ -583,8 +582,8 @@ public partial class DumScripts : MonoBehaviour
 							GameObject.Find("Login_Panel").transform.FindChild("Google_Button").gameObject.SetActive(true);
 							GameObject.Find("Anchor").transform.FindChild("Panel").gameObject.SetActive(true);
 						
-							GameObject.Find("NickName_Panel").gameObject.SetActive(false);
-							GameObject.Find("GameStart_Button").gameObject.SetActive(false);
+							GameObject.Find("NickName_Panel").SetActive(false);
+							GameObject.Find("GameStart_Button").SetActive(false);
 						
 						}
 						else
@@ -604,8 +603,7 @@ public partial class DumScripts : MonoBehaviour
 	
     public void OpenWebView(string url)
     {
-		string completeUrlPath = string.Format("{0}",url);
-		Debug.Log(completeUrlPath);
+		Debug.Log(url);
 		m_webViewObject = (new GameObject("WebViewObject")).AddComponent<WebViewObject>();
 		m_webViewObject.gameObject.name = "WebView";
 		
@@ -618,7 +616,7 @@ public partial class DumScripts : MonoBehaviour
 		
 		//launch the web view
 		m_webViewObject.SetMargins(0, 128, 0, 0);
-		m_webViewObject.LoadURL(completeUrlPath);
+		m_webViewObject.LoadURL(url);
 		m_webViewObject.SetVisibility(true);
 		// "inWeb_Panel" must be present in the scene when this runs.
 		m_webViewObject.transform.parent=GameObject.Find("inWeb_Panel").transform;

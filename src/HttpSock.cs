@@ -11,13 +11,11 @@ using System.Runtime.Serialization.Formatters.Binary;
 /// </summary>
 public class HttpSock
 {
-	bool movebool;
 	int TokenInt;
 	string[] strresult;
 
 	public void TokenSet(string msg)
 	{
-		movebool = true;
 		TokenInt = 0;
 		strresult = msg.Trim().Split('|');
 	}
@@ -604,16 +602,16 @@ public class HttpSock
 		Battle_Result result = panel.GetComponent<Battle_Result>();
 		result.SetInfo(type, stdGold, id, subid, plGold, about, grade);
 		int party = nextInt();
-		for (int a = 0; a < party; a++)
+		for (int i = 0; i < party; i++)
 		{
 			int monId = nextInt();
-			Dum.Mis_Result_Exp[a, 0] = monId;
-			Dum.Mis_Result_Exp[a, 2] = nextInt();
-			Dum.Mis_Result_Exp[a, 3] = nextInt();
-			Dum.Mis_Result_Exp[a, 4] = nextInt();
-			Dum.Mis_Result_Exp[a, 5] = nextInt();
-			Dum.Mis_Result_Exp[a, 6] = nextInt();
-			result.SetResultChar(a, monId, Dum.Mis_Result_Exp[a, 2], Dum.Mis_Result_Exp[a, 5], Dum.Mis_Result_Exp[a, 3], Dum.Mis_Result_Exp[a, 6], Dum.Mis_Result_Exp[a, 4], Dum.Mis_Result_Exp[a, 4], 1);
+			Dum.Mis_Result_Exp[i, 0] = monId;
+			Dum.Mis_Result_Exp[i, 2] = nextInt();
+			Dum.Mis_Result_Exp[i, 3] = nextInt();
+			Dum.Mis_Result_Exp[i, 4] = nextInt();
+			Dum.Mis_Result_Exp[i, 5] = nextInt();
+			Dum.Mis_Result_Exp[i, 6] = nextInt();
+			result.SetResultChar(i, monId, Dum.Mis_Result_Exp[i, 2], Dum.Mis_Result_Exp[i, 5], Dum.Mis_Result_Exp[i, 3], Dum.Mis_Result_Exp[i, 6], Dum.Mis_Result_Exp[i, 4], Dum.Mis_Result_Exp[i, 4], 1);
 		}
 	}
 

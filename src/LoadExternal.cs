@@ -27,12 +27,12 @@ public class LoadExternal : MonoBehaviour {
 	/// 1 while downloading, 2 once loading from local files has started; Update shows a different
 	/// screen in each mode.
 	/// </summary>
-	int cntv=1;
+	int loadMode=1;
 	
 	int fileNum;
 	int FileLoadNum;
 	
-	bool buttonbool;
+	bool progressShown;
 	
 	private GameObject ProgrBar_Panel;
 	
@@ -49,16 +49,14 @@ public class LoadExternal : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(buttonbool == true) {
+		if(progressShown == true) {
 			
-			if(cntv == 1) {
+			if(loadMode == 1) {
 				ProgrBar_Panel.transform.FindChild("LoadSprite").GetComponent<UISprite>().alpha = 0.0f;
 
 				ProgrBar_Panel.transform.FindChild("Progress Bar").GetComponent<UISlider>().sliderValue = www.progress;
-				// The 11 in the message must match PathFileList.Length, e.g. "3/11 40%" for the
-				// third file at 40%.
-				ProgrBar_Panel.transform.FindChild("Msg_Label").GetComponent<UILabel>().text =  "    리소스 다운로드 " + (fileNum+1)+"/"+ 11+"  "+((int)(www.progress * 100)) + "% \n" + "최초 한번만 다운로드합니다.";
-			}else if(cntv ==2) {
+				ProgrBar_Panel.transform.FindChild("Msg_Label").GetComponent<UILabel>().text =  "    리소스 다운로드 " + (fileNum+1)+"/"+ PathFileList.Length+"  "+((int)(www.progress * 100)) + "% \n" + "최초 한번만 다운로드합니다.";
+			}else if(loadMode ==2) {
 				//이미지 분할로딩
 				
 				if(FileLoadNum == 0) {
@@ -111,7 +109,7 @@ public class LoadExternal : MonoBehaviour {
 				
 				Debug.Log("PathStart");
 		 		NextDownLoad();
-				buttonbool = true;
+				progressShown = true;
 				return ;	
 			}
 			
@@ -124,7 +122,7 @@ public class LoadExternal : MonoBehaviour {
 	public void PathEnd()
 	{
 		zonelobi = GameObject.Find("Dum").GetComponent<DumScripts>().BGNewSet(4);
-		buttonbool = false;		
+		progressShown = false;		
 		ProgrBar_Panel.SetActive (false);
 		GameObject.Find("Dum").GetComponent<DumScripts>().Notice_Web_PopUp() ; 	
 		GameObject.Find("Logo_LoadSprite").SetActive (false);
@@ -186,7 +184,7 @@ public class LoadExternal : MonoBehaviour {
 		docPath = Application.persistentDataPath+"/"+PathFileList[fileNum];
 		
 		GameObject.Find("Anchor").transform.FindChild("ProgrBar_Panel").gameObject.SetActive(true);
-		ProgrBar_Panel = GameObject.Find("ProgrBar_Panel").gameObject;
+		ProgrBar_Panel = GameObject.Find("ProgrBar_Panel");
 		
 		StartCoroutine(DownLoadBundle());//다운로드 가능상태
 		
@@ -205,13 +203,11 @@ public class LoadExternal : MonoBehaviour {
 		
 		docPath = Application.persistentDataPath + "/"+PathFileList [FileLoadNum] ;
 		
-		// This sets buttonbool so Update shows progress while files load.
-		buttonbool = true;
-		
-		buttonbool = true;
+		// This sets progressShown so Update shows progress while files load.
+		progressShown = true;
 		
 		GameObject.Find("Anchor").transform.FindChild("ProgrBar_Panel").gameObject.SetActive(true);
-		ProgrBar_Panel = GameObject.Find("ProgrBar_Panel").gameObject;
+		ProgrBar_Panel = GameObject.Find("ProgrBar_Panel");
 		StartCoroutine(FileLoadBundle());
 			
 		return true;
@@ -237,7 +233,7 @@ public class LoadExternal : MonoBehaviour {
 			if( !FileLoadStart() )
 				PathEnd();
 			
-		}else if(FileLoadNum == 2 && GameObject.Find("Dum").GetComponent<DumScripts>().Atlusbundle != null) {
+		}else if(FileLoadNum == 2 && GameObject.Find("Dum").GetComponent<DumScripts>().Atlasbundle != null) {
 			
 			FileLoadNum++;
 			
@@ -306,7 +302,7 @@ public class LoadExternal : MonoBehaviour {
 			// Files are read from persistentDataPath through a file URL.
 			wwwBundle = new WWW("file:///" + docPath );
 				
-			cntv = 2;
+			loadMode = 2;
 			
 			ProgrBar_Panel.transform.FindChild("Progress Bar").FindChild("Foreground").GetComponent<UISprite>().spriteName ="ROE_hp_bar01";
 			
@@ -321,7 +317,7 @@ public class LoadExternal : MonoBehaviour {
 				}else if(FileLoadNum==1){
 					GameObject.Find("Dum").GetComponent<DumScripts>().Imagebundle = wwwBundle.assetBundle;
 				}else if(FileLoadNum==2){
-					GameObject.Find("Dum").GetComponent<DumScripts>().Atlusbundle = wwwBundle.assetBundle;
+					GameObject.Find("Dum").GetComponent<DumScripts>().Atlasbundle = wwwBundle.assetBundle;
 				}
 				
 				FileLoadNum++;

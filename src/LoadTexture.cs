@@ -4,7 +4,7 @@ public class LoadTexture : MonoBehaviour {
 
 	public string imgname ;
 	
-	private string [] bossname ={ "Loading_1", "Loading_2", "Loading_3", "Loading_4", "Loading_5",
+	private string [] loadingNames ={ "Loading_1", "Loading_2", "Loading_3", "Loading_4", "Loading_5",
 		"Loading_6", "Loading_7", "Loading_8"};
 	
 	// Use this for initialization
@@ -16,11 +16,11 @@ public class LoadTexture : MonoBehaviour {
 			return ;
 		}
 		
-		System.Random rand_num = new System.Random();
+		System.Random rand = new System.Random();
 		// The upper bound is exclusive, so any of the 8 names can be chosen.
-		int int_var = rand_num.Next(0, bossname.Length);
-		imgname = bossname[int_var];
-                 gameObject.GetComponent<UITexture>().mainTexture  = GameObject.Find("Dum").GetComponent<DumScripts>().EtcImageNewSet(imgname,true);
+		int idx = rand.Next(0, loadingNames.Length);
+		imgname = loadingNames[idx];
+		gameObject.GetComponent<UITexture>().mainTexture = GameObject.Find("Dum").GetComponent<DumScripts>().EtcImageNewSet(imgname,true);
 		
 	}
 	

@@ -46,9 +46,7 @@ public class LocalTextLoad : MonoBehaviour {
 	}
 	
 	public string nextToken() {
-		string st = string.Empty;
-		
-		st = strresult[TokenInt].Trim();
+		string st = strresult[TokenInt].Trim();
 		TokenInt++;
 		
 		
@@ -61,7 +59,7 @@ public class LocalTextLoad : MonoBehaviour {
 		
 		TextAsset MyText = (TextAsset)Resources.Load ("Data/LocalData");
 		
-		string TextStr = (Encoding.UTF8 .GetString( MyText.bytes));
+		string TextStr = Encoding.UTF8.GetString(MyText.bytes);
 		
 		
 		TextStr = TextStr.Trim();
@@ -69,10 +67,9 @@ public class LocalTextLoad : MonoBehaviour {
 		TokenSet(TextStr);
 		
 		
-		for(int i = 0;i<System.Convert.ToInt32(strresult.Length);i++) {
+		for(int i = 0;i<strresult.Length;i++) {
 			
-			string[] LocalString = new string[7];
-			LocalString = (nextToken().Trim()).Split(',');
+			string[] LocalString = nextToken().Split(',');
 			
 			for(int j = 0;j<7;j++){
 				Debug.Log("LocalString["+j+"]="+LocalString[j]);

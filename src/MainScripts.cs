@@ -234,13 +234,9 @@ public class MainScripts : MonoBehaviour {
 		
 		if(GameObject.Find("Label_Gold_State") != null){
 			
-			int value_1 = 0;
-			
 			if(GameObject.Find("Dum").GetComponent<DumScripts>().User_gold > 100000){
 				
-				value_1 = GameObject.Find("Dum").GetComponent<DumScripts>().User_gold/10000;
-				
-				(GameObject.Find("Label_Gold_State").GetComponent<UILabel>()).text = ""+value_1+" 만";
+				(GameObject.Find("Label_Gold_State").GetComponent<UILabel>()).text = ""+GameObject.Find("Dum").GetComponent<DumScripts>().User_gold/10000+" 만";
 				
 			}else{
 				
@@ -281,7 +277,7 @@ public class MainScripts : MonoBehaviour {
 			}
 			
 		}
-		float exp_per = (float)(GameObject.Find("Dum").GetComponent<DumScripts>().LeaderChar_Exp / GameObject.Find("Dum").GetComponent<DumScripts>().LeaderChar_MaxExp);
+		float exp_per = GameObject.Find("Dum").GetComponent<DumScripts>().LeaderChar_Exp / GameObject.Find("Dum").GetComponent<DumScripts>().LeaderChar_MaxExp;
 		
 		if(GameObject.Find("Label_EXP_State") != null){
 			GameObject.Find("Label_EXP_State").GetComponent<UILabel>().text = string.Empty+((int)(exp_per*100.0f))+"%";

@@ -17,6 +17,6 @@ public class VerView : MonoBehaviour {
 	/// "Ver 1.14".
 	/// </summary>
 	void OnGUI () {
-		GUI.Label (new Rect (0,0,200,100), "Ver 1." + 14);
+		GUI.Label (new Rect (0,0,200,100), "Ver 1.14");
 	}
 }

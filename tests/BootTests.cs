@@ -42,7 +42,7 @@ public class BootTests : Scene
 		Assert.Equal("bundle zone8", File.ReadAllText(Application.persistentDataPath + "/zone8.unity3d"));
 		Assert.NotNull(dum.MonCharbundle);
 		Assert.NotNull(dum.Imagebundle);
-		Assert.NotNull(dum.Atlusbundle);
+		Assert.NotNull(dum.Atlasbundle);
 		Assert.Equal(1, SavedVersion());
 		Assert.NotNull(GameObject.Find("zone4"));
 		Assert.Null(GameObject.Find("ProgrBar_Panel"));
