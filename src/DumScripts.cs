@@ -439,19 +439,19 @@ public partial class DumScripts : MonoBehaviour
 						
 						
 						
-						// Tokens come in the order type | player id | send type | player name |
+						// Tokens come in the order type | send type | account | player name |
 						// text. A non-numeric value in the first three throws FormatException,
 						// which is caught below and drops the whole packet.
 						int receivepackType = Convert.ToInt32(nextToken().Trim());
-						int playerid = Convert.ToInt32(nextToken().Trim());
 						int sendtype = Convert.ToInt32(nextToken().Trim());
-						string playerid_str = nextToken().Trim();
+						int account = Convert.ToInt32(nextToken().Trim());
+						string playerName = nextToken().Trim();
 						string str = nextToken().Trim();
 						
 										
 						if(receivepackType == (int)CLIENT_SOCK_PACKTYPE.LOGIN) // chat
 						{
-							string repeatstr_stream = "[fff352]<"+playerid_str+"> [ffffff]"+str;
+							string repeatstr_stream = "[fff352]<"+playerName+"> [ffffff]"+str;
 							
 							GameObject.Find("Input").GetComponent<ChatInput>().textList.Add(repeatstr_stream);
 							if(GameObject.Find("Marquee_Panel") != null)
@@ -491,7 +491,7 @@ public partial class DumScripts : MonoBehaviour
 						}
 						else if(receivepackType == (int)CLIENT_SOCK_PACKTYPE.CHAT_STD) // chat
 						{
-							string repeatstr = "[fff352]<"+playerid_str+"> [ffffff]"+str;
+							string repeatstr = "[fff352]<"+playerName+"> [ffffff]"+str;
 							
 							GameObject.Find("Input").GetComponent<ChatInput>().textList.Add(repeatstr);
 							if(GameObject.Find("Marquee_Panel") != null)
