@@ -525,7 +525,7 @@ public partial class DumScripts : MonoBehaviour
 				
 				if(Application.loadedLevelName == "UIMain") {
 					// Tutorial_Script 에 의한 미션 Panel이 활성화라면
-					if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State !=1)
+					if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State !=(int)Tutorial_Script.Tutorial_Type.Tut_Type_0_END)
 					{
 						if(Tutorial_Exit_bool == false)//이거는 이중터치 방지 처리 때문에
 						{

@@ -82,13 +82,13 @@ public class MainScripts : MonoBehaviour {
 				GameObject.Find("Main Camera").transform.localPosition	=	new Vector3(0.04f,0.36f,-2.369893f);
 				
 				
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().DayCheck_OpenBool == 0 && GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == 1){
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().DayCheck_OpenBool == 0 && GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == (int)Tutorial_Script.Tutorial_Type.Tut_Type_0_END){
 					
 					GameObject.Find("Dum").GetComponent<DumScripts>().DayCheck_Req_Net();
 					
 				}
 				
-				if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State != 1 && GameObject.Find("Controllers") != null){
+				if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State != (int)Tutorial_Script.Tutorial_Type.Tut_Type_0_END && GameObject.Find("Controllers") != null){
 					
 					(GameObject.Find("Controllers").transform.FindChild("LeftJoystick")).GetComponent<UMJDemo_Joystick>().ResetJoystickPosition();
 					(GameObject.Find("Controllers").transform.FindChild("LeftJoystick")).gameObject.SetActive(false);
@@ -186,7 +186,7 @@ public class MainScripts : MonoBehaviour {
 		
 		MainScriptsSet();
 		
-		if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == 3){
+		if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == (int)Tutorial_Script.Tutorial_Type.Tut_Type_Boss_Battle_END){
 			
 			GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().OnEvent("Quest_Ok_Button");
 			
