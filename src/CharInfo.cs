@@ -312,7 +312,7 @@ public class CharInfo : MonoBehaviour
             {
                 this.gameObject.transform.FindChild("Char_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick = false;
                 //Task 처리 
-                if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == 7)
+                if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == (int)Tutorial_Script.Tutorial_Type.Tut_Type_31_Char_PartyButton)
                 {
                     if (this.user_mon_sn == 1 && this.mon_id == 3)
                     {
@@ -322,12 +322,12 @@ public class CharInfo : MonoBehaviour
                     {
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_21_CharMonButton").gameObject.SetActive(true);
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_3_Char_PartyButton").gameObject.SetActive(false);
-                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = 21;
+                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = (int)Tutorial_Script.Tutorial_Type.Tut_Type_21_CharMonButton;
                         return;
                     }
 
                 }
-                else if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == 8)
+                else if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == (int)Tutorial_Script.Tutorial_Type.Tut_Type_32_Char_PartyButton)
                 {
                     if (this.user_mon_sn == 1 && this.mon_id == 50)
                     {
@@ -338,11 +338,11 @@ public class CharInfo : MonoBehaviour
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_22_CharMonButton").gameObject.SetActive(true);
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_3_Char_PartyButton").gameObject.SetActive(false);
 
-                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = 22;
+                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = (int)Tutorial_Script.Tutorial_Type.Tut_Type_22_CharMonButton;
                         return;
                     }
                 }
-                else if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == 9)
+                else if (GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State == (int)Tutorial_Script.Tutorial_Type.Tut_Type_0_Char_SynthButton)
                 {
                     if (this.user_mon_sn == 1 && this.mon_id == 100)
                     {
@@ -352,7 +352,7 @@ public class CharInfo : MonoBehaviour
                     {
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_23_CharMonButton").gameObject.SetActive(true);
                         GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_0_Char_SynthButton").gameObject.SetActive(false);
-                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = 23;
+                        GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State = (int)Tutorial_Script.Tutorial_Type.Tut_Type_23_CharMonButton;
                         return;
                     }
 

@@ -53,16 +53,16 @@ public class FieldEvent : MonoBehaviour
 		
 		if (!movebool) return;
 
-		int a = Convert.ToInt32 (nextToken().Trim());             //객체flag
+		int packType = Convert.ToInt32 (nextToken().Trim());
 
-		int b = Convert.ToInt32(nextToken().Trim());  //손놀림도
-		int c = Convert.ToInt32(nextToken().Trim());  //user account
+		int sendType = Convert.ToInt32(nextToken().Trim());
+		int account = Convert.ToInt32(nextToken().Trim());
 		string NicName = nextToken().Trim();                      //User_Nic
 		
-		switch(a)
+		switch(packType)
 		{
 			//입장
-			case 4:
+			case (int)DumScripts.CLIENT_SOCK_PACKTYPE.FILED_START:
 				int BossInt = Convert.ToInt32(nextToken().Trim());
 				int CharID =  Convert.ToInt32(nextToken().Trim());
 				int CharDir = Convert.ToInt32(nextToken().Trim());
@@ -73,15 +73,15 @@ public class FieldEvent : MonoBehaviour
 				int CharWeaponsSTR = Convert.ToInt32(nextToken().Trim());
 				
 				//다른 유저 입장 2
-				if(c != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
-				   &&  GameObject.Find(""+c) == null
+				if(account != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
+				   &&  GameObject.Find(""+account) == null
 				   && FieldCharArr.Count < 10)
 				{
 					GameObject obj = null;
-					StartCoroutine(GameObject.Find("Dum").GetComponent<DumScripts>().Coroutine_CharNewSet(obj,CharDir,CharState,CharWeaponsSTR,CharID,c,NicName,BossInt,CharX,CharY,CharZ));
+					StartCoroutine(GameObject.Find("Dum").GetComponent<DumScripts>().Coroutine_CharNewSet(obj,CharDir,CharState,CharWeaponsSTR,CharID,account,NicName,BossInt,CharX,CharY,CharZ));
 					
 					// The coroutine makes the avatar, named by the account, before its first yield.
-					FieldCharArr.Add(GameObject.Find(""+c));
+					FieldCharArr.Add(GameObject.Find(""+account));
 					
 				}
 				
@@ -95,11 +95,11 @@ public class FieldEvent : MonoBehaviour
 					int CharWeaponsImgNum = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsImgNum;
 					int WeaponsStrNum = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsSTRNum;
 					
-					string userpacket = "" + c + "|" + BossInt + "|" + CharID + "|" + CharCostumeImgNum + "|" + CharWeaponsImgNum + "|" + GameObject.Find("Dum").transform.FindChild("SubObject_00").transform.position.x
+					string userpacket = "" + account + "|" + BossInt + "|" + CharID + "|" + CharCostumeImgNum + "|" + CharWeaponsImgNum + "|" + GameObject.Find("Dum").transform.FindChild("SubObject_00").transform.position.x
 						+"|"+ GameObject.Find("Dum").transform.FindChild("SubObject_00").transform.position.y+ "|"
 						+ GameObject.Find("Dum").transform.FindChild("SubObject_00").transform.position.z + "|" + 
 							WeaponsStrNum + "|";
-					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(6, 2,
+					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.FILED_IS, (int)DumScripts.CLIENT_SOCK_SENDTYPE.TO_SEND,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,userpacket
 					);
@@ -108,7 +108,7 @@ public class FieldEvent : MonoBehaviour
 				movebool = false;
 			break;
 			//서버에서 온 좌표 //field
-		case 2:
+		case (int)DumScripts.CLIENT_SOCK_PACKTYPE.FIELD_MOVE:
 			int CostumeNum = Convert.ToInt32(nextToken ().Trim());  //CostumeImg
 			int CharNum = Convert.ToInt32(nextToken ().Trim());  //CharNum
 			int WeaponsImgNum = Convert.ToInt32(nextToken ().Trim());  //WeaponsImg
@@ -118,63 +118,63 @@ public class FieldEvent : MonoBehaviour
 			float CharNavZF = Convert.ToSingle(nextToken ().Trim());
 			int CharStateInt = Convert.ToInt32 (nextToken ().Trim()); //Charstate
 			
-			if (c == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
+			if (account == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
 			{
 				//mychar
-			}else if (GameObject.Find(""+c) != null)
+			}else if (GameObject.Find(""+account) != null)
 			{
 				//otherchar
-				GameObject.Find(""+c).GetComponent<NavMeshAgent>().destination = new Vector3(
+				GameObject.Find(""+account).GetComponent<NavMeshAgent>().destination = new Vector3(
 				CharNavXF,
 				CharNavYF,
 				CharNavZF);
-			}else if(GameObject.Find(""+c) == null)
+			}else if(GameObject.Find(""+account) == null)
 			{   
 			}
 			movebool = false;
 		break;
 		
 		//이펙트표시 5
-		case 5:
+		case (int)DumScripts.CLIENT_SOCK_PACKTYPE.FILED_END:
 			movebool = false;
 		break;
 		
 		//춤추기7
-		case 7:
+		case (int)DumScripts.CLIENT_SOCK_PACKTYPE.FILED_EMOTION:
 			
 			int EmotionNum = Convert.ToInt32 (nextToken().Trim());
 			
-			if (c == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
+			if (account == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
 			{
 			}
-			else if (GameObject.Find(""+c) != null)
+			else if (GameObject.Find(""+account) != null)
 			{
 				//바로우리가 케릭터 움직이게 하자
 				if( EmotionNum == 1)
-					GameObject.Find(""+c).animation.Play ("Cheer");
+					GameObject.Find(""+account).animation.Play ("Cheer");
 				else if( EmotionNum == 2)
-					GameObject.Find(""+c).animation.Play ("Smile");
+					GameObject.Find(""+account).animation.Play ("Smile");
 				else if( EmotionNum == 3)
-					GameObject.Find(""+c).animation.Play ("Anger");
+					GameObject.Find(""+account).animation.Play ("Anger");
 				else if( EmotionNum == 4)
-					GameObject.Find(""+c).animation.Play ("Sit");
+					GameObject.Find(""+account).animation.Play ("Sit");
 				else if( EmotionNum == 5)
-					GameObject.Find(""+c).animation.Play ("Forward");
+					GameObject.Find(""+account).animation.Play ("Forward");
 				else if( EmotionNum == 6)
-					GameObject.Find(""+c).animation.Play ("Disapp");
+					GameObject.Find(""+account).animation.Play ("Disapp");
 				else if( EmotionNum == 7)
-					GameObject.Find(""+c).animation.Play ("Clapp");
+					GameObject.Find(""+account).animation.Play ("Clapp");
 				else if( EmotionNum == 8)
-					GameObject.Find(""+c).animation.Play ("Sorrow");
+					GameObject.Find(""+account).animation.Play ("Sorrow");
 				else if( EmotionNum == 9)
-					GameObject.Find(""+c).animation.Play ("Dance01");
+					GameObject.Find(""+account).animation.Play ("Dance01");
 				else if( EmotionNum == 10)
-					GameObject.Find(""+c).animation.Play ("Romanti");
+					GameObject.Find(""+account).animation.Play ("Romanti");
 				
-				GameObject.Find(""+c).animation.CrossFadeQueued("std", 0.3f);
+				GameObject.Find(""+account).animation.CrossFadeQueued("std", 0.3f);
 				
 			}
-			else if (GameObject.Find(""+c) == null)
+			else if (GameObject.Find(""+account) == null)
 			{
 				Debug.Log("UserAccount UserAccount) == null");
 			}
@@ -182,7 +182,7 @@ public class FieldEvent : MonoBehaviour
 		break;
 		
 		
-		case 6:
+		case (int)DumScripts.CLIENT_SOCK_PACKTYPE.FILED_IS:
 			
 			int CostumeNum2= Convert.ToInt32(nextToken ().Trim());  //CostumeNum
 			int CharNum2 = Convert.ToInt32(nextToken ().Trim());  //CharNum
@@ -196,20 +196,20 @@ public class FieldEvent : MonoBehaviour
 			
 			int BossInt2 = Convert.ToInt32(nextToken ().Trim());  //BossInt
 			
-			if( c != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
-			   &&  GameObject.Find(""+c) == null)
+			if( account != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
+			   &&  GameObject.Find(""+account) == null)
 			{
 			}
 			movebool = false;
 			break;
 		
 		//전투 애니메이션 8
-		case 8:
+		case (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_ACTION:
 			
-			if (c == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
+			if (account == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
 			{
 			}
-			else if (GameObject.Find(""+c) != null)
+			else if (GameObject.Find(""+account) != null)
 			{
 				string ObjectName = nextToken ().Trim();  //ButtonName
 				float x = Convert.ToSingle(nextToken ().Trim());  //CharNav
@@ -220,50 +220,50 @@ public class FieldEvent : MonoBehaviour
 				float rotationZ = Convert.ToSingle(nextToken ().Trim());
 				Vector3 _angle = new Vector3(rotationX,rotationY,rotationZ);
 		
-				GameObject.Find(""+c).transform.localEulerAngles = _angle;
+				GameObject.Find(""+account).transform.localEulerAngles = _angle;
 				
 					if ( ObjectName == "Skill_0_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Att_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Att_Message();
 				}else if ( ObjectName == "Skill_1_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Magic_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Magic_Message();
 				}
 				else if ( ObjectName == "Skill_2_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Throw_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Throw_Message();
 				}
 				else if ( ObjectName == "Skill_3_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Def_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Def_Message();
 				}
 				else if ( ObjectName == "Skill_4_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Special_AttStart();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Special_AttStart();
 				}
 				else if ( ObjectName == "Skill_5_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().FRoll_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().FRoll_Message();
 				}
 				else if ( ObjectName == "Special_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().Special_AttStart();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().Special_AttStart();
 					
 				}
 				else if ( ObjectName == "Def_Button_Release" )
 				{
-					if( GameObject.Find(""+c).GetComponent<RealCharNomal>().MainState == 10 
-						|| GameObject.Find(""+c).GetComponent<RealCharNomal>().MainState == 11)
+					if( GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == 10 
+						|| GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == 11)
 					{
 					}else{	
-						GameObject.Find(""+c).GetComponent<NavMeshAgent>().destination = GameObject.Find(""+c).transform.position;
-						GameObject.Find(""+c).GetComponent<RealCharNomal>().MainState = 0;
-						GameObject.Find(""+c).animation.CrossFade("std",0.2f);
+						GameObject.Find(""+account).GetComponent<NavMeshAgent>().destination = GameObject.Find(""+account).transform.position;
+						GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState = 0;
+						GameObject.Find(""+account).animation.CrossFade("std",0.2f);
 					}
 				}
 				else if ( ObjectName == "Conatt_Button" )
 				{
-					GameObject.Find(""+c).GetComponent<RealCharNomal>().ConAtt_Message();
+					GameObject.Find(""+account).GetComponent<RealCharNomal>().ConAtt_Message();
 				}
 				else if ( ObjectName == "dead" )
 				{
@@ -292,7 +292,7 @@ public class FieldEvent : MonoBehaviour
 			movebool = false;
 		break;
 		
-			case 9:
+			case (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_START:
 			
 				int OtherCharLv = Convert.ToInt32 (nextToken ().Trim()); 
 				int PlayerChar_ID= Convert.ToInt32 (nextToken ().Trim()); 
@@ -307,14 +307,14 @@ public class FieldEvent : MonoBehaviour
 				int Player_WeaponsStr= Convert.ToInt32 (nextToken ().Trim());
 				
 				//다른 유저 입장
-				if(c != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
-				&& GameObject.Find(c+"") == null)
+				if(account != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
+				&& GameObject.Find(account+"") == null)
 				{
 					GameObject _TempChar = null;
 					_TempChar = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharNewSet(_TempChar ,PlayerChar_ID,PlayerChar_Dir,PlayerChar_State ,Player_WeaponsStr,false);
 					_TempChar.GetComponent<UMJDemo_PlayerController>().enabled = false;
 					_TempChar.transform.position = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.transform.position;
-					_TempChar.name = c+"";
+					_TempChar.name = account+"";
 					
 					if(_TempChar.GetComponent<Char_Control>() )
 					{
@@ -322,11 +322,11 @@ public class FieldEvent : MonoBehaviour
 						_TempChar.GetComponent<Char_Control>().OtherCharLevel = ""+OtherCharLv;
 					}
 					
-					GameObject.Find(c+"").gameObject.AddComponent<NavMeshAgent>();
-					GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
-					GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
-					GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
-					GameObject.Find(c+"").GetComponent<NavMeshAgent>().destination = new Vector3(
+					GameObject.Find(account+"").gameObject.AddComponent<NavMeshAgent>();
+					GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
+					GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
+					GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
+					GameObject.Find(account+"").GetComponent<NavMeshAgent>().destination = new Vector3(
 					PlayerChar_X,
 					PlayerChar_Y,
 					PlayerChar_Z);
@@ -361,10 +361,10 @@ public class FieldEvent : MonoBehaviour
 					int MyCharAtt = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<Battle_Stat>().ATT;
 					int MyCharDef = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<Battle_Stat>().DEF;
 		
-					string userpacket2 = "" + c + "|" + OtherCharLv + "|" + PlayerChar_ID + "|" + CharCostumeImgNum2 + "|" + CharWeaponsImgNum2 + "|" + _TransoformVector.x
+					string userpacket2 = "" + account + "|" + OtherCharLv + "|" + PlayerChar_ID + "|" + CharCostumeImgNum2 + "|" + CharWeaponsImgNum2 + "|" + _TransoformVector.x
 						+"|"+ _TransoformVector.y + "|"
 						+ _TransoformVector.z + "|" + MyCharHp + "|"+MyCharAtt+"|"+MyCharDef+"|"+WeaponsStrNum2+"|";
-					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(10, 2,
+					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_IS, (int)DumScripts.CLIENT_SOCK_SENDTYPE.TO_SEND,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,userpacket2
 					);
@@ -375,7 +375,7 @@ public class FieldEvent : MonoBehaviour
 				break;
 
 				
-				case 11:
+				case (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_MOVE:
 				
 				int BossInt3 = Convert.ToInt32(nextToken ().Trim());  //BossInt
 				int CharCostumeN = Convert.ToInt32 (nextToken ().Trim()); 
@@ -388,22 +388,22 @@ public class FieldEvent : MonoBehaviour
 				int att = Convert.ToInt32 (nextToken ().Trim());
 				int def = Convert.ToInt32 (nextToken ().Trim());
 				int Player_WeaponsStr1= Convert.ToInt32 (nextToken ().Trim());
-				if (c == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
+				if (account == GameObject.Find("Dum").GetComponent<DumScripts>().user_account)
 				{
 				}
-				else if (GameObject.Find(""+c) != null)
+				else if (GameObject.Find(""+account) != null)
 				{
 					//otherchar
-					GameObject.Find(""+c).GetComponent<NavMeshAgent>().destination = new Vector3(
+					GameObject.Find(""+account).GetComponent<NavMeshAgent>().destination = new Vector3(
 					CharNavXN,
 					CharNavYN,
 					CharNavZN);
 			
-					GameObject.Find(""+c).GetComponent<Battle_Stat>().ATT = att;
-					GameObject.Find(""+c).GetComponent<Battle_Stat>().DEF = def;
+					GameObject.Find(""+account).GetComponent<Battle_Stat>().ATT = att;
+					GameObject.Find(""+account).GetComponent<Battle_Stat>().DEF = def;
 					
 				}
-				else if(GameObject.Find(""+c) == null)
+				else if(GameObject.Find(""+account) == null)
 				{   //Init
 				
 				GameObject _TEMP_Char = null;
@@ -413,7 +413,7 @@ public class FieldEvent : MonoBehaviour
 				_TEMP_Char = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharNewSet(_TEMP_Char ,CharCostumeN,CharIDN,CharDirN ,Player_WeaponsStr1,false);
 				_TEMP_Char.GetComponent<UMJDemo_PlayerController>().enabled = false;
 				_TEMP_Char.transform.position = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.transform.position;
-				_TEMP_Char.name = c+"";
+				_TEMP_Char.name = account+"";
 				
 				if(_TEMP_Char.GetComponent<Char_Control>() )
 				{
@@ -421,11 +421,11 @@ public class FieldEvent : MonoBehaviour
 					_TEMP_Char.GetComponent<Char_Control>().OtherCharLevel = ""+BossInt3;
 				}
 				
-				GameObject.Find(c+"").gameObject.AddComponent<NavMeshAgent>();
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
-				GameObject.Find(c+"").GetComponent<NavMeshAgent>().destination = new Vector3(
+				GameObject.Find(account+"").gameObject.AddComponent<NavMeshAgent>();
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
+				GameObject.Find(account+"").GetComponent<NavMeshAgent>().destination = new Vector3(
 				CharNavXN,
 				CharNavYN,
 				CharNavZN);
@@ -447,7 +447,7 @@ public class FieldEvent : MonoBehaviour
 			break;
 			
 			//리스폰일 때 받았음 다른 캐릭터들의 정보를 Battle_NavMove 에 추가
-			case 10:
+			case (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_IS:
 			
 				int PlayerCostumeN_Other = Convert.ToInt32 (nextToken ().Trim()); 
 				int OtherCharLv_Other = Convert.ToInt32 (nextToken ().Trim()); 
@@ -464,8 +464,8 @@ public class FieldEvent : MonoBehaviour
 				int Player_WeaponsStr2= Convert.ToInt32 (nextToken ().Trim());
 				
 				//다른 유저 입장
-				if(c != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
-				&& GameObject.Find(c+"") == null)
+				if(account != GameObject.Find("Dum").GetComponent<DumScripts>().user_account
+				&& GameObject.Find(account+"") == null)
 				{
 				
 				GameObject _TEMP_Char2 = null;	
@@ -473,7 +473,7 @@ public class FieldEvent : MonoBehaviour
 				_TEMP_Char2 = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharNewSet(_TEMP_Char2 ,PlayerCharID_Other,PlayerChar_Dir_Other,PlayerChar_State_Other ,Player_WeaponsStr2,false);
 				_TEMP_Char2.GetComponent<UMJDemo_PlayerController>().enabled = false;
 				_TEMP_Char2.transform.position = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.transform.position;
-				_TEMP_Char2.name = c+"";
+				_TEMP_Char2.name = account+"";
 				
 				if(_TEMP_Char2.GetComponent<Char_Control>() )
 				{
@@ -481,11 +481,11 @@ public class FieldEvent : MonoBehaviour
 					_TEMP_Char2.GetComponent<Char_Control>().OtherCharLevel = ""+OtherCharLv_Other;
 				}
 				
-				GameObject.Find(c+"").gameObject.AddComponent<NavMeshAgent>();
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
-				GameObject.Find(c+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
-				GameObject.Find(c+"").GetComponent<NavMeshAgent>().destination = new Vector3(
+				GameObject.Find(account+"").gameObject.AddComponent<NavMeshAgent>();
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().angularSpeed = 1000.0f;
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().speed = 4.6f;
+				GameObject.Find(account+"").gameObject.GetComponent<NavMeshAgent>().acceleration = 49.4f;
+				GameObject.Find(account+"").GetComponent<NavMeshAgent>().destination = new Vector3(
 				PlayerChar_X_Other,
 				PlayerChar_Y_Other,
 				PlayerChar_Z_Other);
@@ -554,7 +554,7 @@ public class FieldEvent : MonoBehaviour
 								+ "|" + (hit.point.y ) 
 								+ "|" + hit.point.z + "|" + WeaponsStrNum+ "|";
 				
-					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(2, 0,
+					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.FIELD_MOVE, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 						ClinetPacket
@@ -607,7 +607,7 @@ public class FieldEvent : MonoBehaviour
 						+ "|" + (hit.point.y ) 
 						+ "|" + hit.point.z + "|" + WeaponsStrNum+ "|";
 		
-			GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(2, 0,
+			GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.FIELD_MOVE, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,
 				GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 				GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 				ClinetPacket
@@ -645,7 +645,7 @@ public class FieldEvent : MonoBehaviour
 						+ "|" + (_TransoformVector.y ) 
 						+ "|" + _TransoformVector.z + "|" + WeaponsStrNum+ "|";
 					
-					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(2, 0,
+					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.FIELD_MOVE, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 						ClinetPacket
@@ -681,7 +681,7 @@ public class FieldEvent : MonoBehaviour
 					string ClinetPacket = "" + CharNum + "|" + CharDirt + "|" + CharCostumeImgNum + "|" + CharWeaponsImgNum + "|" + _TransoformVector.x 
 						+"|"+ _TransoformVector.y + "|"
 						+ _TransoformVector.z + "|" + MyCharHp + "|"+MyCharAtt+"|"+MyCharDef+"|"+WeaponsStrNum + "|";
-					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(11, 0,
+					GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_MOVE, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 						GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 						ClinetPacket

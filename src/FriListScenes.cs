@@ -17,14 +17,11 @@ public class FriListScenes : MonoBehaviour {
 		GameObject.Find("Label_LV_State").GetComponent<UILabel>().text = "LV " + GameObject.Find("Dum").GetComponent<DumScripts>().User_Lv;
 		GameObject.Find("Label_Nic_State").GetComponent<UILabel>().text =  string.Empty + GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname;
 		
-		int _temp = 0;
-		
 		// Gold above 100000 shows in truncated units of 10000, so 123456 reads "12 만". Exactly
 		// 100000 shows in full.
 		if(GameObject.Find("Dum").GetComponent<DumScripts>().User_gold > 100000)
 		{
-			_temp = GameObject.Find("Dum").GetComponent<DumScripts>().User_gold / 10000;
-			GameObject.Find("Label_Gold_State").GetComponent<UILabel>().text = _temp + " 만";			
+			GameObject.Find("Label_Gold_State").GetComponent<UILabel>().text = GameObject.Find("Dum").GetComponent<DumScripts>().User_gold / 10000 + " 만";			
 		}
 		else
 		{			

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.XPath;
 
 /// <summary>
 /// Fades a marquee chat message: SetMSG shows it at full alpha and plays its animation, AlphaSet
@@ -10,10 +9,6 @@ public class Marquee_MSG : MonoBehaviour {
 	private bool Alphaboo;
 	private float Timer = 2.0f;
 	
-	public Marquee_MSG()
-	{
-	}
-
 	void Start () {
 
 	}

@@ -46,8 +46,7 @@ public class NavMove : MonoBehaviour {
 	
 	}//string
 	public string nextToken (   ){
-		 string returnstr = string.Empty; 
-		returnstr = strresult[TokenInt].Trim();
+		string returnstr = strresult[TokenInt].Trim();
 		TokenInt++;
 		return returnstr;
 	}//string
@@ -176,7 +175,7 @@ public class NavMove : MonoBehaviour {
 								// change lands on a copy and the stored entry keeps temps 0.
 								Overqueststruct.temps = 1;
 								OverQuestbool = true;
-								 if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State==29){
+								 if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State==(int)Tutorial_Script.Tutorial_Type.Tut_Type_0_Menu){
 								   
 									    GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_22_CharMonButton").gameObject.SetActive(true);
 								  }
@@ -214,7 +213,7 @@ public class NavMove : MonoBehaviour {
 						  GameObject.Find("Quest_Box_Panel").transform.FindChild("Quest_desc_Label").GetComponent<UILabel>().text = queststruct.startdesc+"\n  ->"+queststruct.questabout;
 						  GameObject.Find("Quest_Box_Panel").transform.FindChild("QuestCharTexture").GetComponent<UITexture>().mainTexture = Resources.Load("QuestImg/doc_char_" + queststruct.starttarget , typeof(Texture)) as Texture;
 					
-						if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State ==8 ){
+						if(GameObject.Find("Tutorial_Object").GetComponent<Tutorial_Script>().Tutorial_Type_State ==(int)Tutorial_Script.Tutorial_Type.Tut_Type_32_Char_PartyButton ){
 							GameObject.Find("Tutorial_Panel").transform.FindChild("Tut_Type_32_Char_PartyButton").gameObject.SetActive(true);
 						}
 				}
@@ -443,15 +442,14 @@ public void  QuestStartGo (){
 		}
 		
 		GameObject.Find("Dum").transform.FindChild("SubObject_00").GetComponent<NavMeshAgent>().destination = destination;
-		int useritem_id1 = GameObject.Find("Dum").GetComponent<DumScripts>().user_account;
-		int useritem_id4 = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,2] ;
-		int useritem_id5 = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,1] ;
-		int usercostumeitem_id = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharCostumeImgNum ;
-		int userweaponsitem_id = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsImgNum ;
-		int userweaponsitem_id1 = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsSTRNum ;
+		int userLevel = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,2] ;
+		int userMonId = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,1] ;
+		int userCostume = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharCostumeImgNum ;
+		int userWeapons = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsImgNum ;
+		int userWeaponsStr = GameObject.Find("Dum").GetComponent<DumScripts>().MainCharWeaponsSTRNum ;
 	// The field order here is the message format other players read back; a trailing '|' ends it.
-	string sendstr = useritem_id4 + "|" + useritem_id5 + "|" + usercostumeitem_id + "|" + userweaponsitem_id + "|" + destination.x + "|" + destination.y + "|" + destination.z + "|" + userweaponsitem_id1 + "|";
-		GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(2, 0,  GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,  sendstr);
+	string sendstr = userLevel + "|" + userMonId + "|" + userCostume + "|" + userWeapons + "|" + destination.x + "|" + destination.y + "|" + destination.z + "|" + userWeaponsStr + "|";
+		GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.FIELD_MOVE, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,  GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,  sendstr);
 	
 	gameObject.GetComponent<NavMove>().focustargetindex = ftargetindex;
 	gameObject.GetComponent<NavMove>().FieldMoveBool = false;

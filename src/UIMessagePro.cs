@@ -496,7 +496,7 @@ public class UIMessagePro : MonoBehaviour
 
 		// This broadcast is shared by every button that reaches this point. That includes HP,
 		// friend call, speed-up and camera FOV, not only skill buttons.
-		GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(8, 0, GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname, tmp_add_msg);
+		GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_ACTION, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND, GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname, tmp_add_msg);
 			}
 			else if (!isPressed && trigger == Trigger.OnPress && gameObject.name == "Skill_3_Button" && GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0, 1] == 94)
 			{
@@ -510,7 +510,7 @@ public class UIMessagePro : MonoBehaviour
 				Vector3 obj_rot = GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.transform.localEulerAngles;
 				string tmp_add_msg = "Def_Button_Release" + "|" + obj_pos.x + "|" + obj_pos.y + "|" + obj_pos.z + "|" + obj_rot.x + "|" + obj_rot.y + "|" + obj_rot.z + "|";
 
-				GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(8, 0, GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname, tmp_add_msg);
+				GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_ACTION, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND, GameObject.Find("Dum").GetComponent<DumScripts>().user_account, GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname, tmp_add_msg);
 			
 			}
 		}

@@ -18,8 +18,7 @@ public class VisitMainScenes : MonoBehaviour {
 		// ------ 닉네임 ------ //
 		if(GameObject.Find("Label_Nic_State") != null )
 		{
-			// The empty-string prefix turns Visit_NicNm into a string.
-			GameObject.Find("Label_Nic_State").GetComponent<UILabel>().text = ""+GameObject.Find("Dum").GetComponent<DumScripts>().Visit_NicNm;
+			GameObject.Find("Label_Nic_State").GetComponent<UILabel>().text = GameObject.Find("Dum").GetComponent<DumScripts>().Visit_NicNm;
 			
 		}
 	}
