@@ -49,8 +49,8 @@ public class AchvInfo : MonoBehaviour {
     {
         // The button raises ButtonOnClick. Clearing it first means one press sends one reward
         // request.
-        if (transform.gameObject.transform.FindChild("Compensation_Submit_Button") !=null && transform.gameObject.transform.FindChild("Compensation_Submit_Button").GetComponent<UIButtonMessage>().ButtonOnClick) {
-            transform.gameObject.transform.FindChild("Compensation_Submit_Button").GetComponent<UIButtonMessage>().ButtonOnClick=false;
+        if (transform.FindChild("Compensation_Submit_Button") !=null && transform.FindChild("Compensation_Submit_Button").GetComponent<UIButtonMessage>().ButtonOnClick) {
+            transform.FindChild("Compensation_Submit_Button").GetComponent<UIButtonMessage>().ButtonOnClick=false;
             // Reward type 21 also plays the random gacha movie before the request.
             if (rwd_type == 21)
             {

@@ -281,21 +281,21 @@ public class CharInfo : MonoBehaviour
                 if (this.gameObject.transform.FindChild("Dec_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick)
                 {
                     this.gameObject.transform.FindChild("Dec_List_Button").GetComponent<UIButtonMessage>().ButtonOnClick = false;
-                    // temp is the count before the add, so it picks the slot label. The first pick
+                    // slot is the count before the add, so it picks the slot label. The first pick
                     // fills slot 00 and the third fills slot 02. From the fourth pick on, and for a
                     // card already picked, nothing is added or labelled.
-                    int temp = GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Contains(this) ? 3 : GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Count;
-                    if (temp < 3)
+                    int slot = GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Contains(this) ? 3 : GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Count;
+                    if (slot < 3)
                     {
                         // DecBool is set only for a card that takes a slot.
                         this.DecBool = true;
                         GameObject.Find("Dum").GetComponent<DumScripts>().DecCharInfo.Add(this);
                     }
-                    if (temp == 0)
+                    if (slot == 0)
                         GameObject.Find("Dec_List_Item_00").transform.FindChild("Dec_List_Button").transform.FindChild("Label").GetComponent<UILabel>().text = this.mon_id + string.Empty;
-                    if (temp == 1)
+                    if (slot == 1)
                         GameObject.Find("Dec_List_Item_01").transform.FindChild("Dec_List_Button").transform.FindChild("Label").GetComponent<UILabel>().text = this.mon_id + string.Empty;
-                    if (temp == 2)
+                    if (slot == 2)
                         GameObject.Find("Dec_List_Item_02").transform.FindChild("Dec_List_Button").transform.FindChild("Label").GetComponent<UILabel>().text = this.mon_id + string.Empty;
 
                 }

@@ -16,7 +16,7 @@ public class Synthe_Scenes : MonoBehaviour {
 	
 		
 		// ------ 합성된 몬스터 레벨/수치 표시 ------ //
-		if( GameObject.Find("Char_Select_Item").transform.FindChild("Label_mon_nm") != null && GameObject.Find("Char_Select_Item").transform.FindChild("Label_mon_nm") != null )
+		if( GameObject.Find("Char_Select_Item").transform.FindChild("Label_mon_nm") != null )
 		{
 			// The label reads "LV.<level> <name>+<STR_cnt>", with the STR count in red; with level
 			// 5, a given name and STR_cnt 2 it shows "LV.5 <name>+2".

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityEngine.UI;
 public class WBossTime : MonoBehaviour
 {
     // Use this for initialization
@@ -27,25 +26,25 @@ public class WBossTime : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        DateTime a = GameObject.Find("Dum").GetComponent<DumScripts>().WBOSSTIME;
-        TimeSpan t = DateTime.Now.Subtract(a);
-        int hidden = Convert.ToInt32(t.TotalSeconds);
+        DateTime start = GameObject.Find("Dum").GetComponent<DumScripts>().WBOSSTIME;
+        TimeSpan t = DateTime.Now.Subtract(start);
+        int passed = Convert.ToInt32(t.TotalSeconds);
 
         // Seconds left = WBossratetime minus whole seconds since WBOSSTIME. With 7200 and 1800
         // elapsed, 5400 shows as 1시간30분0초.
-        int time = GameObject.Find("Dum").GetComponent<DumScripts>().WBossratetime - hidden;
+        int time = GameObject.Find("Dum").GetComponent<DumScripts>().WBossratetime - passed;
         // Hours wrap at 24, so whole days are dropped from the text.
-        string temp = Convert.ToString(time / 60 / 60 % 24) + "시간" + Convert.ToString(time / 60 % 60) + "분" + Convert.ToString(time % 60) + "초";
+        string text = Convert.ToString(time / 60 / 60 % 24) + "시간" + Convert.ToString(time / 60 % 60) + "분" + Convert.ToString(time % 60) + "초";
         
         if (GameObject.Find("Dum").GetComponent<DumScripts>().UIWMain_Boss_bool)
         {
-            temp += "가능";
+            text += "가능";
         }
         else
         {
-            temp += "남음";
+            text += "남음";
         }
         
-        gameObject.transform.FindChild("Label_Boss_Per").GetComponent<UILabel>().text = temp;
+        gameObject.transform.FindChild("Label_Boss_Per").GetComponent<UILabel>().text = text;
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public class World_zone_Info : MonoBehaviour 
 
@@ -59,16 +58,15 @@ public class World_zone_Info : MonoBehaviour
                 {
                     GameObject.Find("Dum").GetComponent<DumScripts>().Select_Mission_idx = mis_id;
 
-                    int LLLL = GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo.Count;
-
+    
                     // Every entry in VcWorlMapInfo must be a Transform with a World_zone_Button
                     // child. All icons are reset to 001, then this zone is marked with 002.
-                    for (int i = 0; i < LLLL; i++)
+                    for (int i = 0; i < GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo.Count; i++)
                     {
-                        Transform Temp = GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo[i] as Transform;
-                        Temp.FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite = "ROE_mapicon_001";
-                        Temp.FindChild("World_zone_Button").GetComponent<UIImageButton>().target.spriteName = "ROE_mapicon_001";
-                        Temp.FindChild("World_zone_Button").GetComponent<UIImageButton>().target.MakePixelPerfect();
+                        Transform zone = GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo[i] as Transform;
+                        zone.FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite = "ROE_mapicon_001";
+                        zone.FindChild("World_zone_Button").GetComponent<UIImageButton>().target.spriteName = "ROE_mapicon_001";
+                        zone.FindChild("World_zone_Button").GetComponent<UIImageButton>().target.MakePixelPerfect();
                     }
 
                     gameObject.transform.FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite = "ROE_mapicon_002";

@@ -243,9 +243,3 @@ namespace UnityEngine
 	public static class Handheld { public static void Vibrate() { } }
 	public sealed class AndroidJNI { public static int AttachCurrentThread() { return 0; } }
 }
-
-namespace UnityEngine.UI
-{
-	// Unity 4.6's UI namespace: two scripts name it, none of its types is used.
-	internal static class NamespaceMarker { }
-}
