@@ -252,12 +252,12 @@ public class FieldEvent : MonoBehaviour
 				}
 				else if ( ObjectName == "Def_Button_Release" )
 				{
-					if( GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == 10 
-						|| GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == 11)
+					if( GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE 
+						|| GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
 					{
 					}else{	
 						GameObject.Find(""+account).GetComponent<NavMeshAgent>().destination = GameObject.Find(""+account).transform.position;
-						GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState = 0;
+						GameObject.Find(""+account).GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.STD_MAINSTATE;
 						GameObject.Find(""+account).animation.CrossFade("std",0.2f);
 					}
 				}
@@ -271,7 +271,7 @@ public class FieldEvent : MonoBehaviour
 					
 					if( GameObject.Find(""+deadUserNum_)!= null)
 					{
-						GameObject.Find(""+deadUserNum_).GetComponent<RealCharNomal>().MainState = 10;
+						GameObject.Find(""+deadUserNum_).GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE;
 						GameObject.Find(""+deadUserNum_).animation.Play("dead");
 						
 						if(GameObject.Find(""+deadUserNum_) != null)
@@ -282,7 +282,7 @@ public class FieldEvent : MonoBehaviour
 					else if(GameObject.Find("Dum").GetComponent<DumScripts>().user_account == deadUserNum_)
 					{
 						//나 
-						GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState = 10;
+						GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE;
 						GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.animation.Play("dead");
 						GameObject.Find("Dum").GetComponent<DumScripts>().VS_Result_PopUp(0,0,0,0,0);
 					}
@@ -660,8 +660,8 @@ public class FieldEvent : MonoBehaviour
 				
 				//무빙 패킷 (배틀 && 움직인 곳이 없을 때) 살았을 때
 				if(SaveHit != 	GameObject.Find("Dum").transform.FindChild("charmain").transform.position
-				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != 10
-				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != 11)
+				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE
+				   && GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
 				{	
 					int user_account = GameObject.Find("Dum").GetComponent<DumScripts>().user_account;//user_account
 					int CharNum = GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0,2];//CharNum

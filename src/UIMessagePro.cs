@@ -117,13 +117,13 @@ public class UIMessagePro : MonoBehaviour
 			{
 				// Presses are ignored while charmain is in state 10 or 11. This lookup assumes a
 				// "charmain" object exists.
-				if (GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == 10 || GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == 11)
+				if (GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE || GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
 				{
 					return;
 				}		
 
 				// In battle mode 11, a main character in state 14 cannot act.
-				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 14)
+				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
 				{
 					return;
 				}		
@@ -195,11 +195,11 @@ public class UIMessagePro : MonoBehaviour
 			{		
 				// State 21 is checked on its own before the shared list of blocking states (20, 1,
 				// 22, 4, 3, 8).
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 || 
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 8)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE || 
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE)
 				{
 					return;
 				}
@@ -230,11 +230,11 @@ public class UIMessagePro : MonoBehaviour
 			}
 			else if (gameObject.name == "Skill_1_Button")
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 8)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE)
 				{
 					return;
 				}
@@ -261,11 +261,11 @@ public class UIMessagePro : MonoBehaviour
 			}
 			else if (gameObject.name == "Skill_2_Button")
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 8)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE)
 				{
 					return;
 				}
@@ -309,11 +309,11 @@ public class UIMessagePro : MonoBehaviour
 			else if (gameObject.name == "Skill_3_Button")
 			{
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 8)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE)
 				{
 					return;
 				}
@@ -354,11 +354,11 @@ public class UIMessagePro : MonoBehaviour
 			}
 			else if (gameObject.name == "Skill_4_Button")
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 8)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.FROLL_MAINSTATE)
 				{
 					return;
 				}
@@ -398,7 +398,7 @@ public class UIMessagePro : MonoBehaviour
 
 			else if (gameObject.name == "Special_Button")
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
 
 				// The button disables itself and hides its animation child before the buff starts.
@@ -413,13 +413,13 @@ public class UIMessagePro : MonoBehaviour
 			}
 			else if (gameObject.name == "Conatt_Button")
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 21) { return; }
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Buff_Start_MAINSTATE) { return; }
 
 				// Unlike the skill buttons, this list leaves out state 8, so the repeat-attack
 				// button still works in that state.
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 20 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 1 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 22 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 4 ||
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 3)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.SPECIAL_ATT_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.ATT_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.Skill_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE ||
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MAGIC_MAINSTATE)
 				{
 					return;
 				}
@@ -461,7 +461,7 @@ public class UIMessagePro : MonoBehaviour
 					GameObject.Find("Dum").GetComponent<DumScripts>().BattleFriCharMain.transform.position = new Vector3(GameObject.Find("charmain").transform.position.x, GameObject.Find("charmain").transform.position.y, GameObject.Find("charmain").transform.position.z + 1.0f);//힐러 호출시 힐러 위치 캐릭터 뒤로 변경하려고
 					GameObject.Find("Dum").GetComponent<DumScripts>().BattleFriCharMain.animation.Play("start_ani");		
 					// State 18 is set on the friend together with its "start_ani" animation.
-					GameObject.Find("Dum").GetComponent<DumScripts>().BattleFriCharMain.GetComponent<RealCharNomal>().MainState = 18;
+					GameObject.Find("Dum").GetComponent<DumScripts>().BattleFriCharMain.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.FRI_CREAT_IDLE_MAINSTATE;
 					GameObject.Find("Fri_Call_Button").transform.FindChild("Label").GetComponent<UILabel>().alpha = 1.0f;
 
 					// The friend's time is set to 30 seconds here. Counting it down is left to
@@ -500,9 +500,9 @@ public class UIMessagePro : MonoBehaviour
 			}
 			else if (!isPressed && trigger == Trigger.OnPress && gameObject.name == "Skill_3_Button" && GameObject.Find("Dum").GetComponent<DumScripts>().UserMon[0, 1] == 94)
 			{
-				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState != 10 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState != 11)
+				if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
 				{
-					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState = 0;				
+					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.STD_MAINSTATE;				
 					GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().animation.CrossFade("std", 0.2f);			
 				}
 
@@ -530,12 +530,12 @@ public class UIMessagePro : MonoBehaviour
 
 		// Clicks are blocked in states 11 and 12, which is a different pair from the 10 and 11
 		// checked on press.
-		if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 11 || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 12)
+		if (GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_STOP_MAINSTATE || GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.MOVE_VICINTY_MAINSTATE)
 		{
 			return;
 		}
 
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == 14)
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
 		{
 			return;
 		}		
@@ -609,7 +609,7 @@ public class UIMessagePro : MonoBehaviour
 				GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Save_Item_Auto = false;
 				gameObject.transform.FindChild("Sprite").GetComponent<UISprite>().alpha = 1.0f;
 				GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<NavMeshAgent>().Stop();
-				GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState = 0;
+				GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.STD_MAINSTATE;
 				GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.animation.CrossFade("std", 0.1f);
 			}
 			else
