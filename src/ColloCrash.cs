@@ -21,7 +21,7 @@ public class ColloCrash : MonoBehaviour {
 	//TagetChar 이 부딪쳤을경우..
 	void Coooision () {
 		//넉백을 가능한 상태라면..보스방향..
-		if(TagetChar.GetComponent<RealCharNomal>().MainState == 9){
+		if(TagetChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEF_MAINSTATE){
 			// In MainState 9 the target is turned to face the owner, keeping its own height so it
 			// stays upright.
 			TagetChar.transform.LookAt(new Vector3(MomGameObject.transform.position.x,TagetChar.transform.position.y,MomGameObject.transform.position.z));

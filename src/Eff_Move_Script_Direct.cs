@@ -61,7 +61,7 @@ public class Eff_Move_Script_Direct : MonoBehaviour
 	{
 		// A target in MainState 9 is turned to face the owner on the horizontal plane only,
 		// keeping its own height.
-		if(TargetgameObject.GetComponent<RealCharNomal>().MainState == 9)
+		if(TargetgameObject.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEF_MAINSTATE)
 		{
 			TargetgameObject.transform.LookAt(new Vector3(MomGameObject.transform.position.x, TargetgameObject.transform.position.y, MomGameObject.transform.position.z));
 		}

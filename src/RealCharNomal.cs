@@ -488,7 +488,7 @@ public class RealCharNomal : MonoBehaviour
 				GameObject tempTarget = GameObject.Find("Dumi").GetComponent<RealDumMain>().VcMonster[i] as GameObject;
 				// Mission and infinity modes search the monster list and skip monsters whose
 				// RealMobNomal state is 11 or 12.
-				if (tempTarget.GetComponent<RealMobNomal>().MainState != 11 && tempTarget.GetComponent<RealMobNomal>().MainState != 12)
+				if (tempTarget.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE && tempTarget.GetComponent<RealMobNomal>().MainState != 12)
 				{
 					float GoDistance = Vector3.Distance(tempTarget.transform.position, transform.position);
 					if (GoDistance < FindDis)
@@ -499,7 +499,7 @@ public class RealCharNomal : MonoBehaviour
 						// replaced once it reaches state 11 or 12.
 						if (CONRUN_TargetMonster != null)
 						{
-							if (CONRUN_TargetMonster.GetComponent<RealMobNomal>().MainState != 11 && CONRUN_TargetMonster.GetComponent<RealMobNomal>().MainState != 12)
+							if (CONRUN_TargetMonster.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE && CONRUN_TargetMonster.GetComponent<RealMobNomal>().MainState != 12)
 							{
 								return;
 							}
@@ -717,8 +717,7 @@ public class RealCharNomal : MonoBehaviour
         if (MonsterBool == false && MainState != (int)TYPE_MAINSTATE.DEAD_MAINSTATE && 
             MainState != (int)TYPE_MAINSTATE.DEAD_STOP_MAINSTATE)
         {
-            int tempHP = gameObject.GetComponent<Battle_Stat>().MAXHP;
-            tempHP = gameObject.GetComponent<Battle_Stat>().MAXHP / 2;
+            int tempHP = gameObject.GetComponent<Battle_Stat>().MAXHP / 2;
             gameObject.GetComponent<Battle_Stat>().HP = gameObject.GetComponent<Battle_Stat>().HP + tempHP;
             if (gameObject.GetComponent<Battle_Stat>().HP > gameObject.GetComponent<Battle_Stat>().MAXHP)
             {
@@ -1888,7 +1887,7 @@ public class RealCharNomal : MonoBehaviour
                 for (int i = 0; i < TempCount; i++)
                 {
                     GameObject mTarget = GameObject.Find("Dumi").GetComponent<RealDumMain>().VcMonster[i] as GameObject;
-                    if (mTarget.GetComponent<RealMobNomal>().MainState != 12 && mTarget.GetComponent<RealMobNomal>().MainState != 11)
+                    if (mTarget.GetComponent<RealMobNomal>().MainState != 12 && mTarget.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE)
                     {
                         mTarget.GetComponent<NavMeshAgent>().radius = 0.0f;
                     }
@@ -1899,7 +1898,7 @@ public class RealCharNomal : MonoBehaviour
                     for (int i = 0; i < TempCount; i++)
                     {
                         GameObject mTarget = GameObject.Find("Dumi").GetComponent<RealDumMain>().VcMonster[i] as GameObject;
-                        if (mTarget.GetComponent<RealMobNomal>().MainState != 12 && mTarget.GetComponent<RealMobNomal>().MainState != 11)
+                        if (mTarget.GetComponent<RealMobNomal>().MainState != 12 && mTarget.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE)
                         {
                             mTarget.GetComponent<NavMeshAgent>().radius = mTarget.GetComponent<RealMobNomal>().SaveNavMeshAgentradius;
                         }
@@ -2191,7 +2190,7 @@ public class RealCharNomal : MonoBehaviour
                                                      gameObject.name + "|";
 
                         GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(
-                                       8, 0, GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
+                                       (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_ACTION, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND, GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
                                        GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
                                        SendPos);
                     }
@@ -2220,7 +2219,7 @@ public class RealCharNomal : MonoBehaviour
                                                  gameObject.name + "|";
 
                     GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(
-                                   8, 0, GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
+                                   (int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_ACTION, (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND, GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
                                    GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
                                    SendPos);
                 }
