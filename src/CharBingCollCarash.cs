@@ -16,7 +16,7 @@ public class CharBingCollCarash : MonoBehaviour {
 	}
 	
 	//TagetChar 이 부딪쳤을경우..
-	void Coooision (GameObject TagetChar) {
+	void Collide (GameObject TagetChar) {
 		//적에게 부딪쎴을경우 실행…
 		if(TagetChar.GetComponent<RealMobNomal>()!=null){
 			TagetChar.GetComponent<RealMobNomal>().BingSet();
@@ -32,7 +32,7 @@ public class CharBingCollCarash : MonoBehaviour {
 			// Colliders under this box's parent belong to its owner and are ignored.
 			return;
 		}
-		Coooision(other.gameObject);
+		Collide(other.gameObject);
 	}
 	
 	//충돌처리용 계속실행중..	
@@ -41,7 +41,7 @@ public class CharBingCollCarash : MonoBehaviour {
 		if (other.transform.IsChildOf(transform.parent)) {
 			return;
 		}
-		Coooision(other.gameObject);
+		Collide(other.gameObject);
 	}
 	
 	//충돌처리용 계속실행중- Collider만쓰고잇을경우에는 이벤트 체킹이안됩니다..

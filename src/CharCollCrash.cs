@@ -20,7 +20,7 @@ public class CharCollCrash : MonoBehaviour {
 	}
 	
 	//TagetChar 이 부딪쳤을경우..
-	void Coooision (GameObject TagetChar) {
+	void Collide (GameObject TagetChar) {
 		
 		// Modes 3 and 7 hit a RealMobNomal, passing charbool. In modes not listed below, contacts
 		// neither hit nor deactivate the box.
@@ -59,7 +59,7 @@ public class CharCollCrash : MonoBehaviour {
 			// The owner's own colliders are ignored.
 			return;
 		}
-		Coooision(other.gameObject);
+		Collide(other.gameObject);
 	}
 	
 	//충돌처리용 계속실행중..	
@@ -68,7 +68,7 @@ public class CharCollCrash : MonoBehaviour {
 		if (other.transform.IsChildOf(transform.parent)) {
 			return;
 		}
-		Coooision(other.gameObject);
+		Collide(other.gameObject);
 	}
 	
 	//충돌처리용 계속실행중- Collider만쓰고잇을경우에는 이벤트 체킹이안됩니다..

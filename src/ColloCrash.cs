@@ -19,7 +19,7 @@ public class ColloCrash : MonoBehaviour {
 	}
 	
 	//TagetChar 이 부딪쳤을경우..
-	void Coooision () {
+	void Collide () {
 		//넉백을 가능한 상태라면..보스방향..
 		if(TagetChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEF_MAINSTATE){
 			// In MainState 9 the target is turned to face the owner, keeping its own height so it
@@ -39,7 +39,7 @@ public class ColloCrash : MonoBehaviour {
 		if (other.gameObject.name != TagetChar.name) {
 			return;
 		}
-		Coooision();
+		Collide();
 	}
 	
 	//충돌처리용 계속실행중- Collider만쓰고잇을경우에는 이벤트 체킹이안됩니다..

@@ -49,7 +49,7 @@ public class Eff_Move_NonTarget_Script : MonoBehaviour {
 		this.gameObject.transform.position+= transform.forward * Eff_Move_Speed * Time.deltaTime;
 	}
 
-	void Coooision(GameObject TargetgameObject)
+	void Collide(GameObject TargetgameObject)
 	{
 		// Colliders without RealMobNomal are ignored and the effect keeps flying.
 		if(TargetgameObject.GetComponent<RealMobNomal>() == null)
@@ -71,6 +71,6 @@ public class Eff_Move_NonTarget_Script : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{
-		Coooision(other.gameObject);
+		Collide(other.gameObject);
 	}
 }

@@ -57,7 +57,7 @@ public class Eff_Move_Script_Direct : MonoBehaviour
 			return ;
 	}
 	
-	void Coooision()
+	void Collide()
 	{
 		// A target in MainState 9 is turned to face the owner on the horizontal plane only,
 		// keeping its own height.
@@ -80,7 +80,7 @@ public class Eff_Move_Script_Direct : MonoBehaviour
 		// Contact counts only when the collider's object name matches the target's name exactly.
 		if(qpqp != TargetgameObject.name) return ;
 			Debug.Log("OnTriggerEnter");
-			Coooision();
+			Collide();
 			
 
     }

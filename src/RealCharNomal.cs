@@ -2378,7 +2378,7 @@ public class RealCharNomal : MonoBehaviour
     /// run becomes conatt_1. In PvP practice, an approaching opponent picks a skill or starts a
     /// combo.
     /// </summary>
-    void Coooision()
+    void Collide()
     {
         switch (MainState)
         {
@@ -2489,16 +2489,16 @@ public class RealCharNomal : MonoBehaviour
     void OnCollisionStay(Collision collision)
     {
         if (collision.gameObject.name == "colObject" || collision.gameObject.name == this.name) return;
-        Coooision();
+        Collide();
     }
     void OnCollisionEnter(Collision collision)
     {
         if (collision.gameObject.name == "colObject" || collision.gameObject.name == this.name) return;
-        Coooision();
+        Collide();
     }
     void OnCollisionExit(Collision collision)
     {
         if (collision.gameObject.name == "colObject" || collision.gameObject.name == this.name) return;
-        Coooision();
+        Collide();
     }
 }

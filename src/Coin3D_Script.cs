@@ -31,30 +31,30 @@ public class Coin3D_Script : MonoBehaviour {
 		
 		// At least two TweenPosition components are required: the first lifts the coin, the second
 		// drops it.
-		Component[] tp = gameObject.GetComponents(typeof(TweenPosition));
+		Component[] tweens = gameObject.GetComponents(typeof(TweenPosition));
 		//위치값 얻기..그런데 배열로 3D와 4D를 얻기 때문에..
-		TweenPosition Aa = (TweenPosition)tp[0];//3D
+		TweenPosition rise = (TweenPosition)tweens[0];//3D
 		
-		Aa.Reset();
-		Aa.from = Positiond;
+		rise.Reset();
+		rise.from = Positiond;
 		// For a spawn at y 2 the coin rises to 3 over 0.2 s, then falls to 2.1 over the next 0.2
 		// s.
-		Aa.to = new Vector3(Positiond.x, Positiond.y + 1,Positiond.z);
-		Aa.delay = 0.0f;
-		Aa.duration = 0.2f;
-		Aa.Reset();
-		Aa.enabled = true;
+		rise.to = new Vector3(Positiond.x, Positiond.y + 1,Positiond.z);
+		rise.delay = 0.0f;
+		rise.duration = 0.2f;
+		rise.Reset();
+		rise.enabled = true;
 		
 		
-		TweenPosition Ab = (TweenPosition)tp[1];//4D
+		TweenPosition drop = (TweenPosition)tweens[1];//4D
 		
-		Ab.Reset();
-		Ab.from = new Vector3(Positiond.x, Positiond.y + 1,Positiond.z);
-		Ab.to = new Vector3(Positiond.x, Positiond.y + 0.1f,Positiond.z);
-		Ab.delay = 0.2f;
-		Ab.duration = 0.2f;
-		Ab.Reset();
-		Ab.enabled = true;
+		drop.Reset();
+		drop.from = new Vector3(Positiond.x, Positiond.y + 1,Positiond.z);
+		drop.to = new Vector3(Positiond.x, Positiond.y + 0.1f,Positiond.z);
+		drop.delay = 0.2f;
+		drop.duration = 0.2f;
+		drop.Reset();
+		drop.enabled = true;
 		
 	}
 	
