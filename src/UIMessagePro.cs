@@ -123,7 +123,7 @@ public class UIMessagePro : MonoBehaviour
 				}		
 
 				// In battle mode 11, a main character in state 14 cannot act.
-				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
+				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
 				{
 					return;
 				}		
@@ -535,7 +535,7 @@ public class UIMessagePro : MonoBehaviour
 			return;
 		}
 
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE && GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.IDLE_MAINSTATE)
 		{
 			return;
 		}		
