@@ -24,7 +24,7 @@ public class CharCollCrash : MonoBehaviour {
 		
 		// Modes 3 and 7 hit a RealMobNomal, passing charbool. In modes not listed below, contacts
 		// neither hit nor deactivate the box.
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3 || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7 ) {//보스전이라면
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE ) {//보스전이라면
 			//적에게 부딪쎴을경우 실행…
 			if(TagetChar.GetComponent<RealMobNomal>()!=null){
 				Battle_Stat myInfo = MomGameObject.GetComponent<Battle_Stat>();//,,RealMobNomal 있을경우만 상정함..
@@ -32,7 +32,7 @@ public class CharCollCrash : MonoBehaviour {
 			}
 			//모두해당 충돌값 사용액가능하므로 별도사용하지않..
 			gameObject.SetActive(false);
-		}	else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4 ||  GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 ) {//보스전이라면
+		}	else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE ||  GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE ) {//보스전이라면
 			//적에게 부딪쎴을경우 실행…
 			if(TagetChar.GetComponent<RealCharNomal>()!=null){
 				// Modes 4 and 11 hit a RealCharNomal with the owner's stats.
@@ -41,7 +41,7 @@ public class CharCollCrash : MonoBehaviour {
 			}
 			//모두해당 충돌값 사용액가능하므로 별도사용하지않..
 			gameObject.SetActive(false);
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2 ){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE ){
 			// In mode 2, only the side with the opposite MonsterBool is hit, yet a teammate's
 			// contact still uses up the box.
 			if(TagetChar.GetComponent<RealCharNomal>()!=null && TagetChar.GetComponent<RealCharNomal>().MonsterBool != MomGameObject.GetComponent<RealCharNomal>().MonsterBool){

@@ -74,13 +74,13 @@ public class Eff_Move_Script : MonoBehaviour {
 				
 				// In modes 2 and 11 the target is a RealCharNomal; in any other mode it must carry
 				// RealMobNomal, or the call throws.
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2)
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE)
 				{
 					TargetgameObject.GetComponent<RealCharNomal>().Real_MyKic_Pro(char_Battle_Stat);
 			    	GameObject.Find("Dumi").GetComponent<RealDumMain>().SelfDestory(this.gameObject,3.1f);
 					TargetPoint = null;
 				}
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11)
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE)
 				{
 					TargetgameObject.GetComponent<RealCharNomal>().Real_MyKic_Pro(char_Battle_Stat);
 			    	GameObject.Find("Dumi").GetComponent<RealDumMain>().SelfDestory(this.gameObject,3.1f);

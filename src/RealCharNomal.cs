@@ -214,14 +214,14 @@ public class RealCharNomal : MonoBehaviour
     /// </summary>
     public void FOV_std()
     {
-        if (gameObject.name == "charmain" && GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS != 11)
+        if (gameObject.name == "charmain" && GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS != (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE)
         {
             GameObject.Find("Main Camera").GetComponent<RealMainCameraMove>().SetfieldOfViewStd();
         }
     }
     public void FOV_Run()
     {
-        if (gameObject.name == "charmain"  && GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS != 11)
+        if (gameObject.name == "charmain"  && GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS != (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE)
         {
             GameObject.Find("Main Camera").GetComponent<RealMainCameraMove>().SetfieldOfViewRun();
         }
@@ -2089,7 +2089,7 @@ public class RealCharNomal : MonoBehaviour
 
         if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)TYPE_GAME.TYPE_GAME_PLAY_ING)
         {
-            if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 1)
+            if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.MY_BOSS)
             {
                 // In boss battles, party members' HP is also mirrored onto their party panel. The
                 // panel is dimmed to 0.3 alpha once HP reaches 0.
