@@ -13,7 +13,7 @@ public class Boss_Start_Alet_Stop : MonoBehaviour
     public void MoveStop()
     {
 
-        if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 1)
+        if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.MY_BOSS)
         {
             TweenScale tween = this.gameObject.GetComponent<TweenScale>();
 

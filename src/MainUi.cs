@@ -207,7 +207,7 @@ public class MainUi : MonoBehaviour
 		SkillQueue.RemoveRange(0,Queue_Count);
 		
 		// A wait state of 0 lets the slot-1 character queue a new action against the new monster.
-		GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().GameWaitState = 0;		
+		GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;		
 	}
 	
 	// 무한의 탑 캐릭터 리랜더 .
@@ -359,7 +359,7 @@ public class MainUi : MonoBehaviour
 			 BATTLE_MODE = ( int )BATTLE_STATE.MISSION_BATTLE;
 			
 			// 아레나.
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4 || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 8)
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE)
 			{
 				System.Random rnd = new System.Random((int) System.DateTime.Now.Ticks);
 				int rndStage = rnd.Next(1, 8);
@@ -387,7 +387,7 @@ public class MainUi : MonoBehaviour
 				gameObject.animation.Play("Battle_Start_Def_CharCreat");
 			}
 			// 무한의 탑.
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE)
 			{
 				// 무한의 탑 공통.
 				System.Random w_rnd = new System.Random((int) System.DateTime.Now.Ticks);
@@ -417,7 +417,7 @@ public class MainUi : MonoBehaviour
 				
 			}
 			// 인게임
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 5)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE)
 			{
 				System.Random rnd = new System.Random((int) System.DateTime.Now.Ticks);
 				int rndStage = rnd.Next(1, 8);
@@ -726,7 +726,7 @@ public class MainUi : MonoBehaviour
 			float tmpCoolTime = 0.5f;
 			
 			// 카메라 배치.
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4 || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 8)
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE)
 			{
 				camera.fieldOfView = 50f;
 				transform.position = new Vector3(-3.284894f, 1.842584f, 0.4701766f);
@@ -739,7 +739,7 @@ public class MainUi : MonoBehaviour
 				}
 			}
 			// 무한의 탑.
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE)
 			{
 				camera.fieldOfView = 50f;
 				transform.position = new Vector3(-1.481241f, 0.5579237f,3.756194f);
@@ -748,7 +748,7 @@ public class MainUi : MonoBehaviour
 				tmpCoolTime = 2f;
 			}
 			// 인게임
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 5)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE)
 			{
 				camera.fieldOfView = 30f;
 				transform.position = new Vector3(0.2340634f, 2.137799f,5.729134f);
@@ -842,7 +842,7 @@ public class MainUi : MonoBehaviour
 			else if(!camera_side_bool)
 			{
 				// 보스전이나 무한의 탑이 아니라면 로테이션 함.
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4 || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 8)
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE || GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE)
 				{
 					GetComponent<Camera>().fieldOfView = 50f;
 					transform.position = new Vector3(-3.284894f, 1.842584f, 0.4701766f);
@@ -854,7 +854,7 @@ public class MainUi : MonoBehaviour
 					}
 				}
 				// 무한의 탑.
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7)
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE)
 				{
 					gameObject.camera.fieldOfView = 50f;
 					transform.position = new Vector3(-1.481241f, 0.5579237f,3.756194f);
@@ -862,7 +862,7 @@ public class MainUi : MonoBehaviour
 					gameObject.camera.nearClipPlane = 1f;
 				}
 				// 인게임
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 5)
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE)
 				{
 					gameObject.camera.fieldOfView = 30f;
 					transform.position = new Vector3(0.2340634f, 2.137799f,5.729134f);
@@ -1021,7 +1021,7 @@ public class MainUi : MonoBehaviour
 		if(win_bool == false && BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE)
 		{
 			// 게임 종료후 승리 포즈.
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4)
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().VS_Battle_End(false);
 				BATTLE_MODE = ( int )BATTLE_STATE.LOSE_BATTLE;
@@ -1036,7 +1036,7 @@ public class MainUi : MonoBehaviour
 
 				SkillQueue.RemoveRange(0,Queue_Count);
 			}
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 8)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().VS_TRE_Battle_End(false, 0);
 				BATTLE_MODE = ( int )BATTLE_STATE.LOSE_BATTLE;
@@ -1051,7 +1051,7 @@ public class MainUi : MonoBehaviour
 
 				SkillQueue.RemoveRange(0,Queue_Count);
 			}
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 5)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().DEFANCE_Battle_End(false);
 				BATTLE_MODE = ( int )BATTLE_STATE.LOSE_BATTLE;
@@ -1101,7 +1101,7 @@ public class MainUi : MonoBehaviour
 				
 					// GameState 0 is written as a raw number here, while other code uses the named
 					// NomalChar states.
-					GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().GameState = 0;		
+					GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().GameState = (int)NomalChar.BATTLE_STATE.STD_STATE;		
 					GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().GameWaitState = ( int )NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 					GameObject.Find("Main Camera").GetComponent<MainUi>().SubObject_01.GetComponent<NomalChar>().CoolTimeSet();
 				}
@@ -1143,10 +1143,10 @@ public class MainUi : MonoBehaviour
 			{
 				
 				// 월드 보스라면.
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 2)
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.WORLD_BOSS)
 				{
 					
-					// World boss mode (BATTLE_BOSS_MODE_WBS == 2) reports the boss's remaining HP
+					// World boss mode reports the boss's remaining HP
 					// on a loss. The victory branch below reports 0.
 					GameObject.Find("Dum").GetComponent<DumScripts>().WorldBossResult_Req_Net(
 					GameObject.Find("Dum").GetComponent<DumScripts>().WorldBoss_id, GameObject.Find("Dum").GetComponent<DumScripts>().Boss_id, ( int )MonsterObject_00.GetComponent<NomalChar>().char_stat.HP);
@@ -1188,15 +1188,15 @@ public class MainUi : MonoBehaviour
 			SkillQueue.RemoveRange(0,Queue_Count);
 			
 				// 게임 종료후 승리 포즈.
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4)
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().VS_Battle_End(true);
 			}
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 8)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().VS_TRE_Battle_End(true, 0);
 			}
-			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 5)
+			else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE)
 			{
 				GameObject.Find("Dum").GetComponent<DumScripts>().DEFANCE_Battle_End(true);
 			}
@@ -1219,7 +1219,7 @@ public class MainUi : MonoBehaviour
 					{
 						if(charobj.GetComponent<NomalChar>().GameState != ( int )NomalChar.BATTLE_STATE.COP_STATE)
 						{
-							charobj.GetComponent<NomalChar>().GameWaitState = 0;
+							charobj.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 							
 							cur_sum_HP = cur_sum_HP+ ( int )charobj.GetComponent<NomalChar>().char_stat.HP;
 							Max_sum_HP = Max_sum_HP+ ( int )charobj.GetComponent<NomalChar>().char_stat.MAXHP;;
@@ -1262,7 +1262,7 @@ public class MainUi : MonoBehaviour
 			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == ( int )BATTLE_STATE.BOSS_START)
 			{
 				// 월드 보스라면.
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 2)
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.WORLD_BOSS)
 				{
 					
 					GameObject.Find("Dum").GetComponent<DumScripts>().WorldBossResult_Req_Net(
@@ -1439,7 +1439,7 @@ public class MainUi : MonoBehaviour
 	public void Item_Buff_Set()
 	{
 		if(BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE &&
-			GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3)
+			GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE)
 		{
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_2X = GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Save_Item_2X;
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_Auto = GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Save_Item_Auto;
@@ -2172,7 +2172,7 @@ public class MainUi : MonoBehaviour
 	{
 			// 배틀 시작.
 				// 배틀 창을 열게 만들어 준다.
-				BATTLE_MODE = 1;
+				BATTLE_MODE = ( int )BATTLE_STATE.BOSS_START;
 				
 				// 카메라와 등등을 세팅하고.
 				camera_side_bool = true;
@@ -2196,25 +2196,25 @@ public class MainUi : MonoBehaviour
 				{
 					// Each party member gets a one-second cooldown and no pending skill, ready for
 					// the first exchange with the boss.
-					SubObject_00.GetComponent<NomalChar>().GameWaitState = 0;
+					SubObject_00.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 					SubObject_00.GetComponent<NomalChar>().CoolTime = 1.0f;
 				}
 				
 				if(SubObject_01 != null)
 				{
-					SubObject_01.GetComponent<NomalChar>().GameWaitState = 0;
+					SubObject_01.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 					SubObject_01.GetComponent<NomalChar>().CoolTime = 1.0f;
 				}
 				
 				if(SubObject_02 != null)
 				{
-					SubObject_02.GetComponent<NomalChar>().GameWaitState = 0;
+					SubObject_02.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 					SubObject_02.GetComponent<NomalChar>().CoolTime = 1.0f;
 				}
 				
 				if(SubObject_Fri != null)
 				{
-					SubObject_Fri.GetComponent<NomalChar>().GameWaitState = 0;
+					SubObject_Fri.GetComponent<NomalChar>().GameWaitState = (int)NomalChar.BATTLE_WAIT_STATE.WAIT_SKILL_NULL;
 					SubObject_Fri.GetComponent<NomalChar>().CoolTime = 1.0f;
 				}
 				
@@ -2223,7 +2223,7 @@ public class MainUi : MonoBehaviour
 	public void MonStart()
 	{
 		// 농간의 파티는 쉽지 않을 듯. 구현방식을 다르게 해야 할 듯.
-		BATTLE_MODE = 2;
+		BATTLE_MODE = ( int )BATTLE_STATE.BOSS_BATTLE;
 		MonsterObject_00 =CharNewSet( MonsterObject_00, GameObject.Find("Dum").GetComponent<DumScripts>().Boss_id, true);
 		MonsterObject_00.GetComponent<NomalChar>().SetChar(1,0);
 		
@@ -2436,7 +2436,7 @@ public class MainUi : MonoBehaviour
 					// 스킬 요청 발동 기본공격 딜레이 + 스킬 방어구 딜레이
 					mcharobj.GetComponent<NomalChar>().SkillTimeSet( 50,false);
 					
-					if(((GameObject)mcharobj).name == name)
+					if(mcharobj.name == name)
 					{
 						// The caster's delay is 84 plus half of its skill cooldown. For example, a
 						// cooldown of 30 gives 84 + 15 = 99, while every other member of the same
@@ -2458,7 +2458,7 @@ public class MainUi : MonoBehaviour
 					mcharobj.GetComponent<NomalChar>().SkillTimeSet( 50 ,false);
 					
 					// 스킬이 발동 된 놈이라면 스킬을 바로 부른다.
-					if(((GameObject)mcharobj).name == name)
+					if(mcharobj.name == name)
 					{
 						mcharobj.GetComponent<NomalChar>().SkillTimeSet( 84 + mcharobj.GetComponent<NomalChar>(). Skill_Att_02.Skill_Define_CoolTime/ 2,true);
 					}
@@ -2518,7 +2518,7 @@ public class MainUi : MonoBehaviour
 		// On a mission boss stage the boss is in slot 1, so the bar reads MonsterObject_01. In
 		// boss fights it reads MonsterObject_00.
 		if(BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE && 
-			GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3 && 
+			GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE && 
 			GameObject.Find("Dum").GetComponent<DumScripts>().Select_summissioninfo.boss_flag != 0 )
 		{
 			float tmpHP = MonsterObject_01.GetComponent<NomalChar>().char_stat.DrawHP;

@@ -131,7 +131,7 @@ public class RealDumMain : MonoBehaviour
 		GameObject.Find("charmain").GetComponent<RealCharNomal>().Battle_Save_Item_Auto = GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Save_Item_Auto;
 		
 		//======================================================미션배틀=======================================
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3) 
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE) 
 		{
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<UMJDemo_PlayerController>().FPSCamera = false;
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<UMJDemo_PlayerController>().MultiJoyCam = false;
@@ -271,7 +271,7 @@ public class RealDumMain : MonoBehaviour
 			
 		}
 		//======================================================자유배틀=======================================//
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7) 
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE) 
 		{
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<UMJDemo_PlayerController>().FPSCamera = false;
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.GetComponent<UMJDemo_PlayerController>().MultiJoyCam = false;
@@ -295,7 +295,7 @@ public class RealDumMain : MonoBehaviour
 			
 		}
 		//======================================================보스배틀=======================================
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스배틀
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE) //보스배틀
 		{
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().Monster_01.GetComponent<Battle_Stat>().HP = GameObject.Find("Dum").GetComponent<DumScripts>().Boss_cur_HP;
 			GameObject.Find("Dumi").GetComponent<RealDumMain>().Monster_01.GetComponent<Battle_Stat>().MAXHP = GameObject.Find("Dum").GetComponent<DumScripts>().Boss_MAXHP;
@@ -320,7 +320,7 @@ public class RealDumMain : MonoBehaviour
 			VcPartyChar.Add(GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar);
 			
 			//당월주보스
-			if( GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 1 )//당월주보스
+			if( GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.MY_BOSS )//당월주보스
 			{
 				GameObject.Find("Dumi").GetComponent<RealDumMain>().MainChar.animation.Play("idle");
 				// Party slots 1 and 2 read their monster data from rows 1 and 2 of UserMon.
@@ -329,7 +329,7 @@ public class RealDumMain : MonoBehaviour
 			}
 			
 		}
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 4) //Pvp
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE) //Pvp
 		{
 			//유저계정
 			int useridx2 = GameObject.Find("Dum").GetComponent<DumScripts>().user_account;
@@ -371,8 +371,8 @@ public class RealDumMain : MonoBehaviour
 					+def + "|"
 					+weaponsstrnum + "|";//무기 타입수치
 			
-			GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage(9,
-			                                                                     0,
+			GameObject.Find("Dum").GetComponent<DumScripts>().client.SendMessage((int)DumScripts.CLIENT_SOCK_PACKTYPE.BATTLE_START,
+			                                                                     (int)DumScripts.CLIENT_SOCK_SENDTYPE.GROUP_SEND,
 			             												        GameObject.Find("Dum").GetComponent<DumScripts>().user_account,
 			                                                                     GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 			                                                                     logout);
@@ -387,7 +387,7 @@ public class RealDumMain : MonoBehaviour
 			
 		}		
 		//============================================PVP 나의 대전=================================
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11) 
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE) 
 		{
 			GameObject charCreaMainEff = (GameObject)Instantiate(Resources.Load ("Effect/charCreat_Eff"));
 			charCreaMainEff.transform.position = GameObject.Find("DumCreatePoint").transform.position;
@@ -510,7 +510,7 @@ public class RealDumMain : MonoBehaviour
 	public void ComboAction()//누를필요없음.
 	{	
 		//보스용이면
-		if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2)
+		if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE)
 		{
 			return;
 		}
@@ -627,7 +627,7 @@ public class RealDumMain : MonoBehaviour
 			GameObject tempgo = VcMonster[i] as GameObject;
 			if(!tempgo.GetComponent<RealMobNomal>().MonDeadNotClearBool)
 			{
-				tempgo.GetComponent<RealMobNomal>().MainState = 0;
+				tempgo.GetComponent<RealMobNomal>().MainState = (int)RealMobNomal.TYPE_STATE.STD_MAINSTATE;
 			}
 		}
 	}
@@ -642,11 +642,11 @@ public class RealDumMain : MonoBehaviour
 			{
 				if(tempgo.GetComponent<RealMobNomal>().longdistancebool)
 				{
-					tempgo.GetComponent<RealMobNomal>().MainState = 0;
+					tempgo.GetComponent<RealMobNomal>().MainState = (int)RealMobNomal.TYPE_STATE.STD_MAINSTATE;
 				}
 				else
 				{
-					tempgo.GetComponent<RealMobNomal>().MainState = 14;
+					tempgo.GetComponent<RealMobNomal>().MainState = (int)RealMobNomal.TYPE_STATE.MOVE_MAINSTATE;
 				}
 			}
 		}
@@ -674,10 +674,10 @@ public class RealDumMain : MonoBehaviour
 		{
 			GameObject tempgo = VcMonster[i] as GameObject;
 			if(tempgo.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.Dead_MAINSTATE
-			   && tempgo.GetComponent<RealMobNomal>().MainState != 11)
+			   && tempgo.GetComponent<RealMobNomal>().MainState != (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE)
 			{
 				tempgo.GetComponent<Battle_Stat>().HP = 0;
-				tempgo.GetComponent<RealMobNomal>().MainState = 11;
+				tempgo.GetComponent<RealMobNomal>().MainState = (int)RealMobNomal.TYPE_STATE.DYING_MAINSTATE;
 				tempgo.animation.Play("dead");
 				tempgo.GetComponent<BoxCollider>().enabled = false;//충돌 체크 안되게
 
@@ -771,7 +771,7 @@ public class RealDumMain : MonoBehaviour
 		
 		
 		//미션배틀 보스 코너링!
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3) {
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE) {
 			corner ();
 		}
 		
@@ -780,7 +780,7 @@ public class RealDumMain : MonoBehaviour
 		if( Tut_Battle_State == (int)TYPE_Tut_Battle_STATE.Tut_BUFF_MAINSTATE 
 		   && GameObject.Find("Tut_Type_0_Battle_Buff") != null )
 		{
-			GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = 0;
+			GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.STD_MAINSTATE;
 			
 			if( GameObject.Find("charmain").animation.IsPlaying ("std") == false) 
 				GameObject.Find("charmain").animation.Play("std");
@@ -789,7 +789,7 @@ public class RealDumMain : MonoBehaviour
 		if( Tut_Battle_State == (int)TYPE_Tut_Battle_STATE.Tut_SKILL_MAINSTATE 
 		   && GameObject.Find("Tut_Type_0_Battle_Skill") != null )
 		{
-			GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = 0;
+			GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState = (int)RealCharNomal.TYPE_MAINSTATE.STD_MAINSTATE;
 			
 			if( GameObject.Find("charmain").animation.IsPlaying ("std") == false) 
 				GameObject.Find("charmain").animation.Play("std");
@@ -935,8 +935,8 @@ public class RealDumMain : MonoBehaviour
 	{
 		// Mission and free battles are won only when every tracked monster is in the Dead state.
 		// An empty VcMonster counts as a win.
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3 //미션
-			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7 //자유
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE //미션
+			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE //자유
 			) 
 		{
 			for(int i=0; i<VcMonster.Count; i++)
@@ -949,7 +949,7 @@ public class RealDumMain : MonoBehaviour
 			}
 			return true;
 		}
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE) //보스
 		{
 			if(Monster_01.GetComponent<RealCharNomal>().MainState != (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
 			{
@@ -958,7 +958,7 @@ public class RealDumMain : MonoBehaviour
 			
 			return true;
 		}
-		else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11) //PvP
+		else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE) //PvP
 		{
 			if(MainChar.GetComponent<RealCharNomal>().Monster_01.GetComponent<RealCharNomal>().MainState != 
 				(int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
@@ -975,9 +975,9 @@ public class RealDumMain : MonoBehaviour
 	//승패판정용
 	public bool BattleLosebool()
 	{
-		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3
-			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7
-			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11 
+		if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE
+			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE
+			|| GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE 
 			) 
 		{
 			if (GameObject.Find ("charmain").GetComponent<RealCharNomal> ().MainState == (int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE) {
@@ -985,7 +985,7 @@ public class RealDumMain : MonoBehaviour
 			}
 			return false;
 		}
-		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
+		else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE) //보스
 		{
 			if(GameObject.Find("charmain").GetComponent<RealCharNomal>().MainState == 
 				(int)RealCharNomal.TYPE_MAINSTATE.DEAD_MAINSTATE)
@@ -1013,7 +1013,7 @@ public class RealDumMain : MonoBehaviour
 			if( winpopupbool == false ) 
 			{
 				winpopupbool = true;
-				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3) 
+				if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE) 
 				{
 					if(GameObject.Find("Dum").GetComponent<DumScripts>().Select_summissioninfo.mis_sub_id == 10 )
 					{
@@ -1149,25 +1149,25 @@ public class RealDumMain : MonoBehaviour
 						}
 					}
 				}
-				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
+				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE) //보스
 				{
-					if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 2)//개인주보스
+					if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.WORLD_BOSS)//개인주보스
 					{
 						GameObject.Find("Dum").GetComponent<DumScripts>().Mission_Clear_PopUp("win");
 					}
-					else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 1)//당월주보스
+					else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.MY_BOSS)//당월주보스
 					{
 						int total_bosshp = Monster_01.GetComponent<Battle_Stat>().HP;
 						GameObject.Find("Dum").GetComponent<DumScripts>().Boss_Update(total_bosshp);//보스 정보 갱신
 					}
 				}
-				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7) //전투
+				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE) //전투
 				{
 					GameObject.Find("Dum").GetComponent<DumScripts>().INFINITY_Battle_End(false, 0,0,1,0);
 				}
 				//보스배틀 끝
 				
-				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11) //나의 대전
+				else if (GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE) //나의 대전
 				{
 					//승패 통신
 					GameObject.Find("Dum").GetComponent<DumScripts>().VS_Battle_End(true);
@@ -1187,7 +1187,7 @@ public class RealDumMain : MonoBehaviour
 
 				winpopupbool = true;
 				
-				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 3)//미션
+				if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE)//미션
 				{
 					if(GameObject.Find("Dum").GetComponent<DumScripts>().Day_Battle_Bool)//!일일
 					{
@@ -1203,9 +1203,9 @@ public class RealDumMain : MonoBehaviour
 					}
 				}
 				//보스
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2) //보스
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE) //보스
 				{
-					if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 2)//개인주보스
+					if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.WORLD_BOSS)//개인주보스
 					{
 						GameObject.Find("Dum").GetComponent<DumScripts>().WorldBossResult_Req_Net(
 							GameObject.Find("Dum").GetComponent<DumScripts>().WorldBoss_id,
@@ -1214,20 +1214,20 @@ public class RealDumMain : MonoBehaviour
 						
 						GameObject.Find("Dum").GetComponent<DumScripts>().Mission_Clear_PopUp("lose");
 					}
-					else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == 1)//당월주보스
+					else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS == (int)DumScripts.BATTLE_BOSS_STATE_WBS.MY_BOSS)//당월주보스
 					{
 						int total_bosshp = Monster_01.GetComponent<Battle_Stat>().HP;
 						
 						GameObject.Find("Dum").GetComponent<DumScripts>().Boss_Update(total_bosshp);//보스 정보 갱신
 					}
 				}
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 7)//자유배틀
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE)//자유배틀
 				{
 					GameObject.Find("Dum").GetComponent<DumScripts>().INFINITY_Battle_End(false, 0,0,2,0);
 				}
 				//보스배틀 끝
 				
-				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 11)//나의 대전
+				else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE)//나의 대전
 				{
 					GameObject.Find("Dum").GetComponent<DumScripts>().VS_Battle_End(false);
 				}
@@ -1251,7 +1251,7 @@ public class RealDumMain : MonoBehaviour
 				// In the mission boss stage (sub id 10), monsters flagged MonDeadNotClearBool stay
 				// in VcMonster after death so they can take part in the finish scene.
 				if (tempgo.GetComponent<RealMobNomal>().MonDeadNotClearBool 
-					&& GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 3 
+					&& GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE 
 					&& GameObject.Find ("Dum").GetComponent<DumScripts> ().Select_summissioninfo.mis_sub_id == 10) {
 					continue;
 				}

@@ -94,9 +94,9 @@ public class RealMainCameraMove : MonoBehaviour {
 
 		// In MainState 4 the camera moves only when BATTLE_MODE_DMS is 2; otherwise it stays where
 		// it is.
-		if(MainChar.GetComponent<RealCharNomal>().MainState == 4)
+		if(MainChar.GetComponent<RealCharNomal>().MainState == (int)RealCharNomal.TYPE_MAINSTATE.THROW_MAINSTATE)
 		{
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == 2)
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE)
 				CameraUpdate_SIDE();
 		} 
 		else if( MainChar.GetComponent<UMJDemo_PlayerController>().FPSCamera == false) {

@@ -73,8 +73,8 @@ public class RealMonCreate : MonoBehaviour {
 		for(int i=0;i<Mission_Array_len;i++){
 			BatCharInfo btcInfo = GameObject.Find ("Dum").GetComponent<DumScripts> ().Mission_Stage_MonArr [i] as BatCharInfo;
 			if(btcInfo.mis_mon_stage==GameObject.Find ("Dum").GetComponent<DumScripts> ().SubMission_Cnt + 1){
-				GameObject eff = (GameObject)Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
-				GameObject ground = (GameObject)Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
+				GameObject eff = Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
+				GameObject ground = Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
 				eff.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
 				Destroy(eff,3);
 				ground.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
@@ -100,7 +100,7 @@ public class RealMonCreate : MonoBehaviour {
 				mn.GetComponent<Battle_Stat> ().psion ();
 				// Only type 2 monsters in mode 3 become bosses. Rare degree above 1 scales the
 				// model: degree 3 gives 1 + 3/10 = 1.3 times size; degree 1 or less keeps size 1.
-				if(btcInfo.mon_type==2 && GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 3){
+				if(btcInfo.mon_type==2 && GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE){
 					mn.GetComponent<RealMobNomal> ().MonDeadNotClearBool = true;
 					if (btcInfo.mon_rare_degree > 1) {
 						mn.transform.localScale *= 1.0f + (((float)btcInfo.mon_rare_degree)/10.0f);
@@ -110,7 +110,7 @@ public class RealMonCreate : MonoBehaviour {
 				// Every boss spawned shows the boss start panel, so a group with two bosses opens
 				// it twice.
 				if(mn.GetComponent<RealMobNomal> ().MonDeadNotClearBool==true){
-					GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=3;
+					GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=(int)DumScripts.BATTLE_BOSS_STATE_WBS.MISSSION_BOSS;
 					GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp(mn);
 				}
 				pointcnt++;
@@ -138,8 +138,8 @@ public class RealMonCreate : MonoBehaviour {
 		
 		int pointcnt = 0;
 		for(int i=0;i<Stage_MonArr.Count;i++){
-			GameObject eff = (GameObject)Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
-			GameObject ground = (GameObject)Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
+			GameObject eff = Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
+			GameObject ground = Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
 			eff.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
 			Destroy(eff,3);
 			ground.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
@@ -148,7 +148,7 @@ public class RealMonCreate : MonoBehaviour {
 			GameObject tmob = Stage_MonArr[i] as GameObject;
 			tmob.SetActive(true);
 			if(tmob.GetComponent<RealMobNomal> ().MonDeadNotClearBool==true){
-				GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=3;
+				GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_BOSS_MODE_WBS=(int)DumScripts.BATTLE_BOSS_STATE_WBS.MISSSION_BOSS;
 				GameObject.Find ("Dum").GetComponent<DumScripts> ().Boss_Start_Panel_PopUp(tmob);
 			}
 		}
@@ -196,7 +196,7 @@ public class RealMonCreate : MonoBehaviour {
 				mn.GetComponent<Battle_Stat> ().ATT = btcInfo.mon_ATT;
 				mn.GetComponent<Battle_Stat> ().DEF = btcInfo.mon_DEF;
 				mn.GetComponent<Battle_Stat> ().psion ();
-				if(btcInfo.mon_type==2 && GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 3){
+				if(btcInfo.mon_type==2 && GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE){
 					mn.GetComponent<RealMobNomal> ().MonDeadNotClearBool = true;
 					if (btcInfo.mon_rare_degree > 1) {
 						mn.transform.localScale *= 1.0f + (((float)btcInfo.mon_rare_degree)/10.0f);
@@ -278,8 +278,8 @@ public class RealMonCreate : MonoBehaviour {
 			BatCharInfo btcInfo = GameObject.Find ("Dum").GetComponent<DumScripts> ().Mission_Stage_MonArr [i] as BatCharInfo;
 			if(btcInfo.infi_id==GameObject.Find ("Dum").GetComponent<DumScripts> ().Infinity_id){
 
-				GameObject eff = (GameObject)Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
-				GameObject ground = (GameObject)Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
+				GameObject eff = Instantiate(Resources.Load("Effect/MonstartEff")) as GameObject;
+				GameObject ground = Instantiate(Resources.Load("Effect/MonstartGraound")) as GameObject;
 				eff.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
 				Destroy(eff,3);
 				ground.transform.position = ((Transform)CreatePointArr[pointcnt]).position;
@@ -316,9 +316,9 @@ public class RealMonCreate : MonoBehaviour {
 	/// Mode 7 runs endless waves and mode 3 missions; other modes do nothing on contact.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
-		if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 7) {
+		if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE) {
 			Infinity_MonCreateEvent ();
-		} else if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 3) {
+		} else if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE) {
 			MonCreateEvent ();
 		}
 	}
@@ -327,9 +327,9 @@ public class RealMonCreate : MonoBehaviour {
 	/// Stay repeats the Enter call; TrigerBool keeps the spawn to once.
 	/// </summary>
 	void OnTriggerStay(Collider other) {
-		if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 7) {
+		if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE) {
 			Infinity_MonCreateEvent ();
-		} else if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == 3) {
+		} else if (GameObject.Find ("Dum").GetComponent<DumScripts> ().BATTLE_MODE_DMS == (int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE) {
 			MonCreateEvent ();
 		}
 	}

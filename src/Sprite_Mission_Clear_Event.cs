@@ -8,7 +8,7 @@ public class Sprite_Mission_Clear_Event : MonoBehaviour {
 	/// Acts only when BATTLE_MODE_DMS is 3; other modes show no banner.
 	/// </summary>
 	public void Mission_DA_Run(){
-		if(GameObject.Find ("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==3){
+		if(GameObject.Find ("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE){
 			Transform daStage = Instantiate(Sprite_DaStage)as Transform;
 			// The parent is set before the scale, so the scale below is relative to
 			// Mission_Clear_Panel.
@@ -23,26 +23,26 @@ public class Sprite_Mission_Clear_Event : MonoBehaviour {
 	/// wins.
 	/// </summary>
 	public void Mission_Reward_Net(){
-		if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==2){
+		if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.BOSS_BATTLE){
 			// A WBS of 2 passes 2; any other value passes 1.
-			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS==2){
+			if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_BOSS_MODE_WBS==(int)DumScripts.BATTLE_BOSS_STATE_WBS.WORLD_BOSS){
 				GameObject.Find("Dum").GetComponent<DumScripts>().Boss_Battle_Result_PopUp(2);
 			}else{
 				GameObject.Find("Dum").GetComponent<DumScripts>().Boss_Battle_Result_PopUp(1);
 			}			
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==4){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.VS_BATTLE){
 			GameObject.Find ("Dum").GetComponent<DumScripts>().VS_Battle_Result_PopUp(4);
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==11){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.PVP_ATM_BATTLE){
 			GameObject.Find ("Dum").GetComponent<DumScripts>().VS_Battle_Result_PopUp(11);
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==8){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.VS_TRE_BATTLE){
 			GameObject.Find ("Dum").GetComponent<DumScripts>().Tre_Battle_Result_PopUp(8);
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==5){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.DEFANCE_BATTLE){
 			GameObject.Find("Dum").GetComponent<DumScripts>().SetScenesName = "Battle_Ready_Def_Main_panel";
 			GameObject.Find ("Dum").GetComponent<DumScripts>().MainUI_Req_Net();
 
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==7){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.INFINITY_BATTLE){
 			GameObject.Find ("Dum").GetComponent<DumScripts>().INFINITY_Battle_Result_PopUp(7);
-		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==3 && GameObject.Find ("Dum").GetComponent<DumScripts>().Select_summissioninfo.boss_flag!=0 && GameObject.Find ("Dum").GetComponent<DumScripts>().Select_summissioninfo.mis_sub_id==10){
+		}else if(GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS==(int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE && GameObject.Find ("Dum").GetComponent<DumScripts>().Select_summissioninfo.boss_flag!=0 && GameObject.Find ("Dum").GetComponent<DumScripts>().Select_summissioninfo.mis_sub_id==10){
 			GameObject.Find ("Dum").GetComponent<DumScripts>().Mission_Reward_Req_Net();
 		}else{
 			if(GameObject.Find("Dum").GetComponent<DumScripts>().Mission_Ing_Bool==false){
@@ -61,7 +61,7 @@ public class Sprite_Mission_Clear_Event : MonoBehaviour {
 			}else{			
 				// While Mission_Ing_Bool is true, no request is sent; only the mode is set back to
 				// 3.
-				GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS=3;
+				GameObject.Find("Dum").GetComponent<DumScripts>().BATTLE_MODE_DMS=(int)DumScripts.BATTLE_STATE_DMS.MISSION_BATTLE;
 			}
 		}
 	}
