@@ -1163,22 +1163,22 @@ public class MainUi : MonoBehaviour
 			
 		}
 		
-		// tmps becomes true while any monster in myList is not collapsed. When no monster is
+		// monsterStanding becomes true while any monster in myList is not collapsed. When no monster is
 		// standing, the current mission or boss fight is won.
-		bool tmps = false;
+		bool monsterStanding = false;
 		foreach(GameObject charobj in myList)
 		{
 			if(charobj.GetComponent<NomalChar>().MonsterBool)
 			{
 				if(charobj.GetComponent<NomalChar>().GameState != ( int )NomalChar.BATTLE_STATE.COP_STATE)
 				{
-					tmps = true;
+					monsterStanding = true;
 				}
 			}
 		}
 		
 		// 게임 종료 보스 앤 미션.
-		if(BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE && tmps == false)
+		if(BATTLE_MODE == ( int )BATTLE_STATE.MISSION_BATTLE && monsterStanding == false)
 		{
 			BATTLE_MODE = ( int )BATTLE_STATE.WIN_BATTLE;
 			gameObject.animation.Play("Win_camera");
@@ -1249,7 +1249,7 @@ public class MainUi : MonoBehaviour
 			}	
 			
 		}
-		else if(BATTLE_MODE == ( int )BATTLE_STATE.BOSS_BATTLE && tmps == false)
+		else if(BATTLE_MODE == ( int )BATTLE_STATE.BOSS_BATTLE && monsterStanding == false)
 		{
 			BATTLE_MODE = ( int )BATTLE_STATE.WIN_BATTLE;
 			gameObject.animation.Play("Win_camera");
