@@ -82,8 +82,8 @@ public class Char_Control : MonoBehaviour
 
 			// Half the horizontal pixel movement becomes degrees of yaw; dragging 40 pixels left
 			// turns the model 20 degrees.
-			float temp = ( x - (Input.mousePosition).x )/2.0f;
-			transform.Rotate(new Vector3 (0, temp, 0));
+			float yaw = ( x - (Input.mousePosition).x )/2.0f;
+			transform.Rotate(new Vector3 (0, yaw, 0));
 			x = (Input.mousePosition).x ;
 		}
 	}
@@ -102,7 +102,7 @@ public class Char_Control : MonoBehaviour
 		// keeps exactly one "_DrawUI" object.
 		if(GameObject.Find(""+ this.gameObject.name + "_DrawUI") != null)
 		{
-			Destroy(GameObject.Find(""+ this.gameObject.name + "_DrawUI").gameObject);
+			Destroy(GameObject.Find(""+ this.gameObject.name + "_DrawUI"));
 		}
 
 		DrawUIOtherChar = Instantiate(DrawUIOtherChar) as Transform;
@@ -111,10 +111,10 @@ public class Char_Control : MonoBehaviour
 		// The copy is parented under OtherPanel, so this scale is relative to that panel.
 		DrawUIOtherChar.localScale = new Vector3(170,170,170);
 		
-		DrawUIOtherChar.FindChild("Sprite_Char_CurIcon").GetComponent<UISprite>().spriteName = "ui_icon_" + 1 ;
+		DrawUIOtherChar.FindChild("Sprite_Char_CurIcon").GetComponent<UISprite>().spriteName = "ui_icon_1";
 		DrawUIOtherChar.FindChild("Sprite_Char_CurIcon").GetComponent<UISprite>().alpha = 0.0f;
 		DrawUIOtherChar.FindChild("CharNm_Label").GetComponent<UILabel>().text  = "Lv."+OtherCharLevel + " " +OtherCharNicName ;
-		DrawUIOtherChar.FindChild("Sprite_rare").GetComponent<UISprite>().spriteName = "ROE_icon_Star_" + 1 ;
+		DrawUIOtherChar.FindChild("Sprite_rare").GetComponent<UISprite>().spriteName = "ROE_icon_Star_1";
 		DrawUIOtherChar.FindChild("Sprite_rare").transform.localScale = new Vector3(0.2f,DrawUIOtherChar.FindChild("Sprite_rare").transform.localScale.y ,DrawUIOtherChar.FindChild("Sprite_rare").transform.localScale.z );
 		
 		DrawUIOtherChar.FindChild("DrawOtherUIChar_Panel").FindChild("OtherUIChar_Info_Button").FindChild("Label").GetComponent<UILabel>().text= GameObject.Find("Dum").GetComponent<DumScripts>().Define_Str_local(381);
@@ -157,7 +157,7 @@ public class Char_Control : MonoBehaviour
 						DrawUIOtherChar.transform.Find("DrawOtherUIChar_Panel").gameObject.SetActive(false);
 
 					}
-					catch(MissingReferenceException exception)
+					catch(MissingReferenceException)
 					{
 						
 					}
@@ -181,7 +181,7 @@ public class Char_Control : MonoBehaviour
 				{
 					DrawUIOtherChar.GetComponent<UIPanel>().alpha = 0.0f;
 				}
-				catch(MissingReferenceException exception)
+				catch(MissingReferenceException)
 				{
 					
 				}
@@ -201,7 +201,7 @@ public class Char_Control : MonoBehaviour
 					}
 					DrawUIOtherChar.GetComponent<UIPanel>().alpha = 1.0f;
 				}
-				catch(MissingReferenceException exception)
+				catch(MissingReferenceException)
 				{
 					
 				}
@@ -224,7 +224,7 @@ public class Char_Control : MonoBehaviour
 				
 				
 			}
-			catch(MissingReferenceException exception)
+			catch(MissingReferenceException)
 			{
 				
 			}
