@@ -137,7 +137,7 @@ public class UIMessagePro : MonoBehaviour
 						// The OK button swaps the quest panel for the battle UI and the first
 						// tutorial control hint. It sets the tutorial state to 0 and returns
 						// without a broadcast.
-						if (GameObject.Find("Quest_Battle_Panel") != null) { GameObject.Find("Quest_Battle_Panel").gameObject.SetActive(false); }
+						if (GameObject.Find("Quest_Battle_Panel") != null) { GameObject.Find("Quest_Battle_Panel").SetActive(false); }
 						if (GameObject.Find("Anchor").transform.FindChild("BattleUI_Panel") != null) { GameObject.Find("Anchor").transform.FindChild("BattleUI_Panel").gameObject.SetActive(true); }
 						if (GameObject.Find("Tutorial_Battle_Panel").transform.FindChild("Tut_Type_0_Battle_Ctr") != null) { GameObject.Find("Tutorial_Battle_Panel").transform.FindChild("Tut_Type_0_Battle_Ctr").gameObject.SetActive(true); }
 
