@@ -1454,8 +1454,8 @@ public class MainUi : MonoBehaviour
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP = false;
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_Att = false;
 		
-			if(GameObject.Find("Item_HP") != null) GameObject.Find("Item_HP").gameObject.SetActive( false );
-			if(GameObject.Find("Item_Att") != null) GameObject.Find("Item_Att").gameObject.SetActive( false );
+			if(GameObject.Find("Item_HP") != null) GameObject.Find("Item_HP").SetActive( false );
+			if(GameObject.Find("Item_Att") != null) GameObject.Find("Item_Att").SetActive( false );
 		}
 		
 		if(GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_2X)

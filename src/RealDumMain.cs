@@ -95,7 +95,7 @@ public class RealDumMain : MonoBehaviour
 		// following Finds cannot hit the old copy in the same frame.
 		if( GameObject.Find("BattleUI_Panel") != null )
 		{
-			DestroyImmediate (GameObject.Find("BattleUI_Panel").gameObject);
+			DestroyImmediate (GameObject.Find("BattleUI_Panel"));
 		}
 			
 		
@@ -237,7 +237,7 @@ public class RealDumMain : MonoBehaviour
 			}
 			else
 			{
-				if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+				if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").SetActive(false);
 			}
 			
 			if(GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP){
@@ -278,7 +278,7 @@ public class RealDumMain : MonoBehaviour
 
 			winpopupbool = true;
 			
-			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").SetActive(false);
 			if(GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button") != null)GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button").gameObject.SetActive(false);
 			
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP = false;
@@ -309,7 +309,7 @@ public class RealDumMain : MonoBehaviour
 			// Boss battles arm the result check immediately.
 			winpopupbool = false;
 
-			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").SetActive(false);
 			if(GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button") != null)GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button").gameObject.SetActive(false);
 			
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP = false;
@@ -377,7 +377,7 @@ public class RealDumMain : MonoBehaviour
 			                                                                     GameObject.Find("Dum").GetComponent<DumScripts>().user_nickname,
 			                                                                     logout);
 			
-			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").SetActive(false);
 			if(GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button") != null)GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button").gameObject.SetActive(false);
 			
 			GameObject.Find("Dum").GetComponent<DumScripts>().Battle_Mission_Item_HP = false;
@@ -401,7 +401,7 @@ public class RealDumMain : MonoBehaviour
 			GameObject.Find("Dum").GetComponent<DumScripts>().BattlePvPCharMain.GetComponent<RealCharNomal>().Monster_01 = GameObject.Find("Dum").GetComponent<DumScripts>().BattleCharMain;
 
 			
-			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+			if(GameObject.Find("Fri_Call_Button")!= null) GameObject.Find("Fri_Call_Button").SetActive(false);
 			if(GameObject.Find("SubObject_00")!= null) GameObject.Find("SubObject_00").SetActive(false);
 			
 			if(GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button") != null)GameObject.Find("Battle_Action_Panel").transform.FindChild("HP_Button").gameObject.SetActive(false);
@@ -470,10 +470,10 @@ public class RealDumMain : MonoBehaviour
 		//form 튜토리얼
 		if( Application.loadedLevelName == "RealBattle_Tut" )
 		{
-			if(GameObject.Find("RealBattle_Back_Button") != null) GameObject.Find("RealBattle_Back_Button").gameObject.SetActive(false);
-			if(GameObject.Find("Auto_Button") != null) GameObject.Find("Auto_Button").gameObject.SetActive(false);
-			if(GameObject.Find("Battle_Camera_FOV_Button") != null) GameObject.Find("Battle_Camera_FOV_Button").gameObject.SetActive(false);
-			if(GameObject.Find("Chat_Button") != null) GameObject.Find("Chat_Button").gameObject.SetActive(false);
+			if(GameObject.Find("RealBattle_Back_Button") != null) GameObject.Find("RealBattle_Back_Button").SetActive(false);
+			if(GameObject.Find("Auto_Button") != null) GameObject.Find("Auto_Button").SetActive(false);
+			if(GameObject.Find("Battle_Camera_FOV_Button") != null) GameObject.Find("Battle_Camera_FOV_Button").SetActive(false);
+			if(GameObject.Find("Chat_Button") != null) GameObject.Find("Chat_Button").SetActive(false);
 
 			GameObject.Find ("Battle_Action_Panel").transform.FindChild ("Skill_0_Button").gameObject.SetActive(false);
 			GameObject.Find ("Battle_Action_Panel").transform.FindChild ("Skill_1_Button").gameObject.SetActive(false);
@@ -487,7 +487,7 @@ public class RealDumMain : MonoBehaviour
 
 			if(GameObject.Find("BattleUI_Panel") != null) 
 			{
-				GameObject.Find ("BattleUI_Panel").gameObject.SetActive(false);
+				GameObject.Find ("BattleUI_Panel").SetActive(false);
 			}
 			
 			if (GameObject.Find ("Anchor").transform.FindChild("Quest_Battle_Panel") != null) 
@@ -1067,7 +1067,7 @@ public class RealDumMain : MonoBehaviour
 						
 						GameObject.Find("Main Camera").animation.Play("BOSS_Finish_"+_bossnum);
 						
-						if(GameObject.Find("Fricharmain") != null) Destroy(GameObject.Find("Fricharmain").gameObject);
+						if(GameObject.Find("Fricharmain") != null) Destroy(GameObject.Find("Fricharmain"));
 						if(GameObject.Find("BattleUI_Panel") != null) 
 						{
 							// Scaling the panel to near zero hides it while keeping it in the
@@ -1130,7 +1130,7 @@ public class RealDumMain : MonoBehaviour
 							
 							GameObject.Find("Main Camera").animation.Play("BOSS_Finish_50");
 							
-							if(GameObject.Find("Fricharmain") != null) Destroy(GameObject.Find("Fricharmain").gameObject);
+							if(GameObject.Find("Fricharmain") != null) Destroy(GameObject.Find("Fricharmain"));
 							
 							if(GameObject.Find("BattleUI_Panel") != null) 
 							{
@@ -1378,7 +1378,7 @@ public class RealDumMain : MonoBehaviour
 						GameObject.Find("Dum").GetComponent<DumScripts>().BattleFriCharMain.SetActive(false);
 					}
 					
-					if(GameObject.Find("Fri_Call_Button") != null) GameObject.Find("Fri_Call_Button").gameObject.SetActive(false);
+					if(GameObject.Find("Fri_Call_Button") != null) GameObject.Find("Fri_Call_Button").SetActive(false);
 					
 					return;
 				}

@@ -52,11 +52,11 @@ public class RealMainCameraMove : MonoBehaviour {
 		}
 		
 		
-		CameraTarget = GameObject.Find("Camera_Target").gameObject;
+		CameraTarget = GameObject.Find("Camera_Target");
 
 		MainCamera = GameObject.Find("Main Camera").camera;
 		
-		MainCameraDumi = GameObject.Find("MainCameraDumi").gameObject;
+		MainCameraDumi = GameObject.Find("MainCameraDumi");
 		
 
 		target = MainChar.transform;
