@@ -19,8 +19,8 @@ public class Battle_def_ready_time_set : MonoBehaviour {
         {
             System.DateTime NowTIME = System.DateTime.Now;
             System.TimeSpan Cal = NowTIME.Subtract(tempTIME);
-            int Time_itnt = System.Convert.ToInt32(Cal.TotalSeconds);
-            int NowEmerTime = def_term - Time_itnt;
+            int passed = System.Convert.ToInt32(Cal.TotalSeconds);
+            int NowEmerTime = def_term - passed;
 
             string nstr = "";
             
@@ -31,16 +31,13 @@ public class Battle_def_ready_time_set : MonoBehaviour {
              }
              nstr += NowEmerTime / 60 % 60 + "분" + NowEmerTime % 60 + "초";
 
-             GameObject.Find("Label_Invasion_startTime").GetComponent<UILabel>().text = "" + nstr;
+             GameObject.Find("Label_Invasion_startTime").GetComponent<UILabel>().text = nstr;
              // When time runs out, the label shows the ready text, the invasion request is sent,
              // and clearing def_set_boo stops it from being sent again.
              if (NowEmerTime < 0)
              {
                  GameObject.Find("Label_Invasion_startTime").GetComponent<UILabel>().text = "출격가능";
-                 if (NowEmerTime < 0)
-                 {
-                     GameObject.Find("Dum").GetComponent<DumScripts>().Invasion_Req_Net();
-                 }
+                 GameObject.Find("Dum").GetComponent<DumScripts>().Invasion_Req_Net();
                  def_set_boo = false;
              }
             
