@@ -58,10 +58,11 @@ public class World_zone_Info : MonoBehaviour
                 {
                     GameObject.Find("Dum").GetComponent<DumScripts>().Select_Mission_idx = mis_id;
 
-    
+                    int zoneCount = GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo.Count;
+
                     // Every entry in VcWorlMapInfo must be a Transform with a World_zone_Button
                     // child. All icons are reset to 001, then this zone is marked with 002.
-                    for (int i = 0; i < GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo.Count; i++)
+                    for (int i = 0; i < zoneCount; i++)
                     {
                         Transform zone = GameObject.Find("Dum").GetComponent<DumScripts>().VcWorlMapInfo[i] as Transform;
                         zone.FindChild("World_zone_Button").GetComponent<UIImageButton>().normalSprite = "ROE_mapicon_001";
